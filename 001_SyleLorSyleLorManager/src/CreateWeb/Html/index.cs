@@ -1,0 +1,27 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using IxriZa.WebPage;
+using IxriZa.DAL;
+
+
+namespace SyleLor.SyleLor_Manager.CreateWeb.Html
+{
+    public class index : ValidationPage
+    {
+        protected HtmlHead Head1;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+            if (!IsPostBack)
+            {
+            }
+        }
+
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using IxriZa.WebPage;
+using IxriZa.Entities;
+using IxriZa.Collection;
+using SolvoVel.WebPage;
+using IxriZa.DAL;
+
+
+namespace SyleLor.SyleLor_Manager
+{
+    public class LeftMenu : BasePage
+    {
+        protected HtmlHead head;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+
+
+    }
+}

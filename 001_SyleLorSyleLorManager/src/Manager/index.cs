@@ -1,0 +1,23 @@
+using System;
+using System.Web;
+
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using IxriZa.WebPage;
+
+namespace SyleLor.SyleLor_Manager.Manager
+{
+   public class index: ValiPage
+    {
+       protected HtmlForm form1;
+
+       protected void Page_Load(object sender, EventArgs e)
+       {
+        
+       }
+
+    }
+}

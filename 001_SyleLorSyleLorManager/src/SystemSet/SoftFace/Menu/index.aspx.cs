@@ -1,0 +1,22 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using IxriZa.WebPage;
+using IxriZa.DAL;
+using IxriZa.Entities;
+using IxriZa.Collection;
+
+namespace SyleLor.SyleLor_Manager.SystemSet.SoftFace.Menu
+{
+    public class index : ValidationPage
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+        }
+
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using IxriZa.WebPage;
+
+namespace SyleLor.SyleLor_Manager.WebContent.products.pro
+{
+    /// <summary>
+    ///产品管理左侧菜单页
+    /// </summary>
+    public partial class Bottom : BasePage
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using IxriZa.WebPage;
+namespace SyleLor.SyleLor_Manager.WebContent.products.prolb
+{
+    /// <summary>
+    ///产品栏目管理页
+    /// </summary>
+    public partial class Top : ValiPage
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+    }
+}

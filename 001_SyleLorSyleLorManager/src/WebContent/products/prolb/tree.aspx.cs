@@ -1,0 +1,148 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using IxriZa.WebPage;
+using System.Collections.Generic;
+using IxriZa.DAL;
+using IxriZa.DAL.Product;
+using IxriZa;
+using IxriZa.Common;
+using IxriZa.Collection;
+using IxriZa.Entities;
+using IxriZa.Entities.Product;
+using IxriZa.Common.HtmlControl;   
+
+namespace SyleLor.SyleLor_Manager.WebContent.products.prolb
+{
+    public partial class ProTree : ValidationPage
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            drp_SiteList.SelectedIndexChanged += new EventHandler(drp_SiteList_SelectedIndexChanged);
+            drp_MenuList.SelectedIndexChanged += new EventHandler(drp_MenuList_SelectedIndexChanged);
+            Button1.Click += new EventHandler(Button1_Click);
+            if (!IsPostBack)
+            {
+                ShowSiteDrp();
+            }
+
+        }
+        #region 删除分类
+
+        void Button1_Click(object sender, EventArgs e)
+        {
+            string htmlext = Fucs.GetConfigValue("htmlext");
+            
+            for (int i = 0; i < TreeView1.CheckedNodes.Count; i++)
+            {
+                string MenuID = TreeView1.CheckedNodes[i].Value;
+                #region 判断是否有子节点
+                if (TreeView1.CheckedNodes[i].ChildNodes.Count == 0)
+                {
+                    if (TreeView1.CheckedNodes[i].Depth > 0)
+                        TreeView1.CheckedNodes[i].Parent.ChildNodes.Remove(TreeView1.CheckedNodes[i]);
+                    else
+                        TreeView1.Nodes.Remove(TreeView1.CheckedNodes[i]);
+                }
+                else
+                    throw new ExecutionEngineException("请先删除子分类！");
+		
+		        #endregion
+
+                #region 取出站点ID、导航ID、产品LBID、产品栏目别名、栏目的存放路径
+                //取出站点ID、导航ID、产品LBID
+                ProLB_Ent ent = ProLB.Get_ProLbInfo(Convert.ToInt32(MenuID
+                    ), "SiteID", "MenuID", "Alias");
+                //获取栏目存放路径
+                string webmenuUrl = GetSiteMenuUrl(ent.SiteID, ent.MenuID);
+                ProLB.Delete(MenuID, false);
+                string[] files = System.IO.Directory.GetFiles(Server.MapPath(webmenuUrl)
+             , ent.Alias + "*" + htmlext);
+                foreach (string obj in files)
+                {
+                    System.IO.File.Delete(obj);
+                }
+            }
+            #endregion
+
+        }
+        #endregion
+        #region TreeView变更
+
+        protected void drp_MenuList_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            ShowTree();
+        }
+        #endregion
+
+        #region 分类显示
+        private void ShowTree()
+        {
+            TreeView1.Nodes.Clear();
+            int MenuId = drp_MenuList.SelectedValue == "" ? 0 : Convert.ToInt32(drp_MenuList.SelectedValue);
+            ProLB_HtmlControls pl = new ProLB_HtmlControls(drp_SiteList.SelectedValue, MenuId.ToString(), "EditProLB.aspx");
+            pl.ShowTREE(0,null, ref TreeView1,true);
+        }
+        #region 站点选择变更
+        protected void drp_SiteList_SelectedIndexChanged(object sender, EventArgs e)
+        {
+
+            ShowMenuDrp(drp_SiteList.SelectedValue);
+            ShowTree();
+        }
+        #endregion
+        #endregion
+        private void ShowSiteDrp()
+        {
+            int UseState = 1;
+            WebSite_Collection obj = WebSite.Get_WebSiteList(UseState,"SiteID", "SiteName");
+
+            for (int i = 0; i < obj.Count; i++)
+            {
+                ListItem item = new ListItem();
+                item.Value = ((WebSite_ent)(obj[i])).SiteID.ToString();
+                item.Text = ((WebSite_ent)(obj[i])).SiteName;
+                drp_SiteList.Items.Add(item);
+            }
+            drp_SiteList.Items.Insert(0, new ListItem("请选择站点", "0"));
+            drp_SiteList.SelectedValue = DefaultSite.SiteID.ToString();
+            ShowMenuDrp(drp_SiteList.SelectedValue);
+            string SiteId = Request.QueryString.Get("SiteID");
+            string MenuID = Request.QueryString.Get("MenuID");
+            if (!String.IsNullOrEmpty(SiteId) && !String.IsNullOrEmpty(MenuID))
+            {
+                drp_SiteList.SelectedValue = SiteId;
+                ShowMenuDrp(SiteId);
+                drp_MenuList.SelectedValue = MenuID;        
+            }
+            ShowTree();
+
+        }
+
+        /// <summary>
+        /// 导航下拉框
+        /// </summary>
+        private void ShowMenuDrp(string SiteId)
+        {
+            drp_MenuList.Items.Clear();
+            int siteid = Convert.ToInt32(SiteId);
+            int pid = 1;
+            int UseState = 1;
+            WebMenuCollection obj = WebMenu.Get_MenuList(siteid, pid, UseState, "MenuID", "MenuName");
+            for (int i = 0; i < obj.Count; i++)
+            {
+                ListItem item = new ListItem();
+                item.Value = ((WebMenu_ent)(obj[i])).MenuID.ToString();
+                item.Text = ((WebMenu_ent)(obj[i])).MenuName;
+                drp_MenuList.Items.Add(item);
+            }
+            drp_MenuList.Items.Insert(0, new ListItem("请选导航", "0"));
+            if (drp_MenuList.Items.Count > 1)
+                drp_MenuList.SelectedIndex = 1;
+        }
+    }
+}

@@ -1,0 +1,19 @@
+namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlb
+{
+    public partial class AddFrm
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.ScriptManager ScriptManager1;
+        protected global::System.Web.UI.UpdatePanel UpdatePanel1;
+        protected global::System.Web.UI.WebControls.DropDownList drp_SiteList;
+        protected global::System.Web.UI.WebControls.DropDownList drp_MenuList;
+        protected global::System.Web.UI.WebControls.TextBox txt_LbName;
+        protected global::System.Web.UI.WebControls.TextBox txt_MateKey;
+        protected global::System.Web.UI.WebControls.TextBox txt_MateDesc;
+        protected global::System.Web.UI.WebControls.TextBox txt_FileName;
+        protected global::System.Web.UI.WebControls.TextBox txt_SortNo;
+        protected global::System.Web.UI.WebControls.DropDownList drp_TempList;
+        protected global::System.Web.UI.WebControls.Button OkBtn;
+        protected global::System.Web.UI.UpdateProgress UpdateProgress1;
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using IxriZa.WebPage;
+using IxriZa.DAL;
+using IxriZa.Common;
+
+namespace SyleLor.SyleLor_Manager.WebSet.Template.systag
+{
+    public class index : ValidationPage
+    {
+        protected HtmlHead Head1;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+        }
+
+    }
+}

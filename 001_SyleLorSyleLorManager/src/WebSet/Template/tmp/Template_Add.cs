@@ -1,0 +1,86 @@
+using System;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using IxriZa.WebPage;
+using IxriZa.Entities;
+using IxriZa.Collection;
+using SolvoVel.WebPage;
+using IxriZa.DAL;
+using System.Web.UI.WebControls.Expressions;
+using SolvoVel.ControlOpate;
+using IxriZa.DAL.FileEx;
+using IxriZa.Entities.Templates;
+using IxriZa.Entities.FileEx;
+using IxriZa.Entities.File;
+using IxriZa.Collection.Template;
+using IxriZa.Collection.NewsFile;
+using IxriZa.Collection.Image;
+using IxriZa.Collection.News;
+using IxriZa.DAL.Image;
+using IxriZa.DAL.NewsFile;
+using IxriZa.DAL.News;
+using Webdiver.Data;
+using IxriZa.DAL.Special;
+using IxriZa.DAL.File;
+
+namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
+{
+    public class Template_Add : ValidationPage
+    {
+        #region 窗体对象
+        protected HtmlForm form1;
+
+        protected ScriptManager ScriptManager1;
+
+        protected UpdatePanel UpdatePanel1;
+
+        protected DropDownList drp_SiteList;
+
+        protected TextBox txt_TempName;
+
+        protected HtmlTextArea txt_TempContent;
+
+        protected Button OkBtn;
+
+        protected UpdateProgress UpdateProgress1;
+        #endregion
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            OkBtn.Click += OkBtn_Click;
+            if (!IsPostBack)
+            {
+                ShowSiteDrp();
+            }
+        }
+
+        void OkBtn_Click(object sender, EventArgs e)
+        {
+            string[] Value = new string[] { drp_SiteList.SelectedValue, txt_TempName.Text.Trim(), txt_TempContent.Value, Request.QueryString.Get("TypeId"),"0" };
+            Templates.TempInsert(Value, new string[] { "SiteID", "TempName", "TempContent", "TempType", "DefaultAct" });
+            ShowMsgModle("增加成功！", "location.href='"+Get_TempUrl(Request.Url.PathAndQuery)+"';");
+
+        }
+        //显示站点选择
+        private void ShowSiteDrp()
+        {
+
+
+            const int IsUse = 1;
+            WebSite_Collection arrSiteItem = WebSite.Get_WebSiteList(IsUse, new string[] { "SiteID", "SiteName" });
+            for (int i = 0; i < arrSiteItem.Count; i++)
+            {
+                ListItem item = new ListItem();
+                item.Value = ((WebSite_ent)arrSiteItem[i]).SiteID.ToString();
+                item.Text = ((WebSite_ent)arrSiteItem[i]).SiteName;
+                drp_SiteList.Items.Add(item);
+            }
+            drp_SiteList.Items.Insert(0, new ListItem("请选择站点", "0"));
+        }
+
+
+    }
+}

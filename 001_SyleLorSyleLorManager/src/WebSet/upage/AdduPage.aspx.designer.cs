@@ -1,0 +1,21 @@
+namespace SyleLor.SyleLor_Manager.WebSet.upage
+{
+    public partial class AdduPage
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.ScriptManager ScriptManager1;
+        protected global::System.Web.UI.UpdatePanel UpdatePanel1;
+        protected global::System.Web.UI.WebControls.DropDownList drp_SiteList;
+        protected global::System.Web.UI.WebControls.DropDownList drp_MenuList;
+        protected global::System.Web.UI.WebControls.TextBox txt_LmName;
+        protected global::System.Web.UI.WebControls.TextBox txt_uPageFile;
+        protected global::System.Web.UI.WebControls.TextBox txt_MateKey;
+        protected global::System.Web.UI.WebControls.TextBox txt_MateDesc;
+        protected global::System.Web.UI.WebControls.CheckBox chx_Act;
+        protected global::System.Web.UI.WebControls.TextBox txt_SortNo;
+        protected global::System.Web.UI.WebControls.DropDownList drp_TempList;
+        protected global::System.Web.UI.WebControls.Button OkBtn;
+        protected global::System.Web.UI.UpdateProgress UpdateProgress1;
+    }
+}

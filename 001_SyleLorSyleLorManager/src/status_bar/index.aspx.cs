@@ -1,0 +1,24 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using IxriZa.WebPage;
+using IxriZa.DAL;
+using IxriZa.Common;
+
+namespace SyleLor.SyleLor_Manager.status_bar
+{
+    public class index : BasePage  
+    {
+        protected HtmlHead HEAD1;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            
+        }
+
+    }
+}

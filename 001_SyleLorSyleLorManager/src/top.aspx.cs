@@ -1,0 +1,25 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using IxriZa.Common;
+using IxriZa.Common.HtmlControl;
+using IxriZa.DAL.SysUser;
+using IxriZa.Entities.WebSite;
+using IxriZa.WebPage;
+
+namespace SyleLor.SyleLor_Manager
+{
+    public partial class TopPage : BasePage
+    {
+        protected string SysName;
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            SysName = UserSoftName;
+            CompanyName.Text = TopTitle;
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using System.Data;
+using System.Data.SqlClient;
+using SyleLor.Model.SiteModel;
+using LordeRix.DBUtility;
+
+
+namespace SyleLor.DAL
+{
+	/// <summary>
+	/// 数据访问接口
+	/// </summary>
+	public interface ISysMenu
+	{
+
+
+		#region  BasicMethod
+		/// <summary>
+		/// 增加一条数据
+		/// </summary>
+		int Add(SyleLor.Model.SiteModel.SysMenu Model);
+		/// <summary>
+		/// 更新一条数据
+		/// </summary>
+		void Update(SyleLor.Model.SiteModel.SysMenu Model);
+		/// <summary>
+		/// 删除一条数据
+		/// </summary>
+		void Delete(string MENU_ID);
+		/// <summary>
+		/// 得到一个对象实体
+		/// </summary>
+		SyleLor.Model.SiteModel.SysMenu GetModel(string Menu_ID,params string[] FieldNames);
+		/// <summary>
+		/// 获得数据列表
+		/// </summary>
+		DataSet GetList(string strWhere,string OrderBy,int Top,params string[] FieldNames);
+		/// <summary>
+		/// 是否存在该记录
+		/// </summary>
+		bool Exists(string Menu_Id);
+		#endregion
+
+	}
+}

@@ -1,0 +1,9 @@
+namespace IxriZa.Collection.Product
+{
+    public class ProLBCollection : BaseCollection
+    {
+        public ProLBCollection()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace IxriZa.Collection.Tag
+{
+    /// <summary>
+    /// No members of its own; all behaviour comes from BaseCollection.
+    /// </summary>
+    public class TagDescCollection : BaseCollection
+    {
+    }
+}

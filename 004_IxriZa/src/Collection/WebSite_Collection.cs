@@ -1,0 +1,9 @@
+namespace IxriZa.Collection
+{
+    /// <summary>
+    /// Declares no members. All behavior comes from BaseCollection.
+    /// </summary>
+    public class WebSite_Collection:BaseCollection
+    {
+    }
+}
