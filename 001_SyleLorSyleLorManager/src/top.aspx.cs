@@ -7,8 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using IxriZa.Common;
 using IxriZa.Common.HtmlControl;
-using IxriZa.DAL.SysUser;
-using IxriZa.Entities.WebSite;
 using IxriZa.WebPage;
 
 namespace SyleLor.SyleLor_Manager

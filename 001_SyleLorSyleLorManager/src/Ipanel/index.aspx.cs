@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using IxriZa.Collection;
 using IxriZa.DAL;
 using IxriZa.DAL.Product;
-using IxriZa.DAL.WebSiteContent;
 using System.Data.SqlClient;
 using IxriZa.WebPage;
 

@@ -7,5 +7,11 @@ namespace IxriZa.Collection
             : base()
         {
         }
+
+        public new WebLm_ent this[int index]
+        {
+            get { return (WebLm_ent)base[index]; }
+            set { base[index] = value; }
+        }
     }
 }

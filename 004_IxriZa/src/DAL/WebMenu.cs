@@ -1,5 +1,4 @@
 using System;
-using IxriZa.Help;
 using IxriZa.Entities;
 using System.Web;
 using IxriZa.Collection;

@@ -2,7 +2,6 @@ using System;
 using IxriZa.Entities.Product;
 using IxriZa.DAL.Product;
 using IxriZa.Collection.Product;
-using IxriZa.Collection.Code;
 using IxriZa.DAL.Tag;
 
 namespace SolvoVel.TagAnaly

@@ -15,9 +15,6 @@ using IxriZa.Collection;
 using IxriZa.DAL.Product;
 using IxriZa.Entities.Product;
 using IxriZa.Collection.Product;
-using IxriZa.BLL.Product;
-using IxriZa.BLL.Wz;
-using IxriZa.Common.Helper;
 
 
 namespace SyleLor.SyleLor_Manager.CreateWeb.Html

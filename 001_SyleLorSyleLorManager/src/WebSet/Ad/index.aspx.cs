@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using IxriZa.DAL.Ad;
-using IxriZa.BLL.Ad;
 using IxriZa.Entities.Ad;
 using IxriZa.Collection.Ad;
 using IxriZa.Common.HtmlControl;

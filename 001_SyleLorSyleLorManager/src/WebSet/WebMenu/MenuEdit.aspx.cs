@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using IxriZa.DAL;
-using IxriZa.Common.MsgTips;
 using IxriZa.WebPage;
 using IxriZa.Common;
 using IxriZa.Common.HtmlControl;

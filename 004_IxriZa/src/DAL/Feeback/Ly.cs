@@ -1,5 +1,4 @@
 using System;
-using IxriZa.Help;
 using IxriZa.Entities.Feeback;
 using IxriZa.Collection.Feeback;
 using System.Data.OleDb;

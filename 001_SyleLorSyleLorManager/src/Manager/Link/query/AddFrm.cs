@@ -9,7 +9,6 @@ using IxriZa.WebPage;
 using IxriZa.Entities;
 using IxriZa.Entities.Link;
 using IxriZa.Collection;
-using SolvoVel.WebPage;
 using IxriZa.DAL;
 using IxriZa.Collection.Link;
 using IxriZa.DAL.Link;

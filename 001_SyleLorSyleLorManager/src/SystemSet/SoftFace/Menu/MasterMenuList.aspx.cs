@@ -10,7 +10,6 @@ using IxriZa.Collection;
 using IxriZa.DAL.Product;
 using IxriZa.Entities.Product;
 using IxriZa.Collection.Product;
-using IxriZa.BLL;
 using IxriZa.Common;
 
 

@@ -6,8 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using SolvoVel;
-using IxriZa.BLL.Users;
-using IxriZa.DAL.Users;
 using IxriZa.Entities;
 using IxriZa.Common;
 using IxriZa.WebPage;

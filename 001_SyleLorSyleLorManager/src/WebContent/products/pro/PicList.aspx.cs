@@ -13,7 +13,6 @@ using IxriZa.Entities;
 using IxriZa.Entities.Product;
 using IxriZa.DAL;
 using IxriZa.DAL.Product;
-using IxriZa.IDAL;
 using IxriZa.Collection;
 using IxriZa.Collection.Product;
 using IxriZa.Common;
@@ -21,7 +20,6 @@ using IxriZa.WebPage;
 
 using Webdiver;
 using System.Web.Caching;
-using Maticsoft.DBUtility;
 
 
 namespace SyleLor.SyleLor_Manager.WebContent.products.pro

@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using IxriZa.DAL.Product;
-using IxriZa.Collection.FieldSet;
 using IxriZa.Common;
 using IxriZa.WebPage;
 using IxriZa.Entities.Product;

@@ -6,14 +6,12 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
-using Maticsoft.DBUtility;
 using IxriZa.Entities;
 using IxriZa.Entities.Wz;
 using IxriZa.DAL;
 using IxriZa.DAL.Wz;
 using IxriZa.Collection;
 using IxriZa.Collection.Wz;
-using IxriZa.IDAL;
 using IxriZa.Common;
 using IxriZa.WebPage;
 

@@ -5,12 +5,9 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using IxriZa.BLL;
 using IxriZa.DAL;
 using IxriZa.DAL.Tag;
-using IxriZa.DB;
 using IxriZa.Entities;
-using IxriZa.PageCommon;
 using IxriZa.WebPage;
 using SolvoVel;
 

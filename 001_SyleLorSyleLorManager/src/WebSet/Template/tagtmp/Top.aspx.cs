@@ -8,10 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using IxriZa.Entities;
 using IxriZa.DAL;
-using IxriZa.BLL;
 using IxriZa.WebPage;
-using IxriZa.PageCommon;
-using IxriZa.DB;
 
 namespace SyleLor.SyleLor_Manager.WebSet.Template.tagtmp
 {

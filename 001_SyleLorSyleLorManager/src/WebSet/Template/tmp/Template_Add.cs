@@ -7,24 +7,8 @@ using System.Web.UI.WebControls.WebParts;
 using IxriZa.WebPage;
 using IxriZa.Entities;
 using IxriZa.Collection;
-using SolvoVel.WebPage;
 using IxriZa.DAL;
-using System.Web.UI.WebControls.Expressions;
-using SolvoVel.ControlOpate;
-using IxriZa.DAL.FileEx;
-using IxriZa.Entities.Templates;
-using IxriZa.Entities.FileEx;
-using IxriZa.Entities.File;
-using IxriZa.Collection.Template;
-using IxriZa.Collection.NewsFile;
-using IxriZa.Collection.Image;
-using IxriZa.Collection.News;
-using IxriZa.DAL.Image;
-using IxriZa.DAL.NewsFile;
-using IxriZa.DAL.News;
 using Webdiver.Data;
-using IxriZa.DAL.Special;
-using IxriZa.DAL.File;
 
 namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
 {

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls.WebParts;
 using IxriZa.WebPage;
 using IxriZa.Entities;
 using IxriZa.Collection;
-using SolvoVel.WebPage;
 using IxriZa.DAL;
 
 

@@ -8,10 +8,7 @@ using System.Web.UI.HtmlControls;
 using IxriZa.Entities;
 using IxriZa.Collection;
 using IxriZa.DAL;
-using IxriZa.BLL;
 using IxriZa.WebPage;
-using IxriZa.PageCommon;
-using IxriZa.DB;
 using SolvoVel;
 
 

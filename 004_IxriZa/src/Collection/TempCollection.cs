@@ -1,0 +1,9 @@
+namespace IxriZa.Collection
+{
+    /// <summary>
+    /// 模板集合
+    /// </summary>
+    public class TempCollection : BaseCollection
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace IxriZa.Entities
+{
+    /// <summary>
+    /// 实体基类
+    /// </summary>
+    public class BaseEntitics
+    {
+    }
+}

@@ -1,0 +1,13 @@
+namespace IxriZa.Entities
+{
+    /// <summary>
+    /// 邮件服务实体
+    /// </summary>
+    public class EmlServer : BaseEntitics
+    {
+        public int id;
+        public string Email;
+        public string Smtp;
+        public string Pwd;
+    }
+}
