@@ -11,7 +11,7 @@ namespace IxriZa.DAL
     /// Wraps one OleDbConnection to a Jet database; every instance opens it at construction, and
     /// insert, update, delete and ExecuteSql close it again through Dispose when they finish.
     /// </summary>
-    public class Access
+    public class Access : IDisposable
     {
         private string Mdb_connstr = string.Empty;
         public OleDbConnection dbconn = null;

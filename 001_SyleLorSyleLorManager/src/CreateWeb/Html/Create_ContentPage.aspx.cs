@@ -12,6 +12,7 @@ using IxriZa.DAL;
 using IxriZa.Entities;
 using IxriZa.Common;
 using IxriZa.Collection;
+using IxriZa.Collection.Wz;
 using IxriZa.DAL.Product;
 using IxriZa.Entities.Product;
 using IxriZa.Collection.Product;

@@ -267,7 +267,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
 
                     // Each description textarea gets its own rich editor; ctrl+enter submits the
                     // form.
-                    xheditorjs += "$('#DescFieldValue" + i + "').xheditor({ upLinkUrl: \"../../../xheditor1.1.6/UpLoad.aspx?immediate=1\", upLinkExt: \"doc,xls,ppt,pdf,zip,rar,txt\", upImgUrl: \"../../../xheditor1.1.6/UpLoad.aspx?immediate=1\", upImgExt: \"jpg,jpeg,gif,png\", upFlashUrl: \"../../../xheditor1.1.6/UpLoad.aspx?immediate=1\", upFlashExt: \"swf\", upMediaUrl: \"../../../xheditor1.1.6/UpLoad.aspx?immediate=1\", upMediaExt: \"wmv,avi,wma,mp3,mid\", shortcuts: { 'ctrl+enter': submitForm} });";
+                    xheditorjs += "$('#DescFieldValue" + i + "').xheditor({ upLinkUrl: \"../../../xheditor/Upload.aspx?immediate=1\", upLinkExt: \"doc,xls,ppt,pdf,zip,rar,txt\", upImgUrl: \"../../../xheditor/Upload.aspx?immediate=1\", upImgExt: \"jpg,jpeg,gif,png\", upFlashUrl: \"../../../xheditor/Upload.aspx?immediate=1\", upFlashExt: \"swf\", upMediaUrl: \"../../../xheditor/Upload.aspx?immediate=1\", upMediaExt: \"wmv,avi,wma,mp3,mid\", shortcuts: { 'ctrl+enter': submitForm} });";
                 }
                 descFildName += "<input type=\"hidden\" name=\"DescFieldCount\" value=\"" + Norms_ent.Fields2.Count + "\" />";
                 // The extra tab after the descriptions has index Count, e.g. 3 descriptions give
@@ -437,7 +437,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
             this.drp_TempList.Items.Clear();
             // Only product-content templates of the site are listed; the one marked default starts
             // selected unless a later default overrides it.
-            TempCollection TempCollection = Templates.GetTemplatesItems(Templates.TempType.产品内容, SiteId);
+            TempCollection TempCollection = Templates.GetTemplatesItems(Templates.TempType.ProContent, SiteId);
             foreach (Template_Ent item in TempCollection)
             {
                 ListItem Litem = new ListItem();

@@ -288,7 +288,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                     descStr += "<textarea name=\"DescFieldValue" + i + "\" id=\"DescFieldValue" + i + "\" rows=\"20\" style=\"width: 100%\">" + _Field.FieldValue + "</textarea>";
                     descStr += "</td></tr></tbody>";
 
-                    xheditorjs += "function pageInit" + i + "(){$('#DescFieldValue" + i + "').xheditor({ upLinkUrl: \"../../../xheditor1.1.6/UpLoad.aspx?immediate=1\", upLinkExt: \"doc,xls,ppt,pdf,zip,rar,txt\", upImgUrl: \"../../../xheditor1.1.6/UpLoad.aspx?immediate=1\", upImgExt: \"jpg,jpeg,gif,png\", upFlashUrl: \"../../../xheditor1.1.6/UpLoad.aspx?immediate=1\", upFlashExt: \"swf\", upMediaUrl: \"../../../xheditor1.1.6/UpLoad.aspx?immediate=1\", upMediaExt: \"wmv,avi,wma,mp3,mid\", shortcuts: { 'ctrl+enter': submitForm} });}";
+                    xheditorjs += "function pageInit" + i + "(){$('#DescFieldValue" + i + "').xheditor({ upLinkUrl: \"../../../xheditor/Upload.aspx?immediate=1\", upLinkExt: \"doc,xls,ppt,pdf,zip,rar,txt\", upImgUrl: \"../../../xheditor/Upload.aspx?immediate=1\", upImgExt: \"jpg,jpeg,gif,png\", upFlashUrl: \"../../../xheditor/Upload.aspx?immediate=1\", upFlashExt: \"swf\", upMediaUrl: \"../../../xheditor/Upload.aspx?immediate=1\", upMediaExt: \"wmv,avi,wma,mp3,mid\", shortcuts: { 'ctrl+enter': submitForm} });}";
 
 
 
@@ -390,7 +390,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                     descStr += "<textarea name=\"DescFieldValue" + i + "\" id=\"DescFieldValue" + i + "\" rows=\"20\" style=\"width: 100%\">" + _Field.FieldValue + "</textarea>";
                     descStr += "</td></tr></tbody>";
 
-                    xheditorjs += "function pageInit" + i + "(){$('#DescFieldValue" + i + "').xheditor({ upLinkUrl: \"../../../xheditor1.1.6/UpLoad.aspx?immediate=1\", upLinkExt: \"doc,xls,ppt,pdf,zip,rar,txt\", upImgUrl: \"../../../xheditor1.1.6/UpLoad.aspx?immediate=1\", upImgExt: \"jpg,jpeg,gif,png\", upFlashUrl: \"../../../xheditor1.1.6/UpLoad.aspx?immediate=1\", upFlashExt: \"swf\", upMediaUrl: \"../../../xheditor1.1.6/UpLoad.aspx?immediate=1\", upMediaExt: \"wmv,avi,wma,mp3,mid\", shortcuts: { 'ctrl+enter': submitForm} });}";
+                    xheditorjs += "function pageInit" + i + "(){$('#DescFieldValue" + i + "').xheditor({ upLinkUrl: \"../../../xheditor/Upload.aspx?immediate=1\", upLinkExt: \"doc,xls,ppt,pdf,zip,rar,txt\", upImgUrl: \"../../../xheditor/Upload.aspx?immediate=1\", upImgExt: \"jpg,jpeg,gif,png\", upFlashUrl: \"../../../xheditor/Upload.aspx?immediate=1\", upFlashExt: \"swf\", upMediaUrl: \"../../../xheditor/Upload.aspx?immediate=1\", upMediaExt: \"wmv,avi,wma,mp3,mid\", shortcuts: { 'ctrl+enter': submitForm} });}";
 
 
 
@@ -570,7 +570,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         private void ShowDrpTempList(int SiteId)
         {
             drp_TempList.Items.Clear();
-            IxriZa.Collection.TempCollection _tempCollection = IxriZa.DAL.Templates.GetTemplatesItems(IxriZa.DAL.Templates.TempType.产品类型, SiteId);
+            IxriZa.Collection.TempCollection _tempCollection = IxriZa.DAL.Templates.GetTemplatesItems(IxriZa.DAL.Templates.TempType.ProContent, SiteId);
             foreach (IxriZa.Entities.Template_Ent _tempEnt in _tempCollection)
             {
                 ListItem item = new ListItem();

@@ -287,7 +287,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
             FileStream fileRead = File.Open(Server.MapPath(txt_FilePath.Text.Trim()), FileMode.Open);
             long fileSizeKB = fileRead.Length;//获取文件大小
             fileRead.Close();
-            string si = (Product.GetDescFieldList(ProID).Count + 1).ToString();//获取记录集当前记录数值
+            string si = (Product.GetProductFiles(ProID).Count + 1).ToString();//获取记录集当前记录数值
 
             string[] modstr = new string[]{
                 ProID 

@@ -96,7 +96,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         {
             if ((bool)this.ViewState["IsDOWN"]) this.ViewState["IsDOWN"] = false;
             else this.ViewState["IsDOWN"] = true;
-            this.ViewState["Sort"] = ProductCollection.SortFields.utime;
+            this.ViewState["Sort"] = ProductCollection.SortFields.uTime;
             repMain_bind(Convert.ToInt32(drp_SiteList.SelectedValue), txt_KeyWork.Text.Trim());
 
         }

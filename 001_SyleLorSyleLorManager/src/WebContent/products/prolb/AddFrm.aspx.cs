@@ -59,7 +59,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.prolb
 
             });
             this.ShowProductLBdrp(drp_SiteList.SelectedValue,drp_MenuList.SelectedValue);
-            ShowMsgModle("操作成功！", "parent.leftFrame.location.href='ProTree.aspx?SiteID=" + drp_SiteList.SelectedValue + "&MenuID=" + drp_MenuList.SelectedValue + "';");
+            ShowMsgModle("操作成功！", "parent.leftFrame.location.href='tree.aspx?SiteID=" + drp_SiteList.SelectedValue + "&MenuID=" + drp_MenuList.SelectedValue + "';");
         }
 
         private void drp_ProLBList_SelectedIndexChanged(object sender, EventArgs e)
@@ -180,7 +180,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.prolb
         private void ShowDrpTempList(int SiteId)
         {
             this.drp_TempList.Items.Clear();
-            TempCollection temps = IxriZa.DAL.Templates.GetTemplatesItems(IxriZa.DAL.Templates.TempType.ProductLbTemp, SiteId);
+            TempCollection temps = IxriZa.DAL.Templates.GetTemplatesItems(IxriZa.DAL.Templates.TempType.ProList, SiteId);
             foreach (Template_Ent item in temps)
             {
                 ListItem li = new ListItem();

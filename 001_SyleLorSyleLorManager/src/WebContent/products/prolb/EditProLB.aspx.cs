@@ -70,7 +70,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.prolb
             string[] Keys = new string[] { "ParentID", "LbName", "LbIMG", "TypeID", "SiteID", "MenuID", "SortNo", "IsTJ", "Alias", "MataKey", "MateDesc", "TempID" };
             ProLB.Update(Values, Convert.ToInt32(Request.QueryString.Get("LbID")), Keys);
             ShowProductLBdrp(drp_SiteList.SelectedValue, drp_MenuList.SelectedValue);
-            ShowMsgModle("操作成功！", "parent.leftFrame.location.href='ProTree.aspx?SiteID=" + drp_SiteList.SelectedValue + "&MenuID=" + drp_MenuList.SelectedValue + "';");
+            ShowMsgModle("操作成功！", "parent.leftFrame.location.href='tree.aspx?SiteID=" + drp_SiteList.SelectedValue + "&MenuID=" + drp_MenuList.SelectedValue + "';");
         }
 
         private void drp_ProLBList_SelectedIndexChanged(object sender, EventArgs e)
@@ -175,7 +175,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.prolb
         private void ShowDrpTempList(int SiteId)
         {
             this.drp_TempList.Items.Clear();
-            TempCollection Items = Templates.GetTemplatesItems(Templates.TempType.ProductLB, SiteId);
+            TempCollection Items = Templates.GetTemplatesItems(Templates.TempType.ProList, SiteId);
             foreach (Template_Ent temp in Items)
             {
                 ListItem item = new ListItem();

@@ -28,7 +28,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.protype
         private void Button1_Click(object sender, EventArgs e)
         {
             string[] vals = { elm1.Value.Trim() };
-            Product.ProductType.Field2_Update(vals, Convert.ToInt32(this.FieldId), new string[] { "FieldValue" });
+            IxriZa.DAL.Product.ProductType.Field2_Update(vals, Convert.ToInt32(this.FieldId), new string[] { "FieldValue" });
             ShowMsgModle("更新成功！", "$(pageInit);window.close();");
         }
 

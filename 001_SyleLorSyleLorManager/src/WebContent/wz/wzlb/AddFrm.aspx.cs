@@ -111,7 +111,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlb
         private void ShowDrpTempList(int SiteId)
         {
             drp_TempList.Items.Clear();
-            TempCollection Tempco = Templates.GetTemplatesItems(Templates.TempType.WenZhang_Lb, SiteId);
+            TempCollection Tempco = Templates.GetTemplatesItems(Templates.TempType.WzList, SiteId);
             foreach (Template_Ent Tep in Tempco)
             {
 

@@ -133,7 +133,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlb
         private void ShowDrpTempList(int SiteId)
         {
             drp_TempList.Items.Clear();
-            TempCollection tempItems = Templates.GetTemplatesItems(Templates.TempType.WzLb, SiteId);
+            TempCollection tempItems = Templates.GetTemplatesItems(Templates.TempType.WzList, SiteId);
             foreach (Template_Ent tempItem in tempItems)
             {
                 ListItem item = new ListItem();

@@ -283,7 +283,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
 
 
             //添加一个模板下拉菜单
-            TempCollection temp = Templates.GetTemplatesItems(Templates.TempType.Menu_ShowWz, SiteId);
+            TempCollection temp = Templates.GetTemplatesItems(Templates.TempType.WzContent, SiteId);
 
             foreach (Template_Ent ent in temp)
             {

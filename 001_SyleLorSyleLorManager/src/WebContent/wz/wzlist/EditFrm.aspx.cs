@@ -71,6 +71,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
                 dicdir = this.SysRootUrl + "/" + dicdir;
                 Fucs.DeleteFile(Server.MapPath(dicdir + "/" + this.FileName.Value));
             }
+            else
+                FileName = this.txt_FileName.Text.Trim();
             if (string.IsNullOrEmpty(FileName) || FileName == "")
             {
                 DateTime ms=DateTime.Now;
@@ -234,7 +236,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
         private void ShowDrpTempList(int SiteId)
         {
             this.drp_TempList.Items.Clear();
-            TempCollection tempList = Templates.GetTemplatesItems(Templates.TempType.ContentTemp, SiteId);
+            TempCollection tempList = Templates.GetTemplatesItems(Templates.TempType.WzContent, SiteId);
 
             foreach (Template_Ent ent in tempList)
             {

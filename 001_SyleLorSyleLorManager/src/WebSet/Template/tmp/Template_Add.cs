@@ -8,7 +8,6 @@ using IxriZa.WebPage;
 using IxriZa.Entities;
 using IxriZa.Collection;
 using IxriZa.DAL;
-using Webdiver.Data;
 
 namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
 {

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="SyleLor.SyleLor_Manager.Module.Code.ViteCode" %>

@@ -1,0 +1,1 @@
+<%@ Application Inherits="SyleLor.Global" Language="C#" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="SyleLor.Plus.ViteCode" %>
