@@ -5,19 +5,25 @@
 #   bash run.sh test    build, start on a fresh database (with the test-only page), run the tests, stop
 set -e
 ROOT="$(cd "$(dirname "$0")" && pwd)"
-SITE="$ROOT/site"
-RUN="$ROOT/.run"
+# Another instance can run beside this one with SYLELOR_SITE_DIR, SYLELOR_PORT, SYLELOR_FCGI_PORT, SYLELOR_SMTP_PORT.
+SITE="${SYLELOR_SITE_DIR:-$ROOT/site}"
+RUN="$SITE.run"
+PORT="${SYLELOR_PORT:-8080}"
+FCGI="${SYLELOR_FCGI_PORT:-9000}"
+SMTP="${SYLELOR_SMTP_PORT:-2525}"
+export SYLELOR_URL="http://127.0.0.1:$PORT"
 SRC="$ROOT/001_SyleLorSyleLorManager/src"
 export MONO_IOMAP=all
 
 build() {
-    dotnet build "$ROOT/SyleLor.slnx" -nologo -v q -clp:ErrorsOnly
+    flock /tmp/sylelor-build.lock dotnet build "$ROOT/SyleLor.slnx" -nologo -v q -clp:ErrorsOnly
     mkdir -p "$SITE/bin" "$SITE/SyleLor_Manager" "$SITE/App_Data"
     # admin pages: everything under src except code and the app-root folder SyleLor/
     tar -C "$SRC" -cf - --exclude='*.cs' --exclude=./SyleLor . | tar -C "$SITE/SyleLor_Manager" -xf -
     # app root: Global.asax, web.config, SyleLor.config, App_Data/, Plus/, Scripts/, Styles/
     tar -C "$SRC/SyleLor" -cf - --exclude='*.cs' . | tar -C "$SITE" -xf -
     cp "$ROOT"/001_SyleLorSyleLorManager/bin/Debug/*.dll "$SITE/bin/"
+    sed -i "s/port=\"2525\"/port=\"$SMTP\"/" "$SITE/web.config"
     if [ ! -f "$SITE/App_Data/SyleLor.db" ] && [ -f "$SITE/App_Data/SyleLor.sql" ]; then
         sqlite3 "$SITE/App_Data/SyleLor.db" < "$SITE/App_Data/SyleLor.sql"
     fi
@@ -39,10 +45,10 @@ http {
     scgi_temp_path $RUN/nginx/scgi;
     client_max_body_size 20m;
     server {
-        listen 127.0.0.1:8080;
+        listen 127.0.0.1:$PORT;
         root $SITE;
         location / {
-            fastcgi_pass 127.0.0.1:9000;
+            fastcgi_pass 127.0.0.1:$FCGI;
             include /etc/nginx/fastcgi_params;
             fastcgi_param PATH_INFO "";
             fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
@@ -50,14 +56,14 @@ http {
     }
 }
 CONF
-    nohup fastcgi-mono-server4 /applications=/:"$SITE" /socket=tcp:127.0.0.1:9000 > "$RUN/fastcgi.log" 2>&1 &
+    nohup fastcgi-mono-server4 /applications=/:"$SITE" /socket=tcp:127.0.0.1:$FCGI > "$RUN/fastcgi.log" 2>&1 &
     echo $! > "$RUN/fastcgi.pid"
     nginx -c "$RUN/nginx.conf"
     for i in $(seq 1 60); do
-        if curl -sf -o /dev/null "http://127.0.0.1:8080/SyleLor_Manager/Module/Code/ViteCode.aspx"; then break; fi
+        if curl -sf -o /dev/null "$SYLELOR_URL/SyleLor_Manager/Module/Code/ViteCode.aspx"; then break; fi
         sleep 1
     done
-    echo "SyleLor: http://127.0.0.1:8080/SyleLor_Manager/admin_login.aspx"
+    echo "SyleLor: $SYLELOR_URL/SyleLor_Manager/admin_login.aspx"
 }
 
 stop() {
@@ -76,12 +82,12 @@ case "$1" in
         rm -f "$SITE/App_Data/SyleLor.db"
         sqlite3 "$SITE/App_Data/SyleLor.db" < "$SITE/App_Data/SyleLor.sql"
         mkdir -p "$RUN"
-        nohup python3 "$ROOT/tests/smtp_sink.py" 127.0.0.1 2525 "$RUN/mail" > "$RUN/smtp.log" 2>&1 &
+        nohup python3 -u -W ignore -m smtpd -n -c DebuggingServer 127.0.0.1:$SMTP > "$RUN/mail.log" 2>&1 &
         echo $! > "$RUN/smtp.pid"
         cp "$ROOT/tests/SessionCode.aspx" "$SITE/"
         start
         rc=0
-        SYLELOR_SITE="$SITE" SYLELOR_MAIL="$RUN/mail" dotnet test "$ROOT/tests/SyleLor.Tests.csproj" -nologo || rc=$?
+        SYLELOR_MAIL="$RUN/mail.log" dotnet test "$ROOT/tests/SyleLor.Tests.csproj" -nologo $TEST_ARGS || rc=$?
         rm -f "$SITE/SessionCode.aspx"
         stop
         exit $rc ;;

@@ -7,7 +7,7 @@ namespace SyleLor.Tests;
 /// <summary>A person at a browser: keeps cookies, reads a WebForms page's fields and posts them back.</summary>
 public class Browser
 {
-    public const string Root = "http://127.0.0.1:8080";
+    public static readonly string Root = Environment.GetEnvironmentVariable("SYLELOR_URL") ?? "http://127.0.0.1:8080";
     public readonly CookieContainer Cookies = new();
     readonly HttpClient http;
     public string Url { get; private set; }
