@@ -81,13 +81,13 @@ case "$1" in
         build
         rm -f "$SITE/App_Data/SyleLor.db"
         sqlite3 "$SITE/App_Data/SyleLor.db" < "$SITE/App_Data/SyleLor.sql"
-        mkdir -p "$RUN"
-        nohup python3 -u -W ignore -m smtpd -n -c DebuggingServer 127.0.0.1:$SMTP > "$RUN/mail.log" 2>&1 &
-        echo $! > "$RUN/smtp.pid"
         cp "$ROOT/tests/SessionCode.aspx" "$SITE/"
         start
+        nohup python3 -u -W ignore -m smtpd -n -c DebuggingServer 127.0.0.1:$SMTP > "$RUN/mail.log" 2>&1 &
+        echo $! > "$RUN/smtp.pid"
         rc=0
-        SYLELOR_MAIL="$RUN/mail.log" dotnet test "$ROOT/tests/SyleLor.Tests.csproj" -nologo $TEST_ARGS || rc=$?
+        flock /tmp/sylelor-build.lock dotnet build "$ROOT/tests/SyleLor.Tests.csproj" -nologo -v q -clp:ErrorsOnly || rc=$?
+        [ $rc = 0 ] && { SYLELOR_MAIL="$RUN/mail.log" dotnet test "$ROOT/tests/SyleLor.Tests.csproj" --no-build -nologo $TEST_ARGS || rc=$?; }
         rm -f "$SITE/SessionCode.aspx"
         stop
         exit $rc ;;

@@ -1,4 +1,5 @@
 global using Xunit;
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 using System.Net;
 using System.Text.RegularExpressions;
 

@@ -60,7 +60,7 @@ namespace SyleLor.SyleLor_Manager
                         if (idiciter.Value != null && idiciter.Value.ToString().Equals(UserName))
                         {
                             sessionstr = idiciter.Key.ToString();
-                            objHash[sessionstr] = "XXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXX";
+                            objHash[sessionstr] = "XXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXX";
                             break;
                         }
                     }

@@ -47,7 +47,7 @@ namespace SolvoVel
                     // A fresh SysTAG per tag; the constructor arguments carry the page context
                     // (site, menu, free page, class, product, list type, article), here the site
                     // only.
-                    SysTAG stag = new SysTAG(wsent.SiteID, 0, 0, string.Empty, 0, 0, 0);
+                    TagAnaly.SysTAG stag = new TagAnaly.SysTAG(wsent.SiteID, 0, 0, string.Empty, 0, 0, 0);
 
                     string taghtml = stag.Handling_VarLable(tent.TagContent);
                     htmlCode = htmlCode.Replace(tent.VarTAG, taghtml);
@@ -76,7 +76,7 @@ namespace SolvoVel
                 if (htmlcode.ToLower().IndexOf(tent.VarTAG.ToLower()) != -1)
                 {
                     // Menu context is passed so tags can resolve the current section.
-                    SysTAG stag = new SysTAG(SiteId, MenuId, 0, string.Empty, 0, 0, 0);
+                    TagAnaly.SysTAG stag = new TagAnaly.SysTAG(SiteId, MenuId, 0, string.Empty, 0, 0, 0);
 
                     string taghtml = stag.Handling_VarLable(tent.TagContent);
                     htmlcode = htmlcode.Replace(tent.VarTAG, taghtml);
@@ -104,7 +104,7 @@ namespace SolvoVel
                 if (htmlcode.ToLower().IndexOf(tent.VarTAG.ToLower()) != -1)
                 {
                     // The free-page id is passed as the third argument for tags that depend on it.
-                    SysTAG stag = new SysTAG(SiteId, MenuId, LmId, string.Empty, 0, 0, 0);
+                    TagAnaly.SysTAG stag = new TagAnaly.SysTAG(SiteId, MenuId, LmId, string.Empty, 0, 0, 0);
 
                     string taghtml = stag.Handling_VarLable(tent.TagContent);
                     htmlcode = htmlcode.Replace(tent.VarTAG, taghtml);
@@ -140,7 +140,7 @@ namespace SolvoVel
                 if (htmlcode.ToLower().IndexOf(tent.VarTAG.ToLower()) != -1)
                 {
                     // The class id goes to SysTAG unencoded; only the URL above encodes it.
-                    SysTAG stag = new SysTAG(SiteId, MenuId, 0, classid, 0, 0,0);
+                    TagAnaly.SysTAG stag = new TagAnaly.SysTAG(SiteId, MenuId, 0, classid, 0, 0,0);
 
                     string taghtml = stag.Handling_VarLable(tent.TagContent);//解析标签
                     string htmlCode = stag.ListHtmlCode;//获取生成列表Html
@@ -192,7 +192,7 @@ namespace SolvoVel
             {
                 if (htmlcode.ToLower().IndexOf(tent.VarTAG.ToLower()) != -1)
                 {
-                    SysTAG stag = new SysTAG(SiteId, MenuId, 0, string.Empty, 0,lbid,0);
+                    TagAnaly.SysTAG stag = new TagAnaly.SysTAG(SiteId, MenuId, 0, string.Empty, 0,lbid,0);
 
                     string taghtml = stag.Handling_VarLable(tent.TagContent);//解析标签
                     string htmlCode = stag.ListHtmlCode;//获取生成列表Html
@@ -265,7 +265,7 @@ namespace SolvoVel
             }
 
             //首页
-            if (ExPage != 0)
+            if (ExPage != 1)
             {
                 Str_PrevNext = "<a href=\"" + FilePath + "&page=1\">" + firstpic + "</a>";
             }
@@ -329,7 +329,7 @@ namespace SolvoVel
             {
                 if (htmlcode.ToLower().IndexOf(tent.VarTAG.ToLower()) != -1)
                 {
-                    SysTAG stag = new SysTAG(SiteId, MenuId, 0, classid, ProId,0,0);
+                    TagAnaly.SysTAG stag = new TagAnaly.SysTAG(SiteId, MenuId, 0, classid, ProId,0,0);
 
                     string taghtml = stag.Handling_VarLable(tent.TagContent);
                     htmlcode = htmlcode.Replace(tent.VarTAG, taghtml);
@@ -359,7 +359,7 @@ namespace SolvoVel
                 {
                     // The article id and list type go to SysTAG so the content tag can load the
                     // article.
-                    SysTAG stag = new SysTAG(SiteId, MenuId, 0, string.Empty, 0, lbid,Wzid);
+                    TagAnaly.SysTAG stag = new TagAnaly.SysTAG(SiteId, MenuId, 0, string.Empty, 0, lbid,Wzid);
 
                     string taghtml = stag.Handling_VarLable(tent.TagContent);
                     htmlcode = htmlcode.Replace(tent.VarTAG, taghtml);
@@ -394,7 +394,7 @@ namespace SolvoVel
             {
                 if (htmlCode.ToLower().IndexOf(tent.VarTAG.ToLower()) != -1)
                 {
-                    SysTAG stag = new SysTAG(wsent.SiteID, 0, 0, string.Empty, 0, 0,0);
+                    TagAnaly.SysTAG stag = new TagAnaly.SysTAG(wsent.SiteID, 0, 0, string.Empty, 0, 0,0);
 
                     string taghtml = stag.Handling_VarLable(tent.TagContent);
                     htmlCode = htmlCode.Replace(tent.VarTAG, taghtml);
@@ -428,7 +428,7 @@ namespace SolvoVel
             {
                 if (htmlCode.ToLower().IndexOf(tent.VarTAG.ToLower()) != -1)
                 {
-                    SysTAG stag = new SysTAG(wsent.SiteID, 0, 0, string.Empty, 0, 0,0);
+                    TagAnaly.SysTAG stag = new TagAnaly.SysTAG(wsent.SiteID, 0, 0, string.Empty, 0, 0,0);
 
                     string taghtml = stag.Handling_VarLable(tent.TagContent);
                     htmlCode = htmlCode.Replace(tent.VarTAG, taghtml);

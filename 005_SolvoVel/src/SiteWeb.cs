@@ -377,7 +377,7 @@ namespace SolvoVel
         public static void CreateLinkPage(int SiteId)
         {
             string siteStr;
-            string siteTemplates = Templates.GetDefaultTemplate(Templates.TempType.LinkPage, SiteId).TempContent;
+            string siteTemplates = Templates.GetDefaultTemplate(Templates.TempType.Link, SiteId).TempContent;
             WebSite_ent webEnt = WebSite.Get_WebSite_Info(SiteId);
             siteStr = SysRootUrl + "/" + webEnt.SiteVer + "/Link" + HtmlExt;
             if (webEnt.DefaultSite == 1)
@@ -418,9 +418,8 @@ namespace SolvoVel
             {
                 string s1 = f;
                 DateTime t = System.IO.File.GetLastWriteTime(s1);
-                // Keeps the text after the last backslash, which assumes Windows paths as returned
-                // by MapPath.
-                string titleFile = s1.Substring(s1.LastIndexOf(@"\") + 1);
+                // Keeps the file name of the path from MapPath, whichever separator it uses.
+                string titleFile = System.IO.Path.GetFileName(s1);
                 xmlStr.Append("<url><loc>" + domain + sitedir + titleFile + "</loc><lastmod>" + t.ToString("yyyy-MM-dd") + "</lastmod><changefreq>daily</changefreq><priority>1.0</priority></url>\r\n");
             }
 
@@ -438,7 +437,7 @@ namespace SolvoVel
                 {
                     string s1 = f1;
                     DateTime t = System.IO.File.GetLastWriteTime(s1);
-                    string titleFile1 = s1.Substring(s1.LastIndexOf(@"\") + 1);
+                    string titleFile1 = System.IO.Path.GetFileName(s1);
                     str1.Append("<url><loc>" + domain + sitedir1 + titleFile1 + "</loc><lastmod>" + t.ToString("yyyy-MM-dd") + "</lastmod><changefreq>daily</changefreq><priority>1.0</priority></url>\r\n");
                 }
                 int siteId = wEnt.SiteID;
@@ -451,7 +450,7 @@ namespace SolvoVel
                     {
                         string s1 = f1;
                         DateTime t = System.IO.File.GetLastWriteTime(s1);
-                        string titleFile1 = s1.Substring(s1.LastIndexOf(@"\") + 1);
+                        string titleFile1 = System.IO.Path.GetFileName(s1);
                         str2.Append("<url><loc>" + domain + sitedir2 + titleFile1 + "</loc><lastmod>" + t.ToString("yyyy-MM-dd") + "</lastmod><changefreq>daily</changefreq><priority>1.0</priority></url>\r\n");
                     }
                 }

@@ -161,7 +161,7 @@ namespace IxriZa.DAL
             // This reader is not closed here, so it stays open on the shared connection while the
             // caller goes on.
             OleDbDataReader dr = ExecuteDataReader(sql);
-            string dr_type = dr.GetDataTypeName(0);
+            string dr_type = dr.GetFieldType(0).FullName;
 
             OleDbType myTableFieldType = OleDbType.VarChar;
             switch (dr_type)

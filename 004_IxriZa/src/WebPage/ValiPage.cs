@@ -99,7 +99,7 @@ namespace IxriZa.WebPage
                     {
                         if (enu.Value != null && online.Equals(enu.Value.ToString()))
                         {
-                            this.Page.ClientScript.RegisterStartupScript(this.GetType(), "ExitSystem", "<script language=\"javascript\" type=\"text/javascript\">\r\nif(confirm(\"你的帐号已在别处登录，你被强制退出！\\r\\n是否重新登录系统？\")){\r\nwindow.parent.top.location='" + this.SysRootUrl + "/SyleLor_Manager/login.aspx';} else {window.top.location=\"" + this.SysRootUrl + "/SyleLor_Manager/Logout.aspx\";}\r\n</script>");
+                            this.Page.ClientScript.RegisterStartupScript(this.GetType(), "ExitSystem", "<script language=\"javascript\" type=\"text/javascript\">\r\nif(confirm(\"你的帐号已在别处登录，你被强制退出！\\r\\n是否重新登录系统？\")){\r\nwindow.parent.top.location='" + this.SysRootUrl + "/SyleLor_Manager/admin_login.aspx';} else {window.top.location=\"" + this.SysRootUrl + "/SyleLor_Manager/Logout.aspx\";}\r\n</script>");
 
                             //删除在线用户
                             tmpOnline.Remove(Session.SessionID);

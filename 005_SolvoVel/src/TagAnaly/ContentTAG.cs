@@ -65,7 +65,7 @@ namespace SolvoVel.TagAnaly
             // placeholder becomes an empty string.
             foreach(DescField_Ent dent in pent.DescFieldItems)
             {
-                ContentTAGDesc += "<li>" + dent.FieldName + "<li>";
+                ContentTAGDesc += "<li>" + dent.FieldName + "</li>";
                 ContentTAGDesc += "<ul><li>" + dent.FieldValue + "</li></ul>";
             }
 
@@ -237,7 +237,7 @@ namespace SolvoVel.TagAnaly
         /// listed yields an empty format, and string.Format with an empty format returns an empty
         /// string, so the utime placeholder simply disappears.
         /// </summary>
-        private string Set_utimeFormat(int Code)
+        internal static string Set_utimeFormat(int Code)
         {
             string fString = string.Empty;
             switch (Code)

@@ -150,21 +150,20 @@ namespace SolvoVel.TagAnaly
                 }
                 else
                 {
-                    // Each check looks for a fixed marker, but the text replaced is SysStr, the
-                    // current entry's lowercased tag text. A generator runs only when its marker
-                    // is present in the current text.
-                    if (textstr.IndexOf("<!-solmerex:webtitle-!>") != -1) { textstr = textstr.Replace(SysStr, Get_WebTitle()); }
-                    if (textstr.IndexOf("<!-solmerex:metakey-!>") != -1) { textstr = textstr.Replace(SysStr, Get_Metakey()); }
-                    if (textstr.IndexOf("<!-solmerex:metadescription-!>") != -1) { textstr = textstr.Replace(SysStr, Get_Metadescription()); }
-                    if (textstr.IndexOf("<!-solmerex:footer-!>") != -1) { textstr = textstr.Replace(SysStr, Get_FooterPage()); }
-                    if (textstr.IndexOf("<!-solmerex:location-!>") != -1) { textstr = textstr.Replace(SysStr, Get_location()); }
-                    if (textstr.IndexOf("<!-solmerex:prevandnext-!>") != -1) { textstr = textstr.Replace(SysStr, Get_PrevAndNext()); }
-                    if (textstr.IndexOf("<!-solmerex:homeurl-!>") != -1) { textstr = textstr.Replace(SysStr, Get_HomeUrl()); }
-                    if (textstr.IndexOf("<!-solmerex:sitemap-!>") != -1) { textstr = textstr.Replace(SysStr, Get_HomeSiteMap()); }
-                    if (textstr.IndexOf("<!-solmerex:linkpage-!>") != -1) { textstr = textstr.Replace(SysStr, Get_Link()); }
+                    // Each check looks for a fixed marker and replaces that marker. A generator
+                    // runs only when its marker is present in the current text.
+                    if (textstr.IndexOf("<!-solmerex:webtitle-!>") != -1) { textstr = textstr.Replace("<!-solmerex:webtitle-!>", Get_WebTitle()); }
+                    if (textstr.IndexOf("<!-solmerex:metakey-!>") != -1) { textstr = textstr.Replace("<!-solmerex:metakey-!>", Get_Metakey()); }
+                    if (textstr.IndexOf("<!-solmerex:metadescription-!>") != -1) { textstr = textstr.Replace("<!-solmerex:metadescription-!>", Get_Metadescription()); }
+                    if (textstr.IndexOf("<!-solmerex:footer-!>") != -1) { textstr = textstr.Replace("<!-solmerex:footer-!>", Get_FooterPage()); }
+                    if (textstr.IndexOf("<!-solmerex:location-!>") != -1) { textstr = textstr.Replace("<!-solmerex:location-!>", Get_location()); }
+                    if (textstr.IndexOf("<!-solmerex:prevandnext-!>") != -1) { textstr = textstr.Replace("<!-solmerex:prevandnext-!>", Get_PrevAndNext()); }
+                    if (textstr.IndexOf("<!-solmerex:homeurl-!>") != -1) { textstr = textstr.Replace("<!-solmerex:homeurl-!>", Get_HomeUrl()); }
+                    if (textstr.IndexOf("<!-solmerex:sitemap-!>") != -1) { textstr = textstr.Replace("<!-solmerex:sitemap-!>", Get_HomeSiteMap()); }
+                    if (textstr.IndexOf("<!-solmerex:linkpage-!>") != -1) { textstr = textstr.Replace("<!-solmerex:linkpage-!>", Get_Link()); }
                     // The paging tag is not rendered here. It becomes the "#showpage#"
                     // placeholder, which is filled in after the list pages are known.
-                    if (textstr.IndexOf("<!-solmerex:showpage-!>") != -1) { textstr = textstr.Replace(SysStr, "#showpage#"); }
+                    if (textstr.IndexOf("<!-solmerex:showpage-!>") != -1) { textstr = textstr.Replace("<!-solmerex:showpage-!>", "#showpage#"); }
                 }
             }
             return textstr;
@@ -299,6 +298,7 @@ namespace SolvoVel.TagAnaly
                     {
                         _temp = _ProClassId;
                     }
+                    Lbname = string.Empty;
                     IxriZa.DAL.Product.ProLB.Get_LBPATH(_temp, ref Lbname);
                     // Product name goes in front, e.g. "Pump/Valves/Industrial--Site".
                     Lbname = ent.ProName+"/"+ Lbname;
@@ -793,9 +793,7 @@ namespace SolvoVel.TagAnaly
                         }
                         else
                         {
-                            // This dynamic link keeps the site root and menu folder, while the
-                            // other dynamic links in this method use SysRootUrl + "/aspx/".
-                            ResSBD.Append("<li><a href=\"" + SiteRootUrl + MEnt.MenuDiy + "/index" + HtmlExt + "?SiteId=" + _SiteId.ToString() + "&MenuId=" + MEnt.MenuID.ToString() + "\">" + MEnt.MenuName + "</a></li>");
+                            ResSBD.Append("<li><a href=\"" + SysRootUrl + "/aspx/index" + HtmlExt + "?SiteId=" + _SiteId.ToString() + "&MenuId=" + MEnt.MenuID.ToString() + "\">" + MEnt.MenuName + "</a></li>");
                         }
                     }
                 }
@@ -814,16 +812,12 @@ namespace SolvoVel.TagAnaly
                         {
                             if (WebExeute == 1)
                             {
-                                // The link text is the menu name, not the column name.
-                                SubMenu += "<li><a href=\"" + SiteRootUrl + MEnt.MenuDiy + "/" + lent.uPageFile + HtmlExt + "\">" + MEnt.MenuName + "</a></li>";
+                                SubMenu += "<li><a href=\"" + SiteRootUrl + MEnt.MenuDiy + "/" + lent.uPageFile + HtmlExt + "\">" + lent.LmName + "</a></li>";
                             }
                             else
                             {
-                                SubMenu += "<li><a href=\"" + SysRootUrl + "/aspx/uPage" + HtmlExt + "?SiteId=" + MEnt.SiteID + "&MenuId=" + MEnt.MenuID + "&LmId=" + MEnt.GoLmID + "\">" + MEnt.MenuName + "</a></li>";
+                                SubMenu += "<li><a href=\"" + SysRootUrl + "/aspx/uPage" + HtmlExt + "?SiteId=" + MEnt.SiteID + "&MenuId=" + MEnt.MenuID + "&LmId=" + lent.LmID + "\">" + lent.LmName + "</a></li>";
                             }
-                            // This break leaves the foreach, so at most one column entry is
-                            // emitted for an AttRib 0 menu.
-                            break;
                         }
                         // An empty <ul></ul> is still emitted when there are no entries.
                         SubMenu = "<ul>" + SubMenu + "</ul>";
@@ -879,18 +873,18 @@ namespace SolvoVel.TagAnaly
         private string Get_Link()
         {
             string Result = string.Empty;
-            // One heading per link category. The links listed under each one come from a query
-            // that does not use the category.
+            // One heading per link category, each followed by the site's links of that category.
             LinkLBCollection LC = IxriZa.DAL.Link.FLink.Get_LinkLB_Items();
             StringBuilder MLStr = new StringBuilder();
             foreach (LinkLB Enty in (ArrayList)LC)
             {
                 MLStr.Append("<li>" + Enty.LbName + "</li>");
-                LinkCollection LinkListC = IxriZa.DAL.Link.FLink.Get_Link_Items(_SiteId, 0, IxriZa.DAL.Link.FLink.LinkType.Site);
+                LinkCollection LinkListC = IxriZa.DAL.Link.FLink.Get_Link_Items(_SiteId, 0, IxriZa.DAL.Link.FLink.LinkType.allLink);
                 string LogCode = string.Empty;
                 string TextCode = string.Empty;
                 foreach (LinkEnt LEnty in (ArrayList)LinkListC)
                 {
+                    if (LEnty.LbID != Enty.LbID) continue;
                     // Links with a logo go into a <dl> as images. The others go into a <ul> as
                     // text links separated by non-breaking spaces.
                     if (LEnty.LogoUrl != "" && !string.IsNullOrEmpty(LEnty.LogoUrl))

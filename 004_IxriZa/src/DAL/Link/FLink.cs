@@ -189,6 +189,11 @@ namespace IxriZa.DAL.Link
                 case Ltype.wzLink:
                     Wheresql.Append(" and LogoUrl=''");
                     break;
+                case Ltype.All:
+                    break;
+                case Ltype.Remd:
+                    Wheresql.Append(" and isHome=1");
+                    break;
             }
             Wheresql.Append(" order by SortNo asc");
             // The TopNum overload of Get_DbSQL is used here instead of the plain one.
@@ -334,6 +339,8 @@ namespace IxriZa.DAL.Link
             /// </summary>
             logoLink = 0,
             wzLink = 1,
+            Remd = 2,
+            All = 3,
         }
     }
 }

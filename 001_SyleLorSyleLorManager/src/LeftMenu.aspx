@@ -1,0 +1,9 @@
+<%@ Page Language="C#" Inherits="SyleLor.SyleLor_Manager.LeftMenu" %>
+<!DOCTYPE html>
+<html>
+<head id="head" runat="server">
+    <title></title>
+</head>
+<body class="leftmenu">
+</body>
+</html>
