@@ -87,7 +87,7 @@ case "$1" in
         echo $! > "$RUN/smtp.pid"
         rc=0
         flock /tmp/sylelor-build.lock dotnet build "$ROOT/tests/SyleLor.Tests.csproj" -nologo -v q -clp:ErrorsOnly || rc=$?
-        [ $rc = 0 ] && { SYLELOR_MAIL="$RUN/mail.log" dotnet test "$ROOT/tests/SyleLor.Tests.csproj" --no-build -nologo $TEST_ARGS || rc=$?; }
+        [ $rc = 0 ] && { SYLELOR_DB="$SITE/App_Data/SyleLor.db" SYLELOR_MAIL="$RUN/mail.log" dotnet test "$ROOT/tests/SyleLor.Tests.csproj" --no-build -nologo $TEST_ARGS || rc=$?; }
         rm -f "$SITE/SessionCode.aspx"
         stop
         exit $rc ;;

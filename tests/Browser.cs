@@ -1,7 +1,8 @@
 global using Xunit;
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 using System.Net;
 using System.Text.RegularExpressions;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace SyleLor.Tests;
 
@@ -94,5 +95,17 @@ public class Browser
         (await Raw("/SyleLor_Manager/Module/Code/ViteCode.aspx")).Dispose();
         code ??= (await Codes())[0];
         return await Post(new() { ["UserId"] = user, ["UserPwd"] = pwd, ["VateCode"] = code, ["ImageButton1.x"] = "5", ["ImageButton1.y"] = "5" });
+    }
+}
+
+/// <summary>Rows a test seeds straight into the started site's database (sqlite3).</summary>
+public static class Db
+{
+    public static string Exec(string sql)
+    {
+        var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("sqlite3", new[] { Environment.GetEnvironmentVariable("SYLELOR_DB"), sql }) { RedirectStandardOutput = true });
+        string o = p.StandardOutput.ReadToEnd();
+        p.WaitForExit();
+        return o.Trim();
     }
 }

@@ -4,8 +4,6 @@
 -- column names with case). Text compares without case, as in Jet (COLLATE NOCASE). Flags and
 -- numbers are integers; ints that readers convert with Convert.ToInt32 are NOT NULL DEFAULT 0.
 -- VARCHAR(n) is a Jet Text field, TEXT a Jet Memo field.
--- The product table Products with its post-field, desc-field, picture and file tables, and the
--- article table WzList, are added by their DALs' authors.
 
 BEGIN TRANSACTION;
 
@@ -301,6 +299,93 @@ CREATE TABLE ProductField2 (
     FieldName VARCHAR(100) COLLATE NOCASE,
     FieldValue TEXT COLLATE NOCASE,
     SortNo INTEGER NOT NULL DEFAULT 0
+);
+
+-- Products and its sub-tables (IxriZa.DAL.Product.Product; 001 WebContent/products/pro/*).
+-- LbID is the category path "1,4,3," (ProductLB ids from the root down, each followed by a comma).
+-- IsNew/IsTj/IsHot are 0/1 flags (GetProductList Attrib 1/2/3).
+
+CREATE TABLE Products (
+    ProID INTEGER PRIMARY KEY AUTOINCREMENT,
+    SiteID INTEGER NOT NULL DEFAULT 0,
+    MenuID INTEGER NOT NULL DEFAULT 0,
+    LbID TEXT COLLATE NOCASE DEFAULT '',
+    ProNo TEXT COLLATE NOCASE DEFAULT '',
+    ProName TEXT COLLATE NOCASE DEFAULT '',
+    Pic1 TEXT COLLATE NOCASE DEFAULT '',
+    Pic2 TEXT COLLATE NOCASE DEFAULT '',
+    Pic3 TEXT COLLATE NOCASE DEFAULT '',
+    ProDoc TEXT COLLATE NOCASE DEFAULT '',
+    uTime DATETIME,
+    IsNew INTEGER NOT NULL DEFAULT 0,
+    IsTj INTEGER NOT NULL DEFAULT 0,
+    IsHot INTEGER NOT NULL DEFAULT 0,
+    SortNo INTEGER NOT NULL DEFAULT 0,
+    MateKey TEXT COLLATE NOCASE DEFAULT '',
+    MateDesc TEXT COLLATE NOCASE DEFAULT '',
+    FileName TEXT COLLATE NOCASE DEFAULT '',
+    TempID INTEGER NOT NULL DEFAULT 0
+);
+
+-- Parameters of a product (from ProductField1 of the category's product type); InputType 0 text, 1 checkboxes.
+CREATE TABLE PostField (
+    ID INTEGER PRIMARY KEY AUTOINCREMENT,
+    ProID INTEGER NOT NULL DEFAULT 0,
+    FieldName TEXT COLLATE NOCASE DEFAULT '',
+    FieldValue TEXT COLLATE NOCASE DEFAULT '',
+    InputType INTEGER NOT NULL DEFAULT 0
+);
+
+-- Description tabs of a product (from ProductField2); FieldValue is HTML.
+CREATE TABLE DescField (
+    ID INTEGER PRIMARY KEY AUTOINCREMENT,
+    ProID INTEGER NOT NULL DEFAULT 0,
+    FieldName TEXT COLLATE NOCASE DEFAULT '',
+    FieldValue TEXT COLLATE NOCASE DEFAULT ''
+);
+
+-- Picture set of a product: Pic1 small, Pic2 medium, Pic3 the uploaded picture.
+CREATE TABLE ProductPic (
+    PicID INTEGER PRIMARY KEY AUTOINCREMENT,
+    ProID INTEGER NOT NULL DEFAULT 0,
+    PicName TEXT COLLATE NOCASE DEFAULT '',
+    Pic1 TEXT COLLATE NOCASE DEFAULT '',
+    Pic2 TEXT COLLATE NOCASE DEFAULT '',
+    Pic3 TEXT COLLATE NOCASE DEFAULT '',
+    SortNo INTEGER NOT NULL DEFAULT 0
+);
+
+-- Download files of a product; FileSize in bytes.
+CREATE TABLE ProductFile (
+    DownID INTEGER PRIMARY KEY AUTOINCREMENT,
+    ProID INTEGER NOT NULL DEFAULT 0,
+    FileName TEXT COLLATE NOCASE DEFAULT '',
+    FilePath TEXT COLLATE NOCASE DEFAULT '',
+    FileSize INTEGER NOT NULL DEFAULT 0,
+    uTime DATETIME,
+    SortNo INTEGER NOT NULL DEFAULT 0
+);
+
+-- WzList: articles (IxriZa.DAL.Wz.Wz; admin pages WebContent/wz/wzlist; SolvoVel tags)
+CREATE TABLE WzList (
+    WzID INTEGER PRIMARY KEY AUTOINCREMENT,
+    SiteID INTEGER NOT NULL DEFAULT 0,
+    MenuID INTEGER NOT NULL DEFAULT 0,
+    LbID INTEGER NOT NULL DEFAULT 0,
+    WzTitle TEXT COLLATE NOCASE DEFAULT '',
+    WzContent TEXT COLLATE NOCASE DEFAULT '',
+    WzPic TEXT COLLATE NOCASE DEFAULT '',
+    WzPic1 TEXT COLLATE NOCASE DEFAULT '',
+    WzDoc TEXT COLLATE NOCASE DEFAULT '',
+    IsNew INTEGER NOT NULL DEFAULT 0,
+    IsTj INTEGER NOT NULL DEFAULT 0,
+    IsHot INTEGER NOT NULL DEFAULT 0,
+    SortNo INTEGER NOT NULL DEFAULT 0,
+    uTime DATETIME,
+    MateKey TEXT COLLATE NOCASE DEFAULT '',
+    MateDesc TEXT COLLATE NOCASE DEFAULT '',
+    FileName TEXT COLLATE NOCASE DEFAULT '',
+    TempID INTEGER NOT NULL DEFAULT 0
 );
 
 -- Seed: the admin user (password admin, MD5 upper-case hex as FormsAuthentication makes it)

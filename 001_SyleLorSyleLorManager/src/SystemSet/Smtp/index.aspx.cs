@@ -27,14 +27,14 @@ namespace SyleLor.SyleLor_Manager.SystemSet.Smtp
         void OkBtn_Click(object sender, EventArgs e)
         {
             string[] Attr = { txt_Email.Text.Trim(), txt_EmlServer.Text.Trim(), txt_Pwd.Text.Trim() };    
-            EmlServer.Eml_update(Attr);
+            IxriZa.DAL.EmlServer.Eml_update(Attr);
             ShowMsgModle("更新成功！");
 
         }
 
         void GetEmlServer()
         {
-            EmlServer Myent = EmlServer.Get_EmlServer();
+            IxriZa.Entities.EmlServer Myent = IxriZa.DAL.EmlServer.Get_EmlServer();
 
             txt_Email.Text = Myent.Email;
             txt_EmlServer.Text = Myent.Smtp;

@@ -45,11 +45,11 @@ namespace SyleLor.SyleLor_Manager.WebContent.uPage
             {
                 string LmId = list[i].LmID.ToString();
                 string LmName = list[i].LmName;
-                lit_Lmlink.Text += "<td width=\"80\" nowrap id=\"btn" + i + "\" onclick=\"ClickBtn(this," + list.Count + ",'" + LmId + "');\" class=\"ActiveBtn1\" align=\"center\">" + LmName + "</td>";
+                lit_Lmlink.Text += "<td width=\"80\" nowrap id=\"btn" + i + "\" onclick=\"ClickBtn(this," + list.Count + ",'Content.aspx?LmId=" + LmId + "');\" class=\"ActiveBtn1\" align=\"center\">" + LmName + "</td>";
                 if (i == 0)
                 {
                     rpt = false;
-                    ScriptManager.RegisterStartupScript(UpdatePanel1, typeof(UpdatePanel), "", "ClickBtn(document.getElementById('btn" + i + "')," + list.Count + ",'" + LmId + "');", true);
+                    ScriptManager.RegisterStartupScript(UpdatePanel1, typeof(UpdatePanel), "", "ClickBtn(document.getElementById('btn" + i + "')," + list.Count + ",'Content.aspx?LmId=" + LmId + "');", true);
                 }
             }
             if (rpt)

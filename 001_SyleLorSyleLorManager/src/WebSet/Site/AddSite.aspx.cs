@@ -54,6 +54,13 @@ namespace SyleLor.SyleLor_Manager.WebSet.Site
                                   };
             string[] Itme_Name = { "SiteVer", "VerName", "SiteName", "SiteTitle", "MateKey", "MateDesc", "CopyRight", "DefaultSite", "SortNO", "SiteACT", "TempID" };
             model.Add(Itme_Value, Itme_Name);
+            if (DefaultSite == 1)
+            {
+                //新站点为默认站点时，其它站点不再默认
+                Access acc = new Access();
+                acc.ExecuteSql("update WebSite set DefaultSite=0");
+                acc.DataUpdate("WebSite", "SiteVer", txt_SiteVer.Text.Trim().ToLower(), new string[] { "1" }, "DefaultSite");
+            }
             base.ShowMsgModle("增加成功！", "parent.document.location.reload();");
             IxriZa.Common.Fucs.CreateDir(Server.MapPath("~/" + txt_SiteVer.Text.Trim().ToLower()));
         }
@@ -63,7 +70,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Site
         /// </summary>
         private void ShowDrpTempList()
         {
-            var TempList = Templates.GetTemplatesItems(Templates.TempType.NewsTemp);
+            var TempList = Templates.GetTemplatesItems(Templates.TempType.HomePage);
             foreach (IxriZa.Entities.Template_Ent item in TempList)
             {
                 var Item = new System.Web.UI.WebControls.ListItem();

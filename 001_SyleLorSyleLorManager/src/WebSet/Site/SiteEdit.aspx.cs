@@ -79,7 +79,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Site
 
         private void ShowDrpTempList()
         {
-            TempCollection Items = Templates.GetTemplatesItems(Templates.TempType.ShowPage);
+            TempCollection Items = Templates.GetTemplatesItems(Templates.TempType.HomePage);
             foreach (Template_Ent temp in Items)
             {
                 ListItem item = new ListItem();

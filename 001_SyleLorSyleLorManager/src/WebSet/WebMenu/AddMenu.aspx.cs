@@ -60,7 +60,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.WebMenu
             string Act = chx_Act.Checked ? "1" : "0";
             string IsShow = chx_IsShow.Checked ? "1" : "0";
             string[] Val = { drp_SiteList.SelectedValue, txt_MenuName.Text.Trim(), txt_MateKey.Text.Trim(), txt_MateDesc.Text.Trim(), MenuDiy, txt_GoUrl.Text.Trim(), IsOutUrl, "0", RadioButtonList1.SelectedValue, Act, txt_SortNo.Text.Trim(), drp_TempList.SelectedValue, IsShow };
-            WebMenu.Insert(Val, "SiteID", "MenuName", "MateKey", "MateDesc", "MenuDiy", "GoUrl", "IsOutUrl", "GoLmID", "AttRib", "Act", "SortNo", "TempID", "IsShow");
+            IxriZa.DAL.WebMenu.Insert(Val, "SiteID", "MenuName", "MateKey", "MateDesc", "MenuDiy", "GoUrl", "IsOutUrl", "GoLmID", "AttRib", "Act", "SortNo", "TempID", "IsShow");
             if (MenuDiy != "" && !string.IsNullOrEmpty(MenuDiy))
             {
                 Fucs.CreateDir(Server.MapPath("~/" + SiteVer + "/" + MenuDiy));  //创建栏目目录
@@ -100,7 +100,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.WebMenu
         private void ShowDrpTempList(int SiteId)
         {
             drp_TempList.Items.Clear();
-            TempCollection tempItems = Templates.GetTemplatesItems(Templates.TempType.WebMenu, SiteId);
+            TempCollection tempItems = Templates.GetTemplatesItems(Templates.TempType.LmPage, SiteId);
             foreach (Template_Ent tempItem in tempItems)
             {
                 ListItem item = new ListItem();

@@ -257,7 +257,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.WebMenu
         {
             drp_TempList.Items.Clear();     //清空列表
             //获取数据 域名、名称
-            TempCollection tempCollection = Templates.GetTemplatesItems(Templates.TempType.企业分站模版, SiteId);
+            TempCollection tempCollection = Templates.GetTemplatesItems(Templates.TempType.LmPage, SiteId);
 
             foreach (Template_Ent te in tempCollection)
             {

@@ -91,7 +91,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.upage
             int flag = 1;
             int ParentID = 0;
 
-            WebMenuCollection WebMenuCollection = WebMenu.Get_MenuList(SiteID, flag, ParentID, new string[] { "MenuID", "MenuName" });
+            WebMenuCollection WebMenuCollection = IxriZa.DAL.WebMenu.Get_MenuList(SiteID, flag, ParentID, new string[] { "MenuID", "MenuName" });
             for (int i = 0; i < WebMenuCollection.Count; i++)
             {
                 ListItem li = new ListItem();
@@ -107,7 +107,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.upage
         {
 
             drp_TempList.Items.Clear();
-            TempCollection arry = Templates.GetTemplatesItems(Templates.TempType.Web, SiteId);
+            TempCollection arry = Templates.GetTemplatesItems(Templates.TempType.uPage, SiteId);
             foreach (Template_Ent ent in arry)
             {
                 ListItem li = new ListItem();

@@ -116,7 +116,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.upage
 			int roleId = 1;
 			int act = 0;
 			
-			WebMenuCollection menuList = WebMenu.Get_MenuList(siteId,roleId, act, new string[] {"MenuID", "MenuName"});
+			WebMenuCollection menuList = IxriZa.DAL.WebMenu.Get_MenuList(siteId,roleId, act, new string[] {"MenuID", "MenuName"});
 
 			for (int i=0; i<menuList.Count; i++)
 			{
@@ -134,7 +134,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.upage
 		private void ShowDrpTempList(int SiteId)
 		{
 			drp_TempList.Items.Clear();
-			TempCollection tempList = Templates.GetTemplatesItems(Templates.TempType.LmTemp, SiteId);
+			TempCollection tempList = Templates.GetTemplatesItems(Templates.TempType.uPage, SiteId);
 			foreach (Template_Ent tempInfo in tempList)
 			{
 				System.Web.UI.WebControls.ListItem newListItem = new System.Web.UI.WebControls.ListItem();

@@ -112,7 +112,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.upage
             int _siteid = Convert.ToInt32(SiteID);
             int _pageType = 1;
             int _MenuGroupId = 0;
-            WebMenuCollection Custom = WebMenu.Get_MenuList(_siteid,_pageType, _MenuGroupId, new string[] { "MenuID", "MenuName" });
+            WebMenuCollection Custom = IxriZa.DAL.WebMenu.Get_MenuList(_siteid,_pageType, _MenuGroupId, new string[] { "MenuID", "MenuName" });
             for (int i = 0; i < Custom.Count; i++)
             {
                 System.Web.UI.WebControls.ListItem item = new System.Web.UI.WebControls.ListItem();

@@ -75,7 +75,7 @@ namespace SyleLor.SyleLor_Manager.SystemSet.SoftFace.Menu
                         this.MENU_IMAGE,
                         this.MENU_CODE);
 
-            string MenuList = SysMenu.Get_AllSubMenu();
+            SysMenuCollection MenuList = SysMenu.Get_AllSubMenu();
             SysMenuEntity SubMenu_Entity = new SysMenuCollection().FindMenuItem(MenuList, MenuId);
             this.MENU_NAME.Text = SubMenu_Entity.MENU_NAME;
             this.MENU_IMAGE.Text = SubMenu_Entity.MENU_IMAGE;

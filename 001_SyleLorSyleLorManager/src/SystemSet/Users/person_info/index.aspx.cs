@@ -29,7 +29,7 @@ namespace SyleLor.SyleLor_Manager.SystemSet.Users.person_info
 
         void OkBtn_Click(object sender, EventArgs e)
         {
-            UsersEntity MyEnt = Users.Get_UserInfo(this.User.Identity.Name);
+            UsersEntity MyEnt = IxriZa.DAL.Users.Get_UserInfo(this.User.Identity.Name);
             string OldPwd = this.Request.Form.Get("OLDPwd");
             string Pwd1 = this.Request.Form.Get("Pwd1");
             string Pwd2 = this.Request.Form.Get("Pwd2");
@@ -46,14 +46,14 @@ namespace SyleLor.SyleLor_Manager.SystemSet.Users.person_info
             string[] Fileds = { FormsAuthentication.HashPasswordForStoringInConfigFile(Pwd2, "MD5"),txt_Email.Text.Trim() };
             int UserID = Convert.ToInt32(MyEnt.UserId);
             string[] TmpField = {"UserPwd","Email"};
-            Users.Users_Update(UserID, Fileds, TmpField);           
+            IxriZa.DAL.Users.Users_Update(UserID, Fileds, TmpField);           
             ShowMsgModle("修改成功！");
         }
 
 
         void Set_Control()
         {
-            UsersEntity userInfo = Users.Get_UserInfo(this.User.Identity.Name);
+            UsersEntity userInfo = IxriZa.DAL.Users.Get_UserInfo(this.User.Identity.Name);
             string RoleName = userInfo.RoleNameList;
 
             if (userInfo.isAdmin == 1)

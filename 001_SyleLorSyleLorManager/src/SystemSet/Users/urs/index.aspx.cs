@@ -34,14 +34,14 @@ namespace SyleLor.SyleLor_Manager.SystemSet.Users.urs
             switch (int.Parse(e.CommandArgument.ToString()))
             {
                 case 0:
-                    Users.Set_UserAction(e.CommandName.Trim());
+                    IxriZa.DAL.Users.Set_UserAction(e.CommandName.Trim());
                     break;
                 case 1:
-                    Users.Set_UserPwd(e.CommandName.Trim(), System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(string.Empty, "MD5"));
+                    IxriZa.DAL.Users.Set_UserPwd(e.CommandName.Trim(), System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(string.Empty, "MD5"));
                     ShowMsgModle("密码修改成功！");
                     break;
                 case 2:
-                    Users.User_Delete(e.CommandName.Trim());
+                    IxriZa.DAL.Users.User_Delete(e.CommandName.Trim());
                     break;
             }
             Bind();
@@ -83,9 +83,9 @@ namespace SyleLor.SyleLor_Manager.SystemSet.Users.urs
         {
             Usersollection userList = new Usersollection();
             if (RoleId.SelectedValue == "all")
-                userList = Users.Get_UserList();
+                userList = IxriZa.DAL.Users.Get_UserList();
             else
-                userList = Users.Get_UserList(Convert.ToInt32(RoleId.SelectedValue));
+                userList = IxriZa.DAL.Users.Get_UserList(Convert.ToInt32(RoleId.SelectedValue));
             
             System.Collections.ArrayList userList_EntPager = null;
             AspNetPager1.RecordCount = userList.Count;

@@ -30,6 +30,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
             link_sort.Click += new EventHandler(link_sort_Click);
             link_wztitle.Click += new EventHandler(link_wztitle_Click);
             link_utime.Click += new EventHandler(link_utime_Click);
+            Button1.Click += new EventHandler(Button1_Click);
             if (!IsPostBack)
             {
                 ShowSiteDrp();
@@ -52,6 +53,10 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
                     RepMain_bind();
                 } 
             }
+        }
+        private void Button1_Click(object sender, EventArgs e)
+        {
+            RepMain_bind();
         }
         private void link_utime_Click(object sender, EventArgs e)
         {

@@ -66,7 +66,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.mytag
 
         private void RepMain_Bind()
         {
-            IxriZa.Collection.LabelTempCollection lBTAGCollection = TagTEMP.GetVarLBTAGCollection();
+            IxriZa.Collection.Tag.VarLBTAGCollection lBTAGCollection = TagTEMP.GetVarLBTAGCollection();
             RepMain.DataSource = lBTAGCollection;
             RepMain.DataBind();
         }

@@ -59,7 +59,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             {
                 //设置默认模版
                 case 0:
-                    Templates.SetTempDefalutAct(e.CommandName.ToString(),  Templates.TempType.下载模版);
+                    Templates.SetTempDefalutAct(e.CommandName.ToString(),  Templates.TempType.DownContent);
                     break;
                 case 1:
                     Templates.TempDelete(e.CommandName.ToString());
@@ -104,7 +104,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
         private void repMain_Bind()
         {
             TempCollection tempCollection = Templates.GetTemplatesItems(
-                 Templates.TempType.下载模版, Convert.ToInt32(drp_SiteList.SelectedValue) );
+                 Templates.TempType.DownContent, Convert.ToInt32(drp_SiteList.SelectedValue) );
 
             RepMain.DataSource = tempCollection;
             RepMain.DataBind();

@@ -48,7 +48,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             switch (Convert.ToInt32(TempID))
             {
                 case 0:
-                    Templates.SetTempDefalutAct(e.CommandName.ToString(), Templates.TempType.DownFileTemp);
+                    Templates.SetTempDefalutAct(e.CommandName.ToString(), Templates.TempType.DownList);
                     break;
                 case 1:
                     Templates.TempDelete(e.CommandName.ToString());
@@ -92,7 +92,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
         /// </summary>
         private void repMain_Bind()
         {
-            var TempList = Templates.GetTemplatesItems(Templates.TempType.DownFileTemp, Convert.ToInt32(drp_SiteList.SelectedValue));
+            var TempList = Templates.GetTemplatesItems(Templates.TempType.DownList, Convert.ToInt32(drp_SiteList.SelectedValue));
             RepMain.DataSource = TempList;
             RepMain.DataBind();
         }

@@ -39,7 +39,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
 			switch (System.Convert.ToInt32(e.CommandArgument.ToString()))
 			{
 				case 0:
-					Templates.SetTempDefalutAct(e.CommandName.ToString(), Templates.TempType.HomePageTemp);
+					Templates.SetTempDefalutAct(e.CommandName.ToString(), Templates.TempType.HomePage);
 					break;
 				case 1:
 					Templates.TempDelete(e.CommandName.ToString());
@@ -72,7 +72,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
 		
 		private void repMain_Bind()
 		{
-			TempCollection tempList = Templates.GetTemplatesItems(Templates.TempType.HomePageTemp, Convert.ToInt32(drp_SiteList.SelectedValue));
+			TempCollection tempList = Templates.GetTemplatesItems(Templates.TempType.HomePage, Convert.ToInt32(drp_SiteList.SelectedValue));
 			RepMain.DataSource = tempList;
 			RepMain.DataBind();
 		}

@@ -47,7 +47,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             switch (Convert.ToInt32(e.CommandArgument.ToString()))
             {
                 case 0:
-                    Templates.SetTempDefalutAct(e.CommandName.ToString(),IxriZa.DAL.Templates.TempType.Pic);
+                    Templates.SetTempDefalutAct(e.CommandName.ToString(),IxriZa.DAL.Templates.TempType.PicContent);
                     break;
                 case 1:
                     Templates.TempDelete(e.CommandName.ToString());
@@ -79,7 +79,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
         }
         private void repMain_Bind()
         {
-            RepMain.DataSource = Templates.GetTemplatesItems(IxriZa.DAL.Templates.TempType.Pic,Convert.ToInt32(drp_SiteList.SelectedValue));
+            RepMain.DataSource = Templates.GetTemplatesItems(IxriZa.DAL.Templates.TempType.PicContent,Convert.ToInt32(drp_SiteList.SelectedValue));
             RepMain.DataBind();
         }
         /// <summary>

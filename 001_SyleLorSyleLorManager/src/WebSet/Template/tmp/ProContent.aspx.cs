@@ -49,7 +49,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             switch (Convert.ToInt32(e.CommandArgument.ToString()))
             {
                 case 0:
-                    Templates.SetTempDefalutAct(e.CommandName.ToString(),IxriZa.DAL.Templates.TempType.Product);
+                    Templates.SetTempDefalutAct(e.CommandName.ToString(),IxriZa.DAL.Templates.TempType.ProContent);
                     break;
                 case 1:
                     Templates.TempDelete(e.CommandName.ToString());
@@ -81,7 +81,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
         }
         private void repMain_Bind()
         {
-            RepMain.DataSource = Templates.GetTemplatesItems(IxriZa.DAL.Templates.TempType.Product, Convert.ToInt32(drp_SiteList.SelectedValue));
+            RepMain.DataSource = Templates.GetTemplatesItems(IxriZa.DAL.Templates.TempType.ProContent, Convert.ToInt32(drp_SiteList.SelectedValue));
             RepMain.DataBind();
         }
         /// <summary>

@@ -58,7 +58,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             switch (Convert.ToInt32(e.CommandArgument.ToString()))
             {
                 case 0:
-                    Templates.SetTempDefalutAct(e.CommandName.ToString(), Templates.TempType.Product);
+                    Templates.SetTempDefalutAct(e.CommandName.ToString(), Templates.TempType.ProList);
                     break;
                 case 1:
                     Templates.TempDelete(e.CommandName.ToString());
@@ -104,7 +104,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
         {
             // The selected value is "0" when the placeholder is chosen. Convert.ToInt32 throws if
             // the value is not numeric.
-            TempCollection cola = Templates.GetTemplatesItems(Templates.TempType.Product, Convert.ToInt32(drp_SiteList.SelectedValue));
+            TempCollection cola = Templates.GetTemplatesItems(Templates.TempType.ProList, Convert.ToInt32(drp_SiteList.SelectedValue));
             RepMain.DataSource = cola;
             RepMain.DataBind();
         }

@@ -57,7 +57,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             switch (Convert.ToInt32(e.CommandArgument.ToString()))
             {
                 case 0://设为默认
-                    Templates.SetTempDefalutAct(e.CommandName.ToString(),Templates.TempType.WZ_CONTENT);
+                    Templates.SetTempDefalutAct(e.CommandName.ToString(),Templates.TempType.WzContent);
                     break;
                 case 1       ://删除模板
                     Templates.TempDelete(e.CommandName.ToString());                   
@@ -99,7 +99,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
         private void repMain_Bind()
         {
             // SelectedValue is parsed as an integer; the placeholder item gives 0.
-            TempCollection tempicol = Templates.GetTemplatesItems(Templates.TempType.WZ_CONTENT, Convert.ToInt32(drp_SiteList.SelectedValue));
+            TempCollection tempicol = Templates.GetTemplatesItems(Templates.TempType.WzContent, Convert.ToInt32(drp_SiteList.SelectedValue));
             this.RepMain.DataSource =  tempicol;             
             this.RepMain.DataBind();
         }

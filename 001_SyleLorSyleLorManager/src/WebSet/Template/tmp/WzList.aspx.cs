@@ -50,7 +50,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             {
                 case 0:
                 {
-                    Templates.SetTempDefalutAct(e.CommandName.ToString(), Templates.TempType.wzType);
+                    Templates.SetTempDefalutAct(e.CommandName.ToString(), Templates.TempType.WzList);
                     break;
                 }
                 case 1:
@@ -91,7 +91,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
         protected string TypeId = HttpContext.Current.Request.QueryString.Get("TypeId");
         private void repMain_Bind()
         {
-            IxriZa.Collection.TempCollection templatesItems = Templates.GetTemplatesItems(Templates.TempType.wzType, Convert.ToInt32(drp_SiteList.SelectedValue));
+            IxriZa.Collection.TempCollection templatesItems = Templates.GetTemplatesItems(Templates.TempType.WzList, Convert.ToInt32(drp_SiteList.SelectedValue));
             RepMain.DataSource = templatesItems;
             RepMain.DataBind();
         }

@@ -48,7 +48,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             switch (Convert.ToInt32(e.CommandArgument.ToString()))
             {
                 case 0:
-                    Templates.SetTempDefalutAct(e.CommandName.ToString(), Templates.TempType.单图片模板);
+                    Templates.SetTempDefalutAct(e.CommandName.ToString(), Templates.TempType.PicList);
                     break;
                 case 1:
                     Templates.TempDelete(e.CommandName.ToString());
@@ -90,7 +90,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
         /// </summary>
         private void repMain_Bind()
         {
-            TempCollection items = Templates.GetTemplatesItems(Templates.TempType.单图片模板, Convert.ToInt32(drp_SiteList.SelectedValue));
+            TempCollection items = Templates.GetTemplatesItems(Templates.TempType.PicList, Convert.ToInt32(drp_SiteList.SelectedValue));
             RepMain.DataSource = items;
             RepMain.DataBind();
         }

@@ -59,7 +59,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             {
                 //设置默认模版（单页模版）
                 case 0:
-                    Templates.SetTempDefalutAct(e.CommandName.ToString(), Templates.TempType.企业分站单页);
+                    Templates.SetTempDefalutAct(e.CommandName.ToString(), Templates.TempType.uPage);
                     break;
                 case 1:
                     Templates.TempDelete(e.CommandName.ToString());
@@ -103,7 +103,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
         private void repMain_Bind()
         {
             TempCollection tempCollection = Templates.GetTemplatesItems(
-                Templates.TempType.企业分站单页, Convert.ToInt32(drp_SiteList.SelectedValue) );
+                Templates.TempType.uPage, Convert.ToInt32(drp_SiteList.SelectedValue) );
 
             RepMain.DataSource = tempCollection;
             RepMain.DataBind();

@@ -1,0 +1,12 @@
+<%@ Page Language="C#" Inherits="SyleLor.SyleLor_Manager.WebSet.WebMenu.ShowTip" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <title></title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <p>请在左侧导航列表中选择“增加导航”或“编辑”。</p>
+    </form>
+</body>
+</html>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="SyleLor.SyleLor_Manager.xheditor.Upload" %><head runat="server" visible="false"></head>
