@@ -166,9 +166,9 @@ public class WebSettingsTests
         Assert.DoesNotContain(name + "2.jpg", await b.Get("/Scripts/PicPlay/Plain.aspx?Adid=" + adId));
 
         await b.Get(Ad + "PicList.aspx?Adid=" + adId);
-        for (int i = 3; i <= 7; i++) await AddPic(b, i.ToString(), name);
+        for (int i = 3; i <= 8; i++) await AddPic(b, i.ToString(), name);
         Assert.Contains("最多6张", b.Html);
-        Assert.DoesNotContain(name + "7.jpg", await b.Get("/Scripts/PicPlay/Plain.aspx?Adid=" + adId));
+        Assert.DoesNotContain(name + "8.jpg", await b.Get("/Scripts/PicPlay/Plain.aspx?Adid=" + adId));
     }
 
     static string SiteDir => Environment.GetEnvironmentVariable("SYLELOR_SITE_DIR") ?? Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../site"));

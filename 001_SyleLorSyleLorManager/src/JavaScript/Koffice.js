@@ -105,3 +105,8 @@ function hideTooltip(id) {
     var d = document.getElementById(id);
     if (d) d.style.display = "none";
 }
+
+// 生成页: 换栏目时提示正在读取该栏目的类别
+function IntMsg() {
+    window.status = "正在读取类别...";
+}

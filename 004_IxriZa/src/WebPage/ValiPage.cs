@@ -55,7 +55,8 @@ namespace IxriZa.WebPage
                 ScriptManager.GetCurrent(this).AllowCustomErrorsRedirect = false;
 
                 //必须，否则error handler不起作用
-                ScriptManager.GetCurrent(this).EnablePartialRendering = true;
+                // Mono allows setting it only before the ScriptManager's own Init, which has run by now; true is its default
+                if (!ScriptManager.GetCurrent(this).EnablePartialRendering) ScriptManager.GetCurrent(this).EnablePartialRendering = true;
 
                 if (!ClientScript.IsStartupScriptRegistered("AjaxMessge"))
                     ClientScript.RegisterStartupScript(this.GetType(), "AjaxMessge", "<script language=\"javascript\" type=\"text/javascript\">" + sbScript.ToString() + "</script>");

@@ -86,6 +86,21 @@ namespace SyleLor.SyleLor_Manager.CreateWeb.Html
             ShowMsgModle("生成成功！");
         }
 
+        /// <summary>
+        /// 生成全部: 首页、所有栏目首页、网站地图、友情链接页, 最后是 sitemap.xml
+        /// </summary>
+        void btnAll_Click(object sender, EventArgs e)
+        {
+            int Site = Convert.ToInt32(drp_SiteList.SelectedValue);
+            SiteWeb.CreateIndexPage(Site);
+            foreach (ListItem Item in ListBox1.Items)
+                SiteWeb.CreateMenuIndex(Site, Convert.ToInt32(Item.Value));
+            SiteWeb.CreateSiteMap(Site);
+            SiteWeb.CreateLinkPage(Site);
+            SiteWeb.Create_SiteMapXML(Regedit.Get_UnitInfo(new string[] { "URL" }).URL);
+            ShowMsgModle("生成成功！");
+        }
+
         private void ShowSiteDrp()
         {
             int pid = 1;

@@ -393,7 +393,7 @@ INSERT INTO Users (UserName, UserPwd, YourName, Email, UserRole, isAdmin, Act)
 VALUES ('admin', '21232F297A57A5A743894A0E4A801FC3', '管理员', 'admin@localhost', '', 1, 0);
 
 INSERT INTO Regedit (ID, WEBTITLE, SOFTNAME, COMNAME, TEL, FAX, ZIP, ADDRESS, URL, IBM_CODE, REG_CODE, EMAIL)
-VALUES (1, '网站管理系统', 'SyleLor网站管理系统', '本公司', '', '', '', '本地', 'http://127.0.0.1:8080', '', '', 'admin@localhost');
+VALUES (1, '网站管理系统', 'SyleLor网站管理系统', '本公司', '', '', '', '本地', '127.0.0.1:8080', '', '', 'admin@localhost');
 
 INSERT INTO EmlServer (ID, Email, Smtp, Pwd)
 VALUES (1, 'admin@localhost', '127.0.0.1', '');
@@ -443,5 +443,12 @@ INSERT INTO SUB_MENU (MENU_ID, MENU_NAME, MENU_CODE, MENU_IMAGE) VALUES ('040201
 INSERT INTO SUB_MENU (MENU_ID, MENU_NAME, MENU_CODE, MENU_IMAGE) VALUES ('040202', '链接分类', 'Manager/Link/lb', 'item');
 
 INSERT INTO SUB_MENU (MENU_ID, MENU_NAME, MENU_CODE, MENU_IMAGE) VALUES ('0501', '生成静态页', 'CreateWeb/Html', 'item');
+
+-- Seed: the default templates of the default site that generation looks up: its home page (WebSite.TempID),
+-- the friend-link page (TempType 11) and the site map page (TempType 12); plain pages to which tags can be added.
+INSERT INTO WebTEMP (TempID, SiteID, TempName, TempContent, TempType, DefaultAct) VALUES (1, 1, '默认首页', '<!DOCTYPE html><html><head><meta charset="utf-8" /><title>中文网站</title></head><body><h1>中文网站</h1></body></html>', 0, 1);
+INSERT INTO WebTEMP (TempID, SiteID, TempName, TempContent, TempType, DefaultAct) VALUES (2, 1, '默认友情链接', '<!DOCTYPE html><html><head><meta charset="utf-8" /><title>友情链接</title></head><body><h1>友情链接</h1></body></html>', 11, 1);
+INSERT INTO WebTEMP (TempID, SiteID, TempName, TempContent, TempType, DefaultAct) VALUES (3, 1, '默认网站地图', '<!DOCTYPE html><html><head><meta charset="utf-8" /><title>网站地图</title></head><body><h1>网站地图</h1></body></html>', 12, 1);
+UPDATE WebSite SET TempID = 1 WHERE SiteID = 1;
 
 COMMIT;

@@ -48,7 +48,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Ad
             string[] fs = Directory.GetFiles(Server.MapPath(folder), "*.aspx");
             foreach (string f in fs)
             {
-                string s = f.Substring(f.LastIndexOf("\\") + 1);
+                string s = Path.GetFileName(f);
                 ListItem item = new ListItem();
                 item.Value = s;
                 item.Text = s;

@@ -80,7 +80,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Ad
             foreach (string file in fileList)
             {
                 //获得文件名，不带路径  
-                string fileName = file.Substring(file.LastIndexOf("\\") + 1);
+                string fileName = System.IO.Path.GetFileName(file);
                 ListItem Item = new ListItem();
                 Item.Value = fileName;
                 Item.Text = fileName;

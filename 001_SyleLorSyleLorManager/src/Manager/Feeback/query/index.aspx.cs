@@ -52,9 +52,9 @@ namespace SyleLor.SyleLor_Manager.Manager.Feeback.query
                 this.ShowSiteDrp();
                 this.ShowLBdrp();
                 // The sort direction and field live in ViewState so they survive postbacks. The
-                // first load shows newest reply time first.
+                // first load shows the newest message first.
                 ViewState["IsDOWN"] = true;
-                ViewState["Sort"] = LyListCollection.SortFields.ReTime;
+                ViewState["Sort"] = LyListCollection.SortFields.Lytime;
                 repMain_bind();
             }
         }
@@ -104,7 +104,7 @@ namespace SyleLor.SyleLor_Manager.Manager.Feeback.query
             {
                 ViewState["IsDOWN"] = true;
             }
-            ViewState["Sort"] = LyListCollection.SortFields.ReTime;
+            ViewState["Sort"] = LyListCollection.SortFields.Lytime;
             this.repMain_bind();
         }
 
@@ -118,7 +118,7 @@ namespace SyleLor.SyleLor_Manager.Manager.Feeback.query
             {
                 ViewState["IsDOWN"] = true;
             }
-            ViewState["Sort"] = LyListCollection.SortFields.LbName;
+            ViewState["Sort"] = LyListCollection.SortFields.LyTitle;
             this.repMain_bind();
         }
 
@@ -132,7 +132,7 @@ namespace SyleLor.SyleLor_Manager.Manager.Feeback.query
             {
                 ViewState["IsDOWN"] = true;
             }
-            ViewState["Sort"] = LyListCollection.SortFields.SiteID;
+            ViewState["Sort"] = LyListCollection.SortFields.Cname;
             this.repMain_bind();
         }
 

@@ -162,9 +162,13 @@ namespace SyleLor.SyleLor_Manager.Manager.Link.query
         {
             LinkCollection linklist = null;
             if (Convert.ToInt32(Act) == 1)
-                linklist = FLink.Get_Link_Items(Convert.ToInt32(drp_SiteList.SelectedValue), Convert.ToInt32(drp_MenuList.SelectedValue), FLink.LinkType.文字链接);
+                linklist = FLink.Get_Link_Items(Convert.ToInt32(drp_SiteList.SelectedValue), Convert.ToInt32(drp_MenuList.SelectedValue), FLink.Ltype.wzLink, int.MaxValue);
             else
-                linklist = FLink.Get_Link_Items(Convert.ToInt32(drp_SiteList.SelectedValue), Convert.ToInt32(drp_MenuList.SelectedValue), FLink.LinkType.图片链接);
+                linklist = FLink.Get_Link_Items(Convert.ToInt32(drp_SiteList.SelectedValue), Convert.ToInt32(drp_MenuList.SelectedValue), FLink.Ltype.logoLink, int.MaxValue);
+            //只显示所选类别的链接
+            if (drp_LbList.SelectedValue != "")
+                for (int i = linklist.Count - 1; i >= 0; i--)
+                    if (((LinkEnt)linklist[i]).LbID.ToString() != drp_LbList.SelectedValue) linklist.RemoveAt(i);
             AspNetPager1.RecordCount = linklist.Count;
 
             ArrayList arrItem = null;

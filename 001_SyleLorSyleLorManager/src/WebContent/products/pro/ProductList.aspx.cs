@@ -351,7 +351,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                 i++;
             }
 
-            if (!IsPostBack) ClassId = null;
+            if (IsPostBack) ClassId = null;
             if (!string.IsNullOrEmpty(drp_MenuList.SelectedValue))
                 repMain_bind(ClassId, Convert.ToInt32(drp_SiteList.SelectedValue), Convert.ToInt32(drp_MenuList.SelectedValue), this.txt_KeyWork.Text.Trim(), (ProductCollection.SortFields)ViewState["Sort"]);
         }
@@ -392,9 +392,9 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
             {
                 ProLB_HtmlControls hc = new ProLB_HtmlControls(SiteId, Menuid);
                 hc.ShowDrpProductLbID(0, ref this.toProlb_drp);
+                this.toProlb_drp.Items.Insert(0, new ListItem("选择产品类别", "0"));
                 Set_Cache(key, this.toProlb_drp);
             }
-            this.toProlb_drp.Items.Insert(0, new ListItem("选择产品类别", "0"));
         }
 
     }

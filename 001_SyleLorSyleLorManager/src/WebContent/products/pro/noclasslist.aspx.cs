@@ -171,6 +171,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
             string proidstr = Request.Form.Get("chxbox");
             string[] proidArr = proidstr.Split(new string[] { ",", }, StringSplitOptions.RemoveEmptyEntries);
             Product.ProductMoveTo(proidArr, toSite_drp.SelectedValue, drp_toMenu.SelectedValue, toProlb_drp.SelectedValue);
+            repMain_bind(Convert.ToInt32(drp_SiteList.SelectedValue), txt_KeyWork.Text.Trim());
         }
         void btn_Copy_Click(object sender, EventArgs e)
         {

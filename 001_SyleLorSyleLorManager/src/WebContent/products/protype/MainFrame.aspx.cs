@@ -67,7 +67,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.protype
                 }
                 else
                 {
-                    ((Literal)e.Item.FindControl("Literal1")).Text = "disabled=\"disabled\" style=\"background-color:#EFEFEF\"";
+                    ((Literal)e.Item.FindControl("Literal1")).Text = "readonly=\"readonly\" style=\"background-color:#EFEFEF\"";
                     ((Literal)e.Item.FindControl("Literal2")).Text = "";
                 }
             }

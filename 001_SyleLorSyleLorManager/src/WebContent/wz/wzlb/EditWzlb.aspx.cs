@@ -27,7 +27,6 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlb
             if (!IsPostBack)
             {
                 Get_lbinfo();  //取该类别的信息
-                Set_Control();
             }
         }
 
@@ -41,6 +40,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlb
             drp_SiteList.SelectedValue = lb_ent.SiteID.ToString();
             ShowMenuDrp(drp_SiteList.SelectedValue);
             drp_MenuList.SelectedValue = lb_ent.MenuID.ToString();
+            Set_Control();  // before the stored SortNo is shown, as Set_Control suggests count+1 for a new place
             txt_LbName.Text = lb_ent.LbName;
             txt_MateKey.Text = lb_ent.MateKey;
             txt_MateDesc.Text = lb_ent.MateDesc;

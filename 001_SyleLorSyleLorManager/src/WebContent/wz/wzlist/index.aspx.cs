@@ -38,7 +38,6 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
                     ShowMenuDrp(drp_SiteList.SelectedValue);
                 if (!string.IsNullOrEmpty(drp_MenuList.SelectedValue) && drp_MenuList.SelectedValue != "")
                 { 
-                    ShowLblist(drp_SiteList.SelectedValue, drp_MenuList.SelectedValue);
                     string siteId = Request.QueryString.Get("SiteId");
                     string menuId = Request.QueryString.Get("MenuId");
                     string lbId = Request.QueryString.Get("LbId");
@@ -46,6 +45,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
                         drp_SiteList.SelectedValue = siteId;
                     if (!string.IsNullOrEmpty(menuId))
                         drp_MenuList.SelectedValue = menuId;
+                    // the categories are those of the menu chosen by the query string (after adding or editing an article)
+                    ShowLblist(drp_SiteList.SelectedValue, drp_MenuList.SelectedValue);
                     if(!string.IsNullOrEmpty(lbId))
                         drp_lblist.SelectedValue = lbId;
                     ViewState["IsDOWN"] = true;

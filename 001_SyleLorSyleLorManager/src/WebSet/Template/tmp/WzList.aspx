@@ -19,7 +19,7 @@
                         <tr>
                             <td><%# Server.HtmlEncode((string)Eval("TempName")) %></td>
                             <td><asp:Literal ID="lit_SiteName" runat="server" /></td>
-                            <td><asp:ImageButton ID="ImageButton1" runat="server" Enabled="false" AlternateText="默认模板" /></td>
+                            <td><asp:ImageButton ID="ImageButton1" runat="server" AlternateText="设为默认" CommandName='<%# Eval("TempID") %>' CommandArgument="0" /></td>
                             <td>
                                 <a href="Template_edit.aspx?TempId=<%# Eval("TempID") %>">修改</a>
                                 <asp:Button ID="Button1" runat="server" Text="设为默认" CommandName='<%# Eval("TempID") %>' CommandArgument="0" />
