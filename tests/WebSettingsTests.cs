@@ -167,7 +167,7 @@ public class WebSettingsTests
 
         await b.Get(Ad + "PicList.aspx?Adid=" + adId);
         for (int i = 3; i <= 8; i++) await AddPic(b, i.ToString(), name);
-        Assert.Contains("最多6张", b.Html);
+        Assert.Contains("不能增加了", b.Html);
         Assert.DoesNotContain(name + "8.jpg", await b.Get("/Scripts/PicPlay/Plain.aspx?Adid=" + adId));
     }
 

@@ -160,7 +160,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.WebMenu
                 txt_MenuDiy.BackColor = System.Drawing.Color.SeaShell;
             }
             txt_GoUrl.Text=_ent.GoUrl;
-            if (txt_GoUrl.Text.Substring(0, 1) != "/" && txt_GoUrl.Text.ToLower().IndexOf("http://") == -1)  //非外部链接时禁止修改
+            if (!txt_GoUrl.Text.StartsWith("/") && txt_GoUrl.Text.ToLower().IndexOf("http://") == -1)  //非外部链接时禁止修改
             {
                 txt_GoUrl.Enabled = false;
                 txt_GoUrl.BackColor = System.Drawing.Color.SeaShell;

@@ -301,8 +301,7 @@ namespace IxriZa.DAL.Link
             string vResult = Get_LinkInfo(LinkId).LogoUrl;
             if (!string.IsNullOrEmpty(vResult) && vResult != "") 
             {
-                vResult = vResult.ToLower();
-                if(vResult.IndexOf("http://")==-1)
+                if(vResult.ToLower().IndexOf("http://")==-1)
                 Common.Fucs.DeleteFile(System.Web.HttpContext.Current.Server.MapPath(vResult));
             }
             Access acc = new Access();

@@ -71,6 +71,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
                 dicdir = this.SysRootUrl + "/" + dicdir;
                 Fucs.DeleteFile(Server.MapPath(dicdir + "/" + this.FileName.Value));
             }
+            else
+                FileName = this.txt_FileName.Text.Trim();
             if (string.IsNullOrEmpty(FileName) || FileName == "")
             {
                 DateTime ms=DateTime.Now;
