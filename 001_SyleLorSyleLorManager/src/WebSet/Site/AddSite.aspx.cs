@@ -54,7 +54,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Site
                                   };
             string[] Itme_Name = { "SiteVer", "VerName", "SiteName", "SiteTitle", "MateKey", "MateDesc", "CopyRight", "DefaultSite", "SortNO", "SiteACT", "TempID" };
             model.Add(Itme_Value, Itme_Name);
-            if (DefaultSite == 2)
+            if (DefaultSite == 1)
             {
                 //新站点为默认站点时，其它站点不再默认
                 Access acc = new Access();
