@@ -451,4 +451,7 @@ INSERT INTO WebTEMP (TempID, SiteID, TempName, TempContent, TempType, DefaultAct
 INSERT INTO WebTEMP (TempID, SiteID, TempName, TempContent, TempType, DefaultAct) VALUES (3, 1, '默认网站地图', '<!DOCTYPE html><html><head><meta charset="utf-8" /><title>网站地图</title></head><body><h1>网站地图</h1></body></html>', 12, 1);
 UPDATE WebSite SET TempID = 1 WHERE SiteID = 1;
 
+-- The system feedback category (IsSys 1: it has no delete link); the feedback list needs one category
+INSERT INTO LyLB (LbName, IsSys) VALUES ('在线留言', 1);
+
 COMMIT;
