@@ -150,8 +150,6 @@ public class CreateWebTests
     static World Seed()
     {
         string u = Guid.NewGuid().ToString("N").Substring(0, 8);
-        // The admin stores a variable tag as <!-solmerex.NAME-!>; a bare row such as 'x' seeded by another test would replace every x of a page.
-        Db.Exec("delete from VarTAG where VarTAG not like '<!-solmerex.%-!>'");
         foreach (var t in new[] { "footer", "webtitle", "sitemenu[a]", "prolist[a]", "prolistonpage[a]", "procontent[a]", "wzcontent[a]", "upage[a]" })
             Db.Exec($"insert into SysTAG (TagLBID, TagName, SysTAG, TagDESC) select 0, 'gen', '<!-solmerex:{t}-!>', '' where not exists (select 1 from SysTAG where SysTAG = '<!-solmerex:{t}-!>')");
         string list = Id("insert into TempTAG (TagLbID, TagName, ContentTAG, ListTAG, TitleLEN, DocLEN, UtimeFormat) values (0, 'l', '<ul><!-list-!></ul>', '<li><a href=\"<!-url-!>\"><!-title-!></a></li>', 0, 0, 1)");

@@ -172,9 +172,9 @@ public class TemplateTests
     {
         string u = Uid();
         Db.Exec($"insert into SysTAGLB (LbNAME) values ('fullS{u}'), ('emptyS{u}')");
-        Db.Exec($"insert into SysTAG (TagLBID, TagName, SysTAG) select SysLBID, 'x', 'x' from SysTAGLB where LbNAME='fullS{u}'");
+        Db.Exec($"insert into SysTAG (TagLBID, TagName, SysTAG) select SysLBID, 'x', '<!-solmerex:x{u}-!>' from SysTAGLB where LbNAME='fullS{u}'");
         Db.Exec($"insert into VarTAGLB (VarNAME) values ('fullV{u}')");
-        Db.Exec($"insert into VarTAG (TagLBID, TagName, VarTAG) select VarLBID, 'x', 'x' from VarTAGLB where VarNAME='fullV{u}'");
+        Db.Exec($"insert into VarTAG (TagLBID, TagName, VarTAG) select VarLBID, 'x', '<!-solmerex.x{u}-!>' from VarTAGLB where VarNAME='fullV{u}'");
         Db.Exec($"insert into TagLBID (TagLBNAME) values ('fullT{u}')");
         Db.Exec($"insert into TempTAG (TagLbID, TagName) select TagLBID, 'x' from TagLBID where TagLBNAME='fullT{u}'");
         Db.Exec($"insert into DescTAGLB (LBNAME) values ('fullD{u}')");
