@@ -159,6 +159,7 @@ public class ArticleTests
         await b.Post(new() { ["__EVENTTARGET"] = "AspNetPager1", ["__EVENTARGUMENT"] = "2" });
         Assert.Contains("页文12_" + n, b.Html);
         Assert.DoesNotContain("页文10_" + n, b.Html);
+        Assert.Contains("12</span> ,2/2", b.Html);
 
         // each flag button turns its own flag on and off again
         string button = Regex.Match(b.Html, @"name=""(RepMain\$ctl\d+\$ImageButton_istj)""").Groups[1].Value;
