@@ -46,6 +46,7 @@ http {
     client_max_body_size 20m;
     server {
         listen 127.0.0.1:$PORT;
+        charset utf-8;
         root $SITE;
         location / {
             fastcgi_pass 127.0.0.1:$FCGI;
