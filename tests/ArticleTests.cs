@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 namespace SyleLor.Tests;
 
 /// <summary>Articles, article categories, single-page content and uploads (WebContent/wz, WebContent/uPage, Module/Upload, xheditor).</summary>
-public class ArticleTests
+public class ArticleTests : SiteTest
 {
     const string M = "/SyleLor_Manager/";
     // a 1x1 PNG
@@ -22,13 +22,6 @@ public class ArticleTests
 
     static string Category(string menu, string name) =>
         Db.Exec($"insert into WzLB (SiteID, MenuID, LbName, SortNo, FileName) select SiteID, {menu}, '{name}', 1, 'lb{name}' from WebSite where DefaultSite=1; select last_insert_rowid();");
-
-    static async Task<Browser> Admin()
-    {
-        var b = new Browser();
-        await b.Login("admin", "admin");
-        return b;
-    }
 
     static Task<string> Choose(Browser b, string list, string value) => b.Post(new() { ["__EVENTTARGET"] = list, [list] = value });
 

@@ -98,6 +98,17 @@ public class Browser
     }
 }
 
+/// <summary>Base of the test classes: a browser logged in as the seeded admin.</summary>
+public abstract class SiteTest
+{
+    protected static async Task<Browser> Admin()
+    {
+        var b = new Browser();
+        await b.Login("admin", "admin");
+        return b;
+    }
+}
+
 /// <summary>Rows a test seeds straight into the started site's database (sqlite3).</summary>
 public static class Db
 {

@@ -3,7 +3,7 @@ using System.Net;
 namespace SyleLor.Tests;
 
 /// <summary>Generating the public site (CreateWeb/Html pages, SolvoVel) and the dynamic /aspx/ pages.</summary>
-public class CreateWebTests
+public class CreateWebTests : SiteTest
 {
     const string H = "/SyleLor_Manager/CreateWeb/Html/";
 
@@ -215,10 +215,4 @@ public class CreateWebTests
         return b;
     }
 
-    static async Task<Browser> Admin()
-    {
-        var b = new Browser();
-        await b.Login("admin", "admin");
-        return b;
-    }
 }

@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 namespace SyleLor.Tests;
 
 /// <summary>Feedback categories and messages (front-end post, reply by mail), friend-link categories and links.</summary>
-public class FeedbackLinkTests
+public class FeedbackLinkTests : SiteTest
 {
     const string FB = "/SyleLor_Manager/Manager/Feeback/";
     const string LK = "/SyleLor_Manager/Manager/Link/";
@@ -245,13 +245,6 @@ public class FeedbackLinkTests
     // helpers: each goes through the pages as a person would
 
     static string Uniq(string s) => s + Guid.NewGuid().ToString("N")[..6];
-
-    static async Task<Browser> Admin()
-    {
-        var b = new Browser();
-        await b.Login("admin", "admin");
-        return b;
-    }
 
     /// <summary>The table row (tr) of a list that contains the text.</summary>
     static string Row(string html, string text)

@@ -1,12 +1,11 @@
 namespace SyleLor.Tests;
 
-public class ShellTests
+public class ShellTests : SiteTest
 {
     [Fact]
     public async Task FramesetAndMenusShowTheSeededRows()
     {
-        var b = new Browser();
-        await b.Login("admin", "admin");
+        var b = await Admin();
         await b.Get("/SyleLor_Manager/index.aspx");
         foreach (var frame in new[] { "top.aspx", "MenuBar.aspx", "Ipanel/index.aspx", "Main.aspx", "bottomPage.aspx", "status_bar/index.aspx" })
             Assert.Contains(frame, b.Html);
@@ -21,32 +20,9 @@ public class ShellTests
     }
 
     [Fact]
-    public async Task RoleGrantsOnlyItsFolder()
-    {
-        Db.Exec("insert into Role (RoleName, RunCode) values ('uPageOnly', '03,0303,')");
-        string roleId = Db.Exec("select RoleId from Role where RoleName='uPageOnly'");
-        Db.Exec($"insert into Users (UserName, UserPwd, YourName, Email, UserRole, isAdmin, Act) values ('editor1', '21232F297A57A5A743894A0E4A801FC3', 'E', 'e@example.com', '{roleId},', 0, 0)");
-        var b = new Browser();
-        await b.Login("editor1", "admin");
-        await b.Get("/SyleLor_Manager/MenuBar.aspx");
-        Assert.Contains("内容管理", b.Html);
-        Assert.DoesNotContain("系统设置", b.Html);
-        await b.Get("/SyleLor_Manager/Ipanel/Menu_Outlook.aspx?MenuId=03");
-        Assert.Contains("OpenUrl('WebContent/uPage')", b.Html);
-        Assert.DoesNotContain("WebContent/products/pro", b.Html);
-        await b.Get("/SyleLor_Manager/WebContent/uPage/index.aspx");
-        Assert.DoesNotContain("没有权限", b.Html);
-        await b.Get("/SyleLor_Manager/SystemSet/Users/urs/index.aspx");
-        Assert.Contains("没有权限", b.Html);
-        await b.Get("/SyleLor_Manager/bottomPage.aspx");
-        Assert.Contains("uPageOnly", b.Html);
-    }
-
-    [Fact]
     public async Task AboutLogoutAndClearCache()
     {
-        var b = new Browser();
-        await b.Login("admin", "admin");
+        var b = await Admin();
         await b.Get("/SyleLor_Manager/about.aspx");
         Assert.Contains("软件名称：SyleLor", b.Html);
         Assert.Matches(@"软件版本：\d+\.\d+", b.Html);

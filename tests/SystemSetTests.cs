@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 namespace SyleLor.Tests;
 
 /// <summary>System settings: users, roles and permissions, my profile, admin menus, registration info, SMTP.</summary>
-public class SystemSetTests
+public class SystemSetTests : SiteTest
 {
     const string Urs = "/SyleLor_Manager/SystemSet/Users/urs/";
     const string Role = "/SyleLor_Manager/SystemSet/Users/role/";
@@ -173,6 +173,8 @@ public class SystemSetTests
         await b.Get("/SyleLor_Manager/SystemSet/Smtp/index.aspx");
         Assert.Contains("没有权限", b.Html);
         Assert.DoesNotContain("name=\"txt_EmlServer\"", b.Html);
+        await b.Get("/SyleLor_Manager/bottomPage.aspx");
+        Assert.Contains(role, b.Html);
     }
 
     [Fact]
@@ -322,13 +324,6 @@ public class SystemSetTests
     // ---- helpers: what a person does through the pages ----
 
     static string Name(string prefix) => prefix + Guid.NewGuid().ToString("N")[..8];
-
-    static async Task<Browser> Admin()
-    {
-        var b = new Browser();
-        await b.Login("admin", "admin");
-        return b;
-    }
 
     static async Task<bool> LogsIn(string user, string pwd)
     {

@@ -2,7 +2,7 @@ using System.Text.RegularExpressions;
 
 namespace SyleLor.Tests;
 
-public class TemplateTests
+public class TemplateTests : SiteTest
 {
     const string Tmp = "/SyleLor_Manager/WebSet/Template/tmp/";
     const string Sys = "/SyleLor_Manager/WebSet/Template/systag/";
@@ -195,13 +195,6 @@ public class TemplateTests
     static string Uid() => Guid.NewGuid().ToString("N").Substring(0, 8);
 
     static string SiteId() => Db.Exec("select SiteID from WebSite where DefaultSite=1");
-
-    static async Task<Browser> Admin()
-    {
-        var b = new Browser();
-        await b.Login("admin", "admin");
-        return b;
-    }
 
     // Adds a template of the given type to the default site through Template_Add and returns to the list it came from.
     static async Task AddTemplate(Browser b, int type, string name)

@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 namespace SyleLor.Tests;
 
 /// <summary>Web settings: sites, front-end menus, single-page definitions, slideshow ads (SyleLor_Manager/WebSet).</summary>
-public class WebSettingsTests
+public class WebSettingsTests : SiteTest
 {
     const string Site = "/SyleLor_Manager/WebSet/Site/", Menu = "/SyleLor_Manager/WebSet/WebMenu/", UPage = "/SyleLor_Manager/WebSet/upage/", Ad = "/SyleLor_Manager/WebSet/Ad/";
 
@@ -174,13 +174,6 @@ public class WebSettingsTests
     static string SiteDir => Environment.GetEnvironmentVariable("SYLELOR_SITE_DIR") ?? Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../site"));
 
     static string Uniq() => "t" + Guid.NewGuid().ToString("N")[..7];
-
-    static async Task<Browser> Admin()
-    {
-        var b = new Browser();
-        await b.Login("admin", "admin");
-        return b;
-    }
 
     static async Task<string> AddSite(Browser b, string ver, bool isDefault = false)
     {
