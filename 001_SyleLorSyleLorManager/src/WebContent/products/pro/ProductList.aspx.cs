@@ -292,7 +292,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
             }
 
             //记录页数信息
-            PageInfo.Text = "<span style=\"color:red\">" + AspNetPager1.RecordCount.ToString() + "</span> ," + AspNetPager1.CurrentPageIndex.ToString() + "/" + AspNetPager1.PageSize;
+            PageInfo.Text = "<span style=\"color:red\">" + AspNetPager1.RecordCount.ToString() + "</span> ," + AspNetPager1.CurrentPageIndex.ToString() + "/" + AspNetPager1.PageCount;
 
             this.RepMain.DataSource = newProductList;
             this.RepMain.DataBind();

@@ -360,7 +360,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                 pageList = Procollection.GetRange(AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1), lastcount);
             }
             // Shows the total count, then the current index and the page size.
-            this.PageInfo.Text = "<span style=\"color:red\">" + AspNetPager1.RecordCount.ToString() + "</span> ," + AspNetPager1.CurrentPageIndex.ToString() + "/" + AspNetPager1.PageSize.ToString();
+            this.PageInfo.Text = "<span style=\"color:red\">" + AspNetPager1.RecordCount.ToString() + "</span> ," + AspNetPager1.CurrentPageIndex.ToString() + "/" + AspNetPager1.PageCount.ToString();
             this.RepMain.DataSource = pageList;
             this.RepMain.DataBind();
         }
