@@ -131,6 +131,11 @@ public class ArticleTests : SiteTest
         await b.Get(M + "WebContent/wz/wzlist/EditFrm.aspx?WzID=" + a);
         Assert.Equal("甲文改" + n, Value(b.Html, "txt_WzTile"));
         Assert.Equal(file, Value(b.Html, "txt_FileName"));
+        // a new file name removes the page generated under the old one
+        string page = Path.Combine(SiteDir, "cn", "wzm" + n, file + ".html");
+        File.WriteAllText(page, "");
+        await b.Post(new() { ["txt_FileName"] = "new" + n, ["OkBtn"] = "确定" });
+        Assert.False(File.Exists(page));
 
         await ListArticles(b, menu);
         await b.Post(new() { ["chxbox"] = z, ["btn_Del"] = "删除选中" });

@@ -44,7 +44,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                 string HtmlExt = IxriZa.Common.Fucs.GetConfigValue("htmlext");//获取内容页默认扩展名
                 string Tem_Path = IxriZa.DAL.WebSite.Get_WebSite_Info(Convert.ToInt32(drp_SiteList.SelectedValue), new string[] { "SiteVer" }).SiteVer + "/" + IxriZa.DAL.WebMenu.Get_WebMenuInfo(Convert.ToInt32(drp_MenuList.SelectedValue), new string[] { "MenuDiy" }).MenuDiy;
                 Tem_Path = this.SysRootUrl + "/" + Tem_Path;
-                IxriZa.Common.Fucs.DeleteFile(Server.MapPath(Tem_Path + "/" + this.FileName.Value));
+                IxriZa.Common.Fucs.DeleteFile(Server.MapPath(Tem_Path + "/" + this.FileName.Value + HtmlExt));
                 FileName = IxriZa.Common.Fucs.Replace_NoDirStr(this.txt_FileName.Text.Trim().ToLower() + "_" + this.ProID + "_" + this.txt_ProNo.Text.Trim().ToLower(), "_");
             }
             else

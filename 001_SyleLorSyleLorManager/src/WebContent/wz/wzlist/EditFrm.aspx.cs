@@ -69,7 +69,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
                 string htmlext = Fucs.GetConfigValue("htmlext");
                 string dicdir = WebSite.Get_WebSite_Info(Convert.ToInt32(this.drp_SiteList.SelectedValue), "SiteVer").SiteVer + "/" + WebMenu.Get_WebMenuInfo(Convert.ToInt32(this.drp_MenuList.SelectedValue), "MenuDiy").MenuDiy;
                 dicdir = this.SysRootUrl + "/" + dicdir;
-                Fucs.DeleteFile(Server.MapPath(dicdir + "/" + this.FileName.Value));
+                Fucs.DeleteFile(Server.MapPath(dicdir + "/" + this.FileName.Value + htmlext));
             }
             else
                 FileName = this.txt_FileName.Text.Trim();
