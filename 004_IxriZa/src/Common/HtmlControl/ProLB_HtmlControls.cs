@@ -68,17 +68,7 @@ namespace IxriZa.Common.HtmlControl
         /// </summary>
         public void Showdrp_LBID(int ParentId, ref DropDownList drp)
         {
-            Showdrp_LBID(ParentId, 0, ref drp);
-        }
-
-        private void Showdrp_LBID(int ParentId, int Level, ref DropDownList drp)
-        {
-            ProLBCollection Items = ProLB.Get_ProLBList(_SiteId, _MenuId, ParentId, "LbID", "LbName");
-            foreach (ProLB_Ent Item in Items)
-            {
-                drp.Items.Add(new ListItem(Get_LbText(Item.LbName, Level), Item.LbID.ToString()));
-                Showdrp_LBID(Item.LbID, Level + 1, ref drp);
-            }
+            ShowDrp(ParentId, string.Empty, 0, drp, false);
         }
         #endregion
 
@@ -88,20 +78,23 @@ namespace IxriZa.Common.HtmlControl
         /// </summary>
         public void ShowDrpProductLbID(int ParentId, ref DropDownList drp)
         {
-            ShowDrpProductLbID(ParentId, Get_LbPath(ParentId), 0, ref drp);
+            ShowDrp(ParentId, Get_LbPath(ParentId), 0, drp, true);
         }
+        #endregion
 
-        private void ShowDrpProductLbID(int ParentId, string ParentPath, int Level, ref DropDownList drp)
+        /// <summary>
+        /// 递归加入 ParentId 的下级类别; PathValue 为 true 时值为类别路径, 否则为类别ID
+        /// </summary>
+        private void ShowDrp(int ParentId, string ParentPath, int Level, DropDownList drp, bool PathValue)
         {
             ProLBCollection Items = ProLB.Get_ProLBList(_SiteId, _MenuId, ParentId, "LbID", "LbName");
             foreach (ProLB_Ent Item in Items)
             {
                 string path = ParentPath + Item.LbID.ToString() + ",";
-                drp.Items.Add(new ListItem(Get_LbText(Item.LbName, Level), path));
-                ShowDrpProductLbID(Item.LbID, path, Level + 1, ref drp);
+                drp.Items.Add(new ListItem(Get_LbText(Item.LbName, Level), PathValue ? path : Item.LbID.ToString()));
+                ShowDrp(Item.LbID, path, Level + 1, drp, PathValue);
             }
         }
-        #endregion
 
         #region 树
         /// <summary>

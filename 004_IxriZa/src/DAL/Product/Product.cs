@@ -83,11 +83,10 @@ namespace IxriZa.DAL.Product
         }
 
         /// <summary>
-        /// 行集合转换为产品集合
+        /// 在 ac 的连接上查询并把行集合转换为产品集合, 然后关闭 ac
         /// </summary>
-        private static ProductCollection GetProducts(string sql, string[] ParaNames, object[] ParaValues)
+        private static ProductCollection GetProducts(Access ac, string sql, string[] ParaNames, object[] ParaValues)
         {
-            Access ac = new Access();
             DataSet ds = GetDataSet(ac, sql, ParaNames, ParaValues);
             ac.Dispose();
             ProductCollection Items = new ProductCollection();
@@ -111,9 +110,8 @@ namespace IxriZa.DAL.Product
         public static ProductCollection GetProductList(string LbIdPath, int Attrib, params string[] Fields)
         {
             Access ac = new Access();
-            string sql = ac.Get_DbSQL("from Products where LbID like '" + LbIdPath.TrimEnd(',').Replace("'", "''") + ",%' order by SortNo", Fields);
-            ac.Dispose();
-            return GetProducts(sql, new string[0], new object[0]);
+            string sql = ac.Get_DbSQL("from Products where LbID like @LbID order by SortNo", Fields);
+            return GetProducts(ac, sql, new string[] { "@LbID" }, new object[] { LbIdPath.TrimEnd(',') + ",%" });
         }
 
         /// <summary>
@@ -211,8 +209,7 @@ namespace IxriZa.DAL.Product
             where += " order by SortNo";
             Access ac = new Access();
             string sql = TopNum > 0 ? ac.Get_DbSQL(where, TopNum, Fields) : ac.Get_DbSQL(where, Fields);
-            ac.Dispose();
-            return GetProducts(sql, ParaNames.ToArray(), ParaValues.ToArray());
+            return GetProducts(ac, sql, ParaNames.ToArray(), ParaValues.ToArray());
         }
 
         /// <summary>

@@ -149,22 +149,7 @@ namespace IxriZa.DAL.Wz
 		/// <returns></returns>
 		public static WzCollection Get_WzList(int SiteId, int MenuId, int LbId, bool SubMenu, params string[] Fields)
 		{
-			Access aa = new Access();
-			StringBuilder SB = new StringBuilder();
-			SB.Append("from WzList where SiteID=@SiteID");
-			if (MenuId != 0)
-				SB.Append(" and MenuID=@MenuID");
-			if (LbId != 0)
-				SB.Append(" and LbID=@LbID");
-			SB.Append(" order by SortNo asc");
-
-			OleDbCommand Cmd = new OleDbCommand(aa.Get_DbSQL(SB.ToString(), Fields), aa.dbconn);
-			Cmd.Parameters.AddWithValue("@SiteID", SiteId);
-			if (MenuId != 0)
-				Cmd.Parameters.AddWithValue("@MenuID", MenuId);
-			if (LbId != 0)
-				Cmd.Parameters.AddWithValue("@LbID", LbId);
-			return Get_WzCollection(aa, Cmd);
+			return Get_WzList(SiteId, MenuId, LbId, 0, false, Fields);
 		}
 		/// <summary>
 		/// 按标题关键字搜索站点内的文章(按排序号)
