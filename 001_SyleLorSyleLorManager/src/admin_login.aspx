@@ -21,6 +21,13 @@
     <asp:UpdateProgress ID="UpdateProgress1" runat="server" AssociatedUpdatePanelID="UpdatePanel1">
         <ProgressTemplate>正在登录……</ProgressTemplate>
     </asp:UpdateProgress>
+    <script type="text/javascript">
+        Sys.WebForms.PageRequestManager.getInstance().add_endRequest(function (sender, e) {
+            e.set_errorHandled(true);
+            if (e.get_error())
+                alert(e.get_error().message.replace("Sys.WebForms.PageRequestManagerServerErrorException:", ""));
+        });
+    </script>
     </form>
 </body>
 </html>
