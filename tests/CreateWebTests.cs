@@ -97,6 +97,7 @@ public class CreateWebTests : SiteTest
         Assert.Contains($">甲链{w.U}</a>", onlyA);
         Assert.DoesNotContain($"乙链{w.U}", onlyA);
         Assert.Contains($">乙链{w.U}</a>", a.Substring(onlyA.Length));
+        Assert.DoesNotContain($"停链{w.U}", link);
         string xml = await Page("/sitemap.xml");
         foreach (var f in new[] { "index.html", "SiteMap.html", "Link.html", $"pg{w.U}/index.html" })
             Assert.Contains($"/g{w.U}/{f}</loc>", xml);
@@ -138,6 +139,7 @@ public class CreateWebTests : SiteTest
         Assert.DoesNotContain($"产品乙{w.U}", first);
         Assert.DoesNotContain(list + "1", first);
         Assert.Contains($"[<span>1</span>],<a href=\"{list}2\">2</a>,", first);
+        Assert.Contains($"产品乙{w.U}", await Page(list + "2"));
         string beyond = await Page($"/aspx/ShowList.aspx?SiteId={w.Site}&MenuId={w.Pro}&ClassId={w.Lb}&page=9");
         Assert.Contains($"产品乙{w.U}", beyond);
         Assert.Contains($"<a href=\"{list}1\"><img src=\"/Styles/first.gif\"", beyond);
@@ -187,6 +189,7 @@ public class CreateWebTests : SiteTest
         Db.Exec($"insert into WebLM (SiteID, MenuID, LmName, Content, uPageFile, SortNo, Act, TempID) values ({site}, {pg}, '联系我们{u}', '', 'contact', 2, 1, {upT})");
         foreach (var c in new[] { "A", "B" })
             Db.Exec($"insert into LinkLB (LbName, SortNo) values ('友链{c}{u}', 0); insert into FLink (LbID, SiteID, SiteName, LinkName, LinkUrl, Act) values (last_insert_rowid(), {site}, '', '{(c == "A" ? "甲" : "乙")}链{u}', 'http://{c}{u}.example', 1)");
+        Db.Exec($"insert into FLink (LbID, SiteID, SiteName, LinkName, LinkUrl, Act) select LbID, {site}, '', '停链{u}', 'http://c{u}.example', 0 from LinkLB where LbName = '友链A{u}'");
         foreach (var d in new[] { "pro", "wz", "pg" })
             Directory.CreateDirectory(Path.Combine(SiteDir, "g" + u, d + u));
         return new World(u, site, pro, wz, pg, lb, wzlb, pro1, lm);
@@ -199,7 +202,6 @@ public class CreateWebTests : SiteTest
             Directory.CreateDirectory(Path.Combine(SiteDir, f.Trim()));
     }
 
-    static string SiteDir => Path.GetDirectoryName(Path.GetDirectoryName(Environment.GetEnvironmentVariable("SYLELOR_DB")));
 
     static string Id(string sql) => Db.Exec(sql + "; select last_insert_rowid();");
 

@@ -29,6 +29,17 @@ namespace SyleLor
 
         }
 
+        /// <summary>
+        /// 动态页面的链接 /aspx/名称+htmlext 由 /aspx/名称.aspx 执行, 参数不变
+        /// </summary>
+        void Application_BeginRequest(object sender, EventArgs e)
+        {
+            string path = Request.AppRelativeCurrentExecutionFilePath;
+            string ext = path.StartsWith("~/aspx/", StringComparison.OrdinalIgnoreCase) ? Fucs.GetConfigValue("htmlext") : null;
+            if (!String.IsNullOrEmpty(ext) && path.EndsWith(ext, StringComparison.OrdinalIgnoreCase) && !path.EndsWith(".aspx", StringComparison.OrdinalIgnoreCase))
+                Context.RewritePath(path.Substring(0, path.Length - ext.Length) + ".aspx" + Request.Url.Query);
+        }
+
         void Application_Error(object sender, EventArgs e)
         {
             // 在出现未处理的错误时运行的代码

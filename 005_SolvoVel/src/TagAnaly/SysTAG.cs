@@ -873,13 +873,13 @@ namespace SolvoVel.TagAnaly
         private string Get_Link()
         {
             string Result = string.Empty;
-            // One heading per link category, each followed by the site's links of that category.
+            // One heading per link category, each followed by the site's enabled links of that category.
             LinkLBCollection LC = IxriZa.DAL.Link.FLink.Get_LinkLB_Items();
             StringBuilder MLStr = new StringBuilder();
             foreach (LinkLB Enty in (ArrayList)LC)
             {
                 MLStr.Append("<li>" + Enty.LbName + "</li>");
-                LinkCollection LinkListC = IxriZa.DAL.Link.FLink.Get_Link_Items(_SiteId, 0, IxriZa.DAL.Link.FLink.LinkType.allLink);
+                LinkCollection LinkListC = IxriZa.DAL.Link.FLink.Get_Link_Items(_SiteId, 0, IxriZa.DAL.Link.FLink.LinkType.ActLink);
                 string LogCode = string.Empty;
                 string TextCode = string.Empty;
                 foreach (LinkEnt LEnty in (ArrayList)LinkListC)

@@ -190,9 +190,10 @@ namespace IxriZa.DAL.Link
                     Wheresql.Append(" and LogoUrl=''");
                     break;
                 case Ltype.All:
+                    Wheresql.Append(" and Act=1");
                     break;
                 case Ltype.Remd:
-                    Wheresql.Append(" and isHome=1");
+                    Wheresql.Append(" and Act=1 and isHome=1");
                     break;
             }
             Wheresql.Append(" order by SortNo asc");
