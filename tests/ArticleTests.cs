@@ -9,7 +9,6 @@ public class ArticleTests : SiteTest
     const string M = "/SyleLor_Manager/";
     // a 1x1 PNG
     static readonly byte[] Png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
-    static string SiteDir => Path.GetDirectoryName(Path.GetDirectoryName(Environment.GetEnvironmentVariable("SYLELOR_DB")));
 
     static string Unique() => Guid.NewGuid().ToString("N")[..6];
 
@@ -126,16 +125,20 @@ public class ArticleTests : SiteTest
         await b.Get(M + "WebContent/wz/wzlist/EditFrm.aspx?WzID=" + a);
         string file = Value(b.Html, "txt_FileName");
         Assert.Equal(pic, Value(b.Html, "txt_WzPic1"));
-        await b.Post(new() { ["txt_WzTile"] = "甲文改" + n, ["OkBtn"] = "确定" });
-        Assert.Contains("修改成功", b.Html);
-        await b.Get(M + "WebContent/wz/wzlist/EditFrm.aspx?WzID=" + a);
-        Assert.Equal("甲文改" + n, Value(b.Html, "txt_WzTile"));
-        Assert.Equal(file, Value(b.Html, "txt_FileName"));
         // a new file name removes the page generated under the old one
         string page = Path.Combine(SiteDir, "cn", "wzm" + n, file + ".html");
         File.WriteAllText(page, "");
-        await b.Post(new() { ["txt_FileName"] = "new" + n, ["OkBtn"] = "确定" });
+        await b.Post(new() { ["txt_WzTile"] = "甲文改" + n, ["txt_FileName"] = "New" + n, ["OkBtn"] = "确定" });
+        Assert.Contains("修改成功", b.Html);
         Assert.False(File.Exists(page));
+        await b.Get(M + "WebContent/wz/wzlist/EditFrm.aspx?WzID=" + a);
+        Assert.Equal("甲文改" + n, Value(b.Html, "txt_WzTile"));
+        Assert.Equal("New" + n, Value(b.Html, "txt_FileName"));
+        // saved under the same file name (capitals and all), it keeps its page
+        page = Path.Combine(SiteDir, "cn", "wzm" + n, "New" + n + ".html");
+        File.WriteAllText(page, "");
+        await b.Post(new() { ["OkBtn"] = "确定" });
+        Assert.True(File.Exists(page));
 
         await ListArticles(b, menu);
         await b.Post(new() { ["chxbox"] = z, ["btn_Del"] = "删除选中" });

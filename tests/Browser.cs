@@ -101,6 +101,9 @@ public class Browser
 /// <summary>Base of the test classes: a browser logged in as the seeded admin.</summary>
 public abstract class SiteTest
 {
+    /// <summary>The started site's folder (the database is in its App_Data).</summary>
+    protected static string SiteDir => Path.GetDirectoryName(Path.GetDirectoryName(Environment.GetEnvironmentVariable("SYLELOR_DB")));
+
     protected static async Task<Browser> Admin()
     {
         var b = new Browser();

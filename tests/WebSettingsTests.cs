@@ -171,8 +171,6 @@ public class WebSettingsTests : SiteTest
         Assert.DoesNotContain(name + "8.jpg", await b.Get("/Scripts/PicPlay/Plain.aspx?Adid=" + adId));
     }
 
-    static string SiteDir => Environment.GetEnvironmentVariable("SYLELOR_SITE_DIR") ?? Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../site"));
-
     static string Uniq() => "t" + Guid.NewGuid().ToString("N")[..7];
 
     static async Task<string> AddSite(Browser b, string ver, bool isDefault = false)

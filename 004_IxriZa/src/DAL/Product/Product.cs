@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
+using System.IO;
 using System.Web;
 using IxriZa.Common;
 using IxriZa.Entities.Product;
@@ -348,7 +349,7 @@ namespace IxriZa.DAL.Product
         }
 
         /// <summary>
-        /// 把产品复制到另一站点、栏目和类别,连同其自定义参数和描述
+        /// 把产品复制到另一站点、栏目和类别,连同其自定义参数和描述;复制品的图片是其自己的文件(新文件名)
         /// </summary>
         /// <param name="ProIds">产品ID列表</param>
         /// <param name="SiteId">目标站点ID</param>
@@ -363,6 +364,10 @@ namespace IxriZa.DAL.Product
                 rt += ExecuteSql(ac, "insert into Products(SiteID,MenuID,LbID,ProNo,ProName,Pic1,Pic2,Pic3,ProDoc,uTime,IsNew,IsTj,IsHot,SortNo,MateKey,MateDesc,FileName,TempID) select @SiteID,@MenuID,@LbID,ProNo,ProName,Pic1,Pic2,Pic3,ProDoc,uTime,IsNew,IsTj,IsHot,SortNo,MateKey,MateDesc,FileName,TempID from Products where ProID=@ProID",
                     new string[] { "@SiteID", "@MenuID", "@LbID", "@ProID" }, new object[] { Convert.ToInt32(SiteId), Convert.ToInt32(MenuId), LbIdPath, Convert.ToInt32(ProId) });
                 int newid = Convert.ToInt32(ac.getFieldValue("select @@IDENTITY"));
+                Product_Ent Pics = GetProductInfo(Convert.ToInt32(ProId), "Pic1", "Pic2", "Pic3");
+                string NewName = DateTime.Now.ToString("yyyyMMddHHmmss") + Fucs.Rnd();
+                ExecuteSql(ac, "update Products set Pic1=@Pic1,Pic2=@Pic2,Pic3=@Pic3 where ProID=@NewID",
+                    new string[] { "@Pic1", "@Pic2", "@Pic3", "@NewID" }, new object[] { CopyPic(Pics.Pic1, NewName), CopyPic(Pics.Pic2, NewName), CopyPic(Pics.Pic3, NewName), newid });
                 ExecuteSql(ac, "insert into PostField(ProID,FieldName,FieldValue,InputType) select @NewID,FieldName,FieldValue,InputType from PostField where ProID=@ProID",
                     new string[] { "@NewID", "@ProID" }, new object[] { newid, Convert.ToInt32(ProId) });
                 ExecuteSql(ac, "insert into DescField(ProID,FieldName,FieldValue) select @NewID,FieldName,FieldValue from DescField where ProID=@ProID",
@@ -370,6 +375,18 @@ namespace IxriZa.DAL.Product
                 ac.Dispose();
             }
             return rt;
+        }
+
+        /// <summary>
+        /// 把图片复制为同一目录下的新文件名,返回新的虚拟路径;路径为空或文件不存在时原样返回
+        /// </summary>
+        private static string CopyPic(string PicPath, string NewName)
+        {
+            if (string.IsNullOrEmpty(PicPath) || !File.Exists(HttpContext.Current.Server.MapPath(PicPath)))
+                return PicPath;
+            string NewPath = PicPath.Substring(0, PicPath.LastIndexOf('/') + 1) + NewName + Path.GetExtension(PicPath);
+            File.Copy(HttpContext.Current.Server.MapPath(PicPath), HttpContext.Current.Server.MapPath(NewPath));
+            return NewPath;
         }
 
         #region 产品自定义参数和描述

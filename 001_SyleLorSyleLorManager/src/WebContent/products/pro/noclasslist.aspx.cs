@@ -294,7 +294,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                 {
                     string wwwroot = ((Product_Ent)e.Item.DataItem).LbID;
                     wwwroot = wwwroot.Substring(0, wwwroot.Length - 1);
-                    pagehref = SysRootUrl + "/aspx/ShowList.aspx?SiteId=" + siteid + "&MenuId=" + menuid + "&ClassId=" + wwwroot + "&ProId=" + ((Product_Ent)e.Item.DataItem).ProID;
+                    pagehref = SysRootUrl + "/aspx/ShowPro.aspx?SiteId=" + siteid + "&MenuId=" + menuid + "&ClassId=" + wwwroot + "&ProId=" + ((Product_Ent)e.Item.DataItem).ProID;
                 }
                 ((Literal)e.Item.FindControl("lit_ProName")).Text = "<a href=\"" + HttpUtility.HtmlAttributeEncode(pagehref) + "\" target=\"_blank\">" + HttpUtility.HtmlEncode(ProName) + "</a>";
 

@@ -37,16 +37,19 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.prolb
         {
             string htmlext = Fucs.GetConfigValue("htmlext");
             
-            for (int i = 0; i < TreeView1.CheckedNodes.Count; i++)
+            // 先取出选中的节点, 循环中删除节点会改变 CheckedNodes
+            TreeNode[] CheckedNodes = new TreeNode[TreeView1.CheckedNodes.Count];
+            TreeView1.CheckedNodes.CopyTo(CheckedNodes, 0);
+            for (int i = 0; i < CheckedNodes.Length; i++)
             {
-                string MenuID = TreeView1.CheckedNodes[i].Value;
+                string MenuID = CheckedNodes[i].Value;
                 #region 判断是否有子节点
-                if (TreeView1.CheckedNodes[i].ChildNodes.Count == 0)
+                if (CheckedNodes[i].ChildNodes.Count == 0)
                 {
-                    if (TreeView1.CheckedNodes[i].Depth > 0)
-                        TreeView1.CheckedNodes[i].Parent.ChildNodes.Remove(TreeView1.CheckedNodes[i]);
+                    if (CheckedNodes[i].Depth > 0)
+                        CheckedNodes[i].Parent.ChildNodes.Remove(CheckedNodes[i]);
                     else
-                        TreeView1.Nodes.Remove(TreeView1.CheckedNodes[i]);
+                        TreeView1.Nodes.Remove(CheckedNodes[i]);
                 }
                 else
                     throw new ExecutionEngineException("请先删除子分类！");

@@ -3,6 +3,7 @@
 <html>
 <head runat="server">
     <title>添加文章类别</title>
+    <script type="text/javascript" src="../../../JavaScript/CheckForm.js"></script>
 </head>
 <body>
     <form id="form1" runat="server">

@@ -62,7 +62,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
         private void OkBtn_Click(object sender, EventArgs e)
         {
             string FileName = string.Empty;
-            if (this.FileName.Value.ToLower() != this.txt_FileName.Text.Trim())
+            if (this.FileName.Value.ToLower() != this.txt_FileName.Text.Trim().ToLower())
             {
                 FileName = this.txt_FileName.Text.Trim();
 
