@@ -23,6 +23,10 @@ build() {
     # app root: Global.asax, web.config, SyleLor.config, App_Data/, Plus/, Scripts/, Styles/
     tar -C "$SRC/SyleLor" -cf - --exclude='*.cs' . | tar -C "$SITE" -xf -
     cp "$ROOT"/001_SyleLorSyleLorManager/bin/Debug/*.dll "$SITE/bin/"
+    # browser scripts: jQuery from the npm registry (package.json) and the xhEditor stand-in
+    (cd "$ROOT" && flock /tmp/sylelor-build.lock npm install --no-audit --no-fund --loglevel=error)
+    cp "$ROOT/node_modules/jquery/dist/jquery.min.js" "$SITE/SyleLor_Manager/JavaScript/"
+    cp "$ROOT/stubs/xheditor/xheditor.js" "$SITE/SyleLor_Manager/xheditor/"
     sed -i "s/port=\"2525\"/port=\"$SMTP\"/" "$SITE/web.config"
     if [ ! -f "$SITE/App_Data/SyleLor.db" ] && [ -f "$SITE/App_Data/SyleLor.sql" ]; then
         sqlite3 "$SITE/App_Data/SyleLor.db" < "$SITE/App_Data/SyleLor.sql"

@@ -3,6 +3,8 @@
 <html>
 <head runat="server">
     <title>添加产品</title>
+    <script type="text/javascript" src="../../../JavaScript/jquery.min.js"></script>
+    <script type="text/javascript" src="../../../xheditor/xheditor.js"></script>
 </head>
 <body>
     <form id="form1" runat="server">
@@ -25,16 +27,16 @@
             <tr><td>排序：</td><td><asp:TextBox ID="txt_SortNo" runat="server" CssClass="input_text" Columns="4" /></td></tr>
         </table>
         <table cellspacing="0" cellpadding="3">
-            <tr><asp:Literal ID="lit_descFildName" runat="server" /><td id="<%= SeoField %>" class="ActiveBtn1" onclick="ClickBtn(this,<%= btnNum %>);">页面设置</td></tr>
+            <tr><td id="<%= SeoField %>" class="ActiveBtn1" onclick="ClickBtn(this,<%= btnNum %>);">页面设置</td><asp:Literal ID="lit_descFildName" runat="server" /></tr>
         </table>
         <table width="100%" cellspacing="0" cellpadding="3">
-            <asp:Literal ID="lit_descFieldValue" runat="server" />
             <tbody id="<%= SeoFieldValue %>">
                 <tr><td>MateKey关键字：</td><td><asp:TextBox ID="txt_MateKey" runat="server" CssClass="input_text" Columns="50" /></td></tr>
                 <tr><td>META注解：</td><td><asp:TextBox ID="txt_MateDesc" runat="server" CssClass="input_text" Columns="50" /></td></tr>
                 <tr><td>页面文件名：</td><td><asp:TextBox ID="txt_FileName" runat="server" CssClass="input_text" /></td></tr>
                 <tr><td>内容模板：</td><td><asp:DropDownList ID="drp_TempList" runat="server" /></td></tr>
             </tbody>
+            <asp:Literal ID="lit_descFieldValue" runat="server" />
         </table>
         <p><asp:CheckBox ID="chk_create" runat="server" Text="立即生成产品页面" />
             <asp:Button ID="OkBtn" runat="server" Text="确定" /></p>

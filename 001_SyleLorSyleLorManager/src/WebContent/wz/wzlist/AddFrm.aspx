@@ -3,6 +3,12 @@
 <html>
 <head id="Head1" runat="server">
     <title>添加文章</title>
+    <script type="text/javascript" src="../../../JavaScript/jquery.min.js"></script>
+    <script type="text/javascript" src="../../../xheditor/xheditor.js"></script>
+    <script type="text/javascript">
+        $(pageInit);
+        function pageInit() { $('#txt_WzContent').xheditor({ upLinkUrl: "../../../xheditor/Upload.aspx?immediate=1", upLinkExt: "doc,xls,ppt,pdf,zip,rar,txt", upImgUrl: "../../../xheditor/Upload.aspx?immediate=1", upImgExt: "jpg,jpeg,gif,png", upFlashUrl: "../../../xheditor/Upload.aspx?immediate=1", upFlashExt: "swf", upMediaUrl: "../../../xheditor/Upload.aspx?immediate=1", upMediaExt: "wmv,avi,wma,mp3,mid" }); }
+    </script>
 </head>
 <body>
     <form id="form1" runat="server">
