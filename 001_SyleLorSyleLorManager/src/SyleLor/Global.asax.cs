@@ -36,7 +36,7 @@ namespace SyleLor
         {
             string path = Request.AppRelativeCurrentExecutionFilePath;
             string ext = path.StartsWith("~/aspx/", StringComparison.OrdinalIgnoreCase) ? Fucs.GetConfigValue("htmlext") : null;
-            if (!String.IsNullOrEmpty(ext) && path.EndsWith(ext, StringComparison.OrdinalIgnoreCase) && !path.EndsWith(".aspx", StringComparison.OrdinalIgnoreCase))
+            if (!String.IsNullOrEmpty(ext) && path.EndsWith(ext, StringComparison.OrdinalIgnoreCase))
                 Context.RewritePath(path.Substring(0, path.Length - ext.Length) + ".aspx" + Request.Url.Query);
         }
 

@@ -382,10 +382,11 @@ namespace IxriZa.DAL.Product
         /// </summary>
         private static string CopyPic(string PicPath, string NewName)
         {
-            if (string.IsNullOrEmpty(PicPath) || !File.Exists(HttpContext.Current.Server.MapPath(PicPath)))
+            string FilePath = string.IsNullOrEmpty(PicPath) ? null : HttpContext.Current.Server.MapPath(PicPath);
+            if (FilePath == null || !File.Exists(FilePath))
                 return PicPath;
             string NewPath = PicPath.Substring(0, PicPath.LastIndexOf('/') + 1) + NewName + Path.GetExtension(PicPath);
-            File.Copy(HttpContext.Current.Server.MapPath(PicPath), HttpContext.Current.Server.MapPath(NewPath));
+            File.Copy(FilePath, HttpContext.Current.Server.MapPath(NewPath));
             return NewPath;
         }
 
