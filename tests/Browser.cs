@@ -72,6 +72,19 @@ public class Browser
         return Html = await r.Content.ReadAsStringAsync();
     }
 
+    /// <summary>Posts the current page's form back as an UpdatePanel's async postback does; returns the answer and keeps the page.</summary>
+    public async Task<string> AsyncPost(string panel, string target, Dictionary<string, string> change)
+    {
+        var f = Fields(Html);
+        foreach (var kv in change) f[kv.Key] = kv.Value;
+        f["ScriptManager1"] = panel + "|" + target;
+        f["__EVENTTARGET"] = target;
+        f["__ASYNCPOST"] = "true";
+        var req = new HttpRequestMessage(HttpMethod.Post, Url) { Content = new FormUrlEncodedContent(f) };
+        req.Headers.Add("X-MicrosoftAjax", "Delta=true");
+        return await (await http.SendAsync(req)).Content.ReadAsStringAsync();
+    }
+
     /// <summary>Posts a multipart form (an upload) with the current page's fields.</summary>
     public async Task<string> Upload(string fileField, string fileName, byte[] data, Dictionary<string, string> change = null)
     {

@@ -279,7 +279,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                 this.lit_descFildName.Text = descFildName;
                 this.lit_descFieldValue.Text = descFieldValue;
 
-                this.xheditorjs = "$(pageInit);function pageInit(){"+xheditorjs+"}function submitForm(){$('#form1').submit();}";
+                this.xheditorjs = "$(pageInit);function pageInit(){"+xheditorjs+"}function submitForm(){$('#OkBtn').click();}";
                 // Registered against the UpdatePanel so the script also runs after the partial
                 // postback that changed the category.
                 ScriptManager.RegisterStartupScript(UpdatePanel1, typeof(UpdatePanel), "", xheditorjs + "ClickBtn(document.getElementById('" + SeoField + "')," + btnNum + ")", true);

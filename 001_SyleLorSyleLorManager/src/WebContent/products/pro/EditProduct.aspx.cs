@@ -300,7 +300,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                 lit_descFieldValue.Text = descStr;
 
                 jstr = "ClickBtn(document.getElementById('" + SeoField + "')," + btnNum + ");";
-                xheditorjs += "function submitForm(){$('#form1').submit();}";
+                xheditorjs += "function submitForm(){$('#OkBtn').click();}";
                 ScriptManager.RegisterStartupScript(UpdatePanel1, typeof(UpdatePanel), "", xheditorjs + jstr, true);
 
                 #region 重写Form验证内容
@@ -402,7 +402,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                 lit_descFieldValue.Text = descStr;
 
                 jstr = "ClickBtn(document.getElementById('" + SeoField + "')," + btnNum + ");";
-                xheditorjs += "function submitForm(){$('#form1').submit();}";
+                xheditorjs += "function submitForm(){$('#OkBtn').click();}";
                 ScriptManager.RegisterStartupScript(UpdatePanel1, typeof(UpdatePanel), "", xheditorjs + jstr, true);
 
                 #region 重写Form验证内容

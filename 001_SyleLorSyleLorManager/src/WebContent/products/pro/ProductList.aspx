@@ -46,13 +46,18 @@
         </table>
         <p><asp:Button ID="btn_Del" runat="server" Text="删除选中" OnClientClick="return confirm('确定删除选中的产品吗？');" />
             <asp:Button ID="btn_Sort" runat="server" Text="保存排序" /></p>
-        <p>复制/移动到：<asp:UpdatePanel ID="UpdatePanel2" runat="server" UpdateMode="Conditional" RenderMode="Inline"><ContentTemplate>站点<asp:DropDownList ID="toSite_drp" runat="server" AutoPostBack="true" />
-            导航<asp:DropDownList ID="drp_toMenu" runat="server" AutoPostBack="true" />
-            类别<asp:DropDownList ID="toProlb_drp" runat="server" /></ContentTemplate></asp:UpdatePanel>
-            <asp:Button ID="btn_Copy" runat="server" Text="复制" />
-            <asp:Button ID="btn_Move" runat="server" Text="移动" /></p>
         <p>共 <asp:Literal ID="PageInfo" runat="server" /></p>
         <webdiyer:AspNetPager ID="AspNetPager1" runat="server" PageSize="10" OnPageChanged="AspNetPager1_PageChanged" />
+    </ContentTemplate><Triggers>
+        <asp:AsyncPostBackTrigger ControlID="btn_Copy" />
+        <asp:AsyncPostBackTrigger ControlID="btn_Move" />
+    </Triggers></asp:UpdatePanel>
+    <asp:UpdatePanel ID="UpdatePanel2" runat="server" UpdateMode="Conditional"><ContentTemplate>
+        <p>复制/移动到：站点<asp:DropDownList ID="toSite_drp" runat="server" AutoPostBack="true" />
+            导航<asp:DropDownList ID="drp_toMenu" runat="server" AutoPostBack="true" />
+            类别<asp:DropDownList ID="toProlb_drp" runat="server" />
+            <asp:Button ID="btn_Copy" runat="server" Text="复制" />
+            <asp:Button ID="btn_Move" runat="server" Text="移动" /></p>
     </ContentTemplate></asp:UpdatePanel>
     </form>
 </body>
