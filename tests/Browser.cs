@@ -62,12 +62,18 @@ public class Browser
         return m.Success ? (m.Groups[2].Success ? m.Groups[2].Value : m.Groups[3].Value) : null;
     }
 
+    /// <summary>The current page's fields with the given ones changed.</summary>
+    Dictionary<string, string> Form(Dictionary<string, string> change)
+    {
+        var f = Fields(Html);
+        if (change != null) foreach (var kv in change) f[kv.Key] = kv.Value;
+        return f;
+    }
+
     /// <summary>Posts the current page's form back with the given fields changed (a full postback).</summary>
     public async Task<string> Post(Dictionary<string, string> change, string url = null)
     {
-        var f = Fields(Html);
-        foreach (var kv in change) f[kv.Key] = kv.Value;
-        var r = await http.PostAsync(url ?? Url, new FormUrlEncodedContent(f));
+        var r = await http.PostAsync(url ?? Url, new FormUrlEncodedContent(Form(change)));
         Url = r.RequestMessage.RequestUri.PathAndQuery;
         return Html = await r.Content.ReadAsStringAsync();
     }
@@ -75,8 +81,7 @@ public class Browser
     /// <summary>Posts the current page's form back as an UpdatePanel's async postback does; returns the answer and keeps the page.</summary>
     public async Task<string> AsyncPost(string panel, string target, Dictionary<string, string> change)
     {
-        var f = Fields(Html);
-        foreach (var kv in change) f[kv.Key] = kv.Value;
+        var f = Form(change);
         f["ScriptManager1"] = panel + "|" + target;
         f["__EVENTTARGET"] = target;
         f["__ASYNCPOST"] = "true";
@@ -89,9 +94,7 @@ public class Browser
     public async Task<string> Upload(string fileField, string fileName, byte[] data, Dictionary<string, string> change = null)
     {
         var content = new MultipartFormDataContent();
-        var f = Fields(Html);
-        if (change != null) foreach (var kv in change) f[kv.Key] = kv.Value;
-        foreach (var kv in f) content.Add(new StringContent(kv.Value), kv.Key);
+        foreach (var kv in Form(change)) content.Add(new StringContent(kv.Value), kv.Key);
         content.Add(new ByteArrayContent(data), fileField, fileName);
         var r = await http.PostAsync(Url, content);
         Url = r.RequestMessage.RequestUri.PathAndQuery;
