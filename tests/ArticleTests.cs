@@ -62,6 +62,9 @@ public class ArticleTests : SiteTest
         string n = Unique(), menu = Menu(2, "lbm" + n);
         var b = await Admin();
         await b.Get(M + "WebContent/wz/wzlb/AddFrm.aspx");
+        // the form's rules are on from the start, before a menu is chosen
+        Assert.Contains("title=\"类别名称~!\"", b.Html);
+        Assert.Contains("title=\"生成文件~noChinese!\"", b.Html);
         await Choose(b, "drp_MenuList", menu);
         await b.Post(new() { ["txt_LbName"] = "类别" + n, ["txt_FileName"] = "list" + n, ["OkBtn"] = "确定" });
         Assert.Contains("录入成功", b.Html);
@@ -144,6 +147,24 @@ public class ArticleTests : SiteTest
         await b.Post(new() { ["chxbox"] = z, ["btn_Del"] = "删除选中" });
         Assert.Contains("甲文改" + n, b.Html);
         Assert.DoesNotContain("乙文" + n, b.Html);
+    }
+
+    [Fact]
+    public async Task ArticleListOfAnotherSiteFromTheQueryStringShowsItsMenuCategoryAndPicture()
+    {
+        string n = Unique();
+        Menu(2, "dm" + n); // the default site's menu list, which the page fills first, has an article menu
+        string site = Db.Exec($"insert into WebSite (SiteVer, VerName, SiteName, SiteTitle, MateKey, MateDesc, CopyRight, DefaultSite, SortNO, SiteACT, TempID) values ('s{n}', 'v', '站{n}', '', '', '', '', 0, 9, 1, 0); select last_insert_rowid();");
+        string menu = Db.Exec($"insert into WebMenu (SiteID, MenuName, MenuDiy, IsOutUrl, Act, AttRib, IsShow) values ({site}, '菜单{n}', 'm{n}', 0, 1, 2, 1); select last_insert_rowid();");
+        string lb = Db.Exec($"insert into WzLB (SiteID, MenuID, LbName, SortNo, FileName) values ({site}, {menu}, '类{n}', 1, 'lb{n}'); select last_insert_rowid();");
+        Db.Exec($"insert into WzList (SiteID, MenuID, LbID, WzTitle, WzPic, SortNo, uTime, FileName) values ({site}, {menu}, {lb}, '他站文{n}', '/upload/wz/it''s{n}.png', 1, '2024-01-02', 'f{n}')");
+        var b = await Admin();
+        await b.Get(M + $"WebContent/wz/wzlist/index.aspx?SiteId={site}&MenuId={menu}&LbId={lb}");
+        Assert.Contains($"<option selected=\"selected\" value=\"{menu}\">", b.Html);
+        Assert.Contains($"<option selected=\"selected\" value=\"{lb}\">", b.Html);
+        Assert.Contains("他站文" + n, b.Html);
+        // a quote in the picture path stays inside the preview's script string
+        Assert.Contains($"ShowADPreview('<img src=/upload/wz/it\\u0027s{n}.png />')", b.Html);
     }
 
     [Fact]

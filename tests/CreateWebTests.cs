@@ -146,6 +146,20 @@ public class CreateWebTests : SiteTest
         Assert.Contains("[<span>2</span>],<img src=\"/Styles/next1.gif\"", beyond);
     }
 
+    [Fact]
+    public async Task ChangingTheSiteDropsTheOldSitesCategoriesAndSinglePages()
+    {
+        var w = Seed();
+        string other = Db.Exec("select SiteID from WebSite where DefaultSite=1");
+        foreach (var (page, menu, item) in new[] { ("Create_uPage.aspx", w.Pg, $"关于我们{w.U}"), ("Create_ContentPage.aspx", w.Pro, $"类{w.U}"), ("Create_ContentPage.aspx", w.Wz, $"新闻{w.U}"), ("Create_ListPage.aspx", w.Pro, $"类{w.U}"), ("Create_ListPage.aspx", w.Wz, $"新闻{w.U}") })
+        {
+            var b = await Open(page, w, menu);
+            Assert.Contains(item, b.Html);
+            await b.Post(new() { ["drp_SiteList"] = other, ["__EVENTTARGET"] = "drp_SiteList" });
+            Assert.DoesNotContain(item, b.Html);
+        }
+    }
+
     record World(string U, string Site, string Pro, string Wz, string Pg, string Lb, string WzLb, string Pro1, string Lm);
 
     /// <summary>A site of its own with templates, variable, system and list tags, two products, two articles, two single pages and two link categories; its folders exist as AddSite/AddMenu make them.</summary>

@@ -129,6 +129,20 @@ public class FeedbackLinkTests : SiteTest
         Assert.Equal(System.Net.HttpStatusCode.NotFound, (await b.Raw(path)).StatusCode);
     }
 
+    [Fact]
+    public async Task Link_Delete_WithAnHttpsLogo_RemovesTheRow()
+    {
+        var b = await Admin();
+        string lb = await NewLinkCategory(b, Uniq("外类"), "1");
+        string name = Uniq("外站");
+        await AddLink(b, lb, name, "https://example.com/logo.png");
+        await LinkList(b, lb, false);
+        string id = Regex.Match(Row(b.Html, name), "name=\"chxbox\" value=\"(\\d+)\"").Groups[1].Value;
+        await b.Post(new() { ["chxbox"] = id, ["btn_Del"] = "删除选中" });
+        await LinkList(b, lb, false);
+        Assert.DoesNotContain(name, b.Html);
+    }
+
     // rules the jobs rest on
 
     [Fact]
@@ -169,6 +183,16 @@ public class FeedbackLinkTests : SiteTest
         await b.Post(new() { ["__EVENTTARGET"] = "AspNetPager1", ["__EVENTARGUMENT"] = "2" });
         Assert.Equal(1, Rows(b.Html));
         Assert.Contains("11</span> ,2/2", b.Html);
+    }
+
+    [Fact]
+    public async Task FeedbackList_ShowsAnAfternoonReplyTimeAsAfternoon()
+    {
+        var b = await Admin();
+        string lb = await NewLyCategory(b, Uniq("午后")), title = Uniq("下午答");
+        Db.Exec($"insert into LyINFO (LbID, SiteID, CName, Attn, LyTitle, LyTime, ReTime) select {lb}, SiteID, '庚', '张三', '{title}', '2024-03-04 09:00:00', '2024-03-04 15:30:45' from WebSite where DefaultSite=1");
+        await LyList(b, lb);
+        Assert.Contains("2024-03-04 15:30:45", Row(b.Html, title));
     }
 
     [Fact]

@@ -35,4 +35,17 @@ public class LoginTests
         await b.Get("/SyleLor_Manager/Main.aspx");
         Assert.Contains("admin_login.aspx", b.Url);
     }
+
+    [Fact]
+    public async Task OneCaptchaCodeServesOneTry()
+    {
+        var b = new Browser();
+        await b.Get("/SyleLor_Manager/admin_login.aspx");
+        (await b.Raw("/SyleLor_Manager/Module/Code/ViteCode.aspx")).Dispose();
+        var login = new Dictionary<string, string> { ["UserId"] = "admin", ["UserPwd"] = "wrong", ["VateCode"] = (await b.Codes())[0], ["ImageButton1.x"] = "5", ["ImageButton1.y"] = "5" };
+        Assert.Contains("用户名或密码错误", await b.Post(login));
+        await b.Get("/SyleLor_Manager/admin_login.aspx");
+        login["UserPwd"] = "admin";
+        Assert.Contains("验证码错误", await b.Post(login));
+    }
 }

@@ -35,6 +35,13 @@ public class ShellTests : SiteTest
     }
 
     [Fact]
+    public async Task PagesLoadedAtOnceEachCarryTheStyleSheet()
+    {
+        var pages = await Task.WhenAll(Enumerable.Range(0, 20).Select(_ => new Browser().Get("/SyleLor_Manager/admin_login.aspx")));
+        Assert.All(pages, html => Assert.Contains("/SyleLor_Manager/Style/Default/style.css", html));
+    }
+
+    [Fact]
     public async Task SecondLoginSendsTheFirstSessionAway()
     {
         Db.Exec("insert into Users (UserName, UserPwd, YourName, Email, UserRole, isAdmin, Act) values ('twice1', '21232F297A57A5A743894A0E4A801FC3', 'T', 't@example.com', '', 1, 0)");

@@ -321,6 +321,62 @@ public class SystemSetTests : SiteTest
         Assert.Contains("/SyleLor_Manager/Admin_login.aspx", text);
     }
 
+    [Fact]
+    public async Task EditUserWithBlankPasswordKeepsIt()
+    {
+        var admin = await Admin();
+        string user = Name("u");
+        await AddUser(admin, user, "pw10", "");
+        await admin.Get(Urs + "EditUsers.aspx?UserName=" + user);
+        await admin.Post(new() { ["YourName"] = "改名" + user, ["OkBtn"] = "确定" });
+        Assert.Contains("更新成功", admin.Html);
+        Assert.True(await LogsIn(user, "pw10"));
+    }
+
+    [Fact]
+    public async Task RoleFilterAndRoleDeleteMatchWholeRoleIds()
+    {
+        var admin = await Admin();
+        string role = Name("r"), longer = Name("u"), second = Name("u");
+        string roleId = await AddRole(admin, role);
+        await AddUser(admin, longer, "pw", "1" + roleId + ",");
+        await admin.Get(Urs + "index.aspx");
+        await admin.Post(new() { ["RoleId"] = roleId, ["SearchBtn"] = "查询" });
+        Assert.DoesNotContain(">" + longer + "<", admin.Html);
+
+        await AddUser(admin, second, "pw", "1" + roleId + "," + roleId + ",");
+        await admin.Get(Role + "RoleList.aspx");
+        await ClickLink(admin, Control(admin.Html, role, "LinkButton1"));
+        Assert.Contains("该角色包含着一些用户", admin.Html);
+    }
+
+    [Fact]
+    public async Task OnlyAdminDeletesMenusFromTheList()
+    {
+        var admin = await Admin();
+        string role = Name("r"), user = Name("u");
+        string roleId = await AddRole(admin, role);
+        await Grant(admin, roleId, role, "01", "0104");
+        await AddUser(admin, user, "pw11", roleId + ",");
+        Db.Exec("insert into SUB_MENU (MENU_ID, MENU_NAME, MENU_CODE, MENU_IMAGE) values ('0140', 'keep', 'SystemSet/keep', 'item')");
+        var b = new Browser();
+        await b.Login(user, "pw11");
+        await b.Get(Menu + "SubMenuList.aspx?MenuId=01&DelMenuId=0140");
+        Assert.Equal("1", Db.Exec("select count(*) from SUB_MENU where MENU_ID='0140'"));
+        Db.Exec("delete from SUB_MENU where MENU_ID='0140'");
+    }
+
+    [Fact]
+    public async Task AddSubMenuScriptKeepsTheMenuIdAsText()
+    {
+        var admin = await Admin();
+        await admin.Get(Menu + "AddSubMenu.aspx?MenuId=01'");
+        await admin.Post(new() { ["MENU_ID"] = "41", ["MENU_NAME"] = Name("子菜单"), ["MENU_IMAGE"] = "item", ["MENU_CODE"] = "SystemSet/" + Name("t"), ["Button1"] = "确定" });
+        Db.Exec("delete from SUB_MENU where MENU_ID='01''41'");
+        Assert.Contains("增加成功", admin.Html);
+        Assert.Contains(@"location.href='SubMenuList.aspx?MenuId=01\u0027';", admin.Html);
+    }
+
     // ---- helpers: what a person does through the pages ----
 
     static string Name(string prefix) => prefix + Guid.NewGuid().ToString("N")[..8];

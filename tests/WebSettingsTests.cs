@@ -131,6 +131,35 @@ public class WebSettingsTests : SiteTest
     }
 
     [Fact]
+    public async Task MenuMovedToAnotherSiteDropsTheOldSitesTargetPage()
+    {
+        var b = await Admin();
+        string ver = Uniq(), siteId = await NewSite(b, ver), other = await NewSite(b, Uniq());
+        string menuId = await NewMenuWithPage(b, siteId, ver);
+        await b.Get(Menu + "MenuEdit.aspx?MenuId=" + menuId);
+        string lmId = Regex.Match(b.Html, "value=\"(\\d+)\">简介" + ver).Groups[1].Value;
+        await b.Post(new() { ["drp_GoLmID"] = lmId, ["drp_SiteList"] = other, ["__EVENTTARGET"] = "drp_SiteList" });
+        Assert.DoesNotContain("简介" + ver, b.Html);
+        Assert.Contains("设置成功", await b.Post(new() { ["OkBtn"] = "确定" }));
+        Assert.Equal(other + "|0", Db.Exec("select SiteID||'|'||GoLmID from WebMenu where MenuID=" + menuId));
+    }
+
+    [Fact]
+    public async Task SinglePageDeletedAfterTheListsSiteChangedLosesItsFile()
+    {
+        var b = await Admin();
+        string ver = Uniq(), siteId = await NewSite(b, ver);
+        string menuId = await NewMenuWithPage(b, siteId, ver);
+        string file = Path.Combine(SiteDir, ver, "company", "intro.html");
+        File.WriteAllText(file, "x");
+        await UPageList(b, siteId, menuId);
+        await b.Post(new() { ["drp_SiteId"] = "0", ["__EVENTTARGET"] = "drp_SiteId" });
+        await PostBack(b, Row(b.Html, "简介" + ver));
+        Assert.False(File.Exists(file));
+        Assert.Equal("0", Db.Exec("select count(*) from WebLM where SiteID=" + siteId));
+    }
+
+    [Fact]
     public async Task AdWithTwoPicturesShowsThemInThePlayer()
     {
         var b = await Admin();
@@ -169,6 +198,17 @@ public class WebSettingsTests : SiteTest
         for (int i = 3; i <= 8; i++) await AddPic(b, i.ToString(), name);
         Assert.Contains("不能增加了", b.Html);
         Assert.DoesNotContain(name + "8.jpg", await b.Get("/Scripts/PicPlay/Plain.aspx?Adid=" + adId));
+    }
+
+    [Fact]
+    public async Task SortWithNoPictureTickedKeepsTheList()
+    {
+        var b = await Admin();
+        string name = "轮播" + Uniq();
+        await NewAd(b, name);
+        await AddPic(b, "1", name);
+        await b.Post(new() { ["btn_Sort"] = "x" });
+        Assert.Contains(name + "1.jpg", b.Html);
     }
 
     static string Uniq() => "t" + Guid.NewGuid().ToString("N")[..7];
@@ -210,6 +250,18 @@ public class WebSettingsTests : SiteTest
         await b.Get(UPage + "uPageList.aspx");
         await b.Post(new() { ["drp_SiteId"] = siteId, ["__EVENTTARGET"] = "drp_SiteId" });
         await b.Post(new() { ["drp_MenuId"] = menuId, ["__EVENTTARGET"] = "drp_MenuId" });
+    }
+
+    /// <summary>A menu "公司" (folder company) of the site holding the single page "简介"+ver (file intro); returns the menu id.</summary>
+    static async Task<string> NewMenuWithPage(Browser b, string siteId, string ver)
+    {
+        await AddMenu(b, siteId, "公司", "company");
+        await MenuList(b, siteId);
+        string menuId = Id(b.Html, "MenuId");
+        await b.Get(UPage + "AdduPage.aspx");
+        await b.Post(new() { ["drp_SiteList"] = siteId, ["__EVENTTARGET"] = "drp_SiteList" });
+        await b.Post(new() { ["drp_MenuList"] = menuId, ["txt_LmName"] = "简介" + ver, ["txt_uPageFile"] = "intro", ["txt_SortNo"] = "1", ["OkBtn"] = "确定" });
+        return menuId;
     }
 
     static async Task<string> NewAd(Browser b, string name)

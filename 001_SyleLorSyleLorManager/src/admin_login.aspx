@@ -13,7 +13,7 @@
                 <tr><td>用户名：</td><td><asp:TextBox ID="UserId" runat="server" /></td></tr>
                 <tr><td>密　码：</td><td><asp:TextBox ID="UserPwd" runat="server" TextMode="Password" /></td></tr>
                 <tr><td>验证码：</td><td><input type="text" name="VateCode" id="VateCode" size="6" title="验证码~!" />
-                    <img src="Module/Code/ViteCode.aspx" alt="验证码" onclick="this.src='Module/Code/ViteCode.aspx?'+Math.random()" /></td></tr>
+                    <img id="CodeImg" src="Module/Code/ViteCode.aspx" alt="验证码" onclick="this.src='Module/Code/ViteCode.aspx?'+Math.random()" /></td></tr>
                 <tr><td></td><td><asp:ImageButton ID="ImageButton1" runat="server" ImageUrl="images/login.gif" AlternateText="登录" /></td></tr>
             </table>
         </ContentTemplate>
@@ -24,8 +24,11 @@
     <script type="text/javascript">
         Sys.WebForms.PageRequestManager.getInstance().add_endRequest(function (sender, e) {
             e.set_errorHandled(true);
-            if (e.get_error())
+            if (e.get_error()) {
                 alert(e.get_error().message.replace("Sys.WebForms.PageRequestManagerServerErrorException:", ""));
+                // 验证码只能用一次: 换一张新的
+                document.getElementById("CodeImg").src = "Module/Code/ViteCode.aspx?" + Math.random();
+            }
         });
     </script>
     </form>

@@ -41,7 +41,10 @@ namespace SyleLor.SyleLor_Manager
             string UserName = Fucs.NoHTML(UserId.Text.Trim());
             string pwd = FormsAuthentication.HashPasswordForStoringInConfigFile(Fucs.NoHTML(UserPwd.Text.Trim()), "MD5");
             string Code = Request.Form.Get("VateCode").Trim();
-            if (Code != (string)Session["Code"])
+            //验证码只能使用一次
+            string SessionCode = (string)Session["Code"];
+            Session.Remove("Code");
+            if (Code != SessionCode)
                 throw new Exception("验证码错误，请重新输入！");
             if (Users.Chk_UserAct(UserName))
                 throw new Exception("用户被锁定，不能登录！");

@@ -452,9 +452,10 @@ namespace SolvoVel
             string exString = string.Empty;
             // Templates are cached under "TempId" plus the id with an absolute expiry of CacheTime
             // minutes and no sliding expiry (TimeSpan.Zero).
-            if (HttpContext.Current.Cache.Get("TempId" + TempId) != null)
+            object CacheHtml = HttpContext.Current.Cache.Get("TempId" + TempId);
+            if (CacheHtml != null)
             {
-                exString = HttpContext.Current.Cache.Get("TempId" + TempId).ToString();
+                exString = CacheHtml.ToString();
             }
             else
             {

@@ -477,8 +477,9 @@ namespace SolvoVel
             string strHtml = string.Empty;
             // Templates are cached by id for CacheTime minutes with an absolute expiry. Template
             // edits show up in generated pages only after the entry expires.
-            if (System.Web.HttpContext.Current.Cache.Get("TempId" + TempId) != null)
-                strHtml = System.Web.HttpContext.Current.Cache.Get("TempId" + TempId).ToString();
+            object CacheHtml = System.Web.HttpContext.Current.Cache.Get("TempId" + TempId);
+            if (CacheHtml != null)
+                strHtml = CacheHtml.ToString();
             else
             {
                 strHtml = IxriZa.DAL.Templates.GetTemplate(TempId).TempContent;

@@ -53,8 +53,8 @@ namespace SyleLor.BLL.SiteBLL
                     for (int j = 0; j < rm.Length; j++)
                     {
                         // This is an exact, case-sensitive match after trimming. " 01" in RunCode
-                        // grants "01", but "01" does not grant "0101".
-                        if (Menu_Id == rm[j].ToString().Trim())
+                        // grants "01", but "01" does not grant "0101". A blank entry grants nothing.
+                        if (Menu_Id == rm[j].ToString().Trim() && Menu_Id != string.Empty)
                         {
                             flag = true;
                             break;
@@ -138,8 +138,8 @@ namespace SyleLor.BLL.SiteBLL
             DataSet ds_SMenu = SMenu.GetList(string.Format("MENU_CODE='{0}'", SafeUrlPath), string.Empty, 1, "MENU_ID");
             if (ds.Tables[0].Rows.Count > 0) Menu_ID_M = ds.Tables[0].Rows[0][0].ToString();
             if (ds_SMenu.Tables[0].Rows.Count > 0) Menu_ID_S = ds_SMenu.Tables[0].Rows[0][0].ToString();
-            // A side with no match leaves its ID empty. No RunCode entry can equal an empty ID,
-            // because empty entries are removed on split.
+            // A side with no match leaves its ID empty. IsShowMenu grants no empty ID, so a blank
+            // RunCode entry does not open an unlisted page.
             if(IsShowMenu(Menu_ID_M) || IsShowMenu(Menu_ID_S))
             {
               flag=true;

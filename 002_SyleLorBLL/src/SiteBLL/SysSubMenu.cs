@@ -73,7 +73,7 @@ namespace SyleLor.BLL.SiteBLL
         {
             // strWhere reaches the data layer as written, so callers must escape any values they
             // put into it.
-            return ISubMenu.GetList(strWhere, string.Empty, Top, FieldNames);
+            return ISubMenu.GetList(strWhere, Orderby, Top, FieldNames);
         }
 
         /// <summary>

@@ -90,6 +90,8 @@ namespace SyleLor.DAL.OleDB
                 AdminRoleModel.RoleName = reader["RoleName"].ToString();
                 AdminRoleModel.RunCode = reader["RunCode"].ToString();
 			}
+			reader.Close();
+			reader.Dispose();
 			return AdminRoleModel;
 		}
 	}

@@ -93,7 +93,6 @@ namespace SyleLor.DAL.OleDB
             strSql.Append("MateKey=@MateKey, MateDesc=@MateDesc, CopyRight=@CopyRight, DefaultSite=@DefaultSite, SortNO=@SortNO, SiteACT=@SiteACT, TempID=@TempID ");
 			strSql.Append("where SiteID=@id");
 			OleDbParameter[] parameters = {
-					new OleDbParameter("@id", OleDbType.Integer),
                         new OleDbParameter("@SiteVer", OleDbType.VarChar, 10),
                         new OleDbParameter("@VerName", OleDbType.VarChar,50),
                         new OleDbParameter("@SiteName", OleDbType.VarChar,50),
@@ -104,19 +103,20 @@ namespace SyleLor.DAL.OleDB
                         new OleDbParameter("@DefaultSite", OleDbType.SmallInt),
                         new OleDbParameter("@SortNO", OleDbType.Integer),
                         new OleDbParameter("@SiteACT", OleDbType.SmallInt),
-                        new OleDbParameter("@TempID", OleDbType.Integer)};
-			parameters[0].Value = Model.SiteID;
-			parameters[1].Value = Model.SiteVer;
-			parameters[2].Value = Model.VerName;
-			parameters[3].Value = Model.SiteName;
-			parameters[4].Value = Model.SiteTitle;
-			parameters[5].Value = Model.MetaKey;
-			parameters[6].Value = Model.MetaDesc;
-			parameters[7].Value = Model.CopyRight;
-			parameters[8].Value = Model.DefaultSite;
-			parameters[9].Value = Model.SortNO;
-			parameters[10].Value = Model.SiteACT;
-			parameters[11].Value = Model.TempID;
+                        new OleDbParameter("@TempID", OleDbType.Integer),
+					new OleDbParameter("@id", OleDbType.Integer)};
+			parameters[0].Value = Model.SiteVer;
+			parameters[1].Value = Model.VerName;
+			parameters[2].Value = Model.SiteName;
+			parameters[3].Value = Model.SiteTitle;
+			parameters[4].Value = Model.MetaKey;
+			parameters[5].Value = Model.MetaDesc;
+			parameters[6].Value = Model.CopyRight;
+			parameters[7].Value = Model.DefaultSite;
+			parameters[8].Value = Model.SortNO;
+			parameters[9].Value = Model.SiteACT;
+			parameters[10].Value = Model.TempID;
+			parameters[11].Value = Model.SiteID;
             OleDB_Helper.ExecuteSql(strSql.ToString(), parameters);
 		}
         public void Update(string[] FieldsValues, int SiteId, params string[] FieldNames)
@@ -320,16 +320,16 @@ namespace SyleLor.DAL.OleDB
             strSql.Append("where ID=@ID");
 
             OleDbParameter[] parameters ={
-            new OleDbParameter("@ID",OleDbType.Integer),
              new OleDbParameter("@MENU_ID",OleDbType.VarChar,50),
             new OleDbParameter("@MENU_NAME",OleDbType.VarChar,100),
             new OleDbParameter("@MENU_CODE",OleDbType.VarChar,100),
-            new OleDbParameter("@MENU_IMAGE",OleDbType.VarChar,100)};
-            parameters[0].Value = Model.ID;
-            parameters[1].Value = Model.MENU_ID;
-            parameters[2].Value = Model.MENU_NAME;  
-            parameters[3].Value = Model.MENU_CODE;
-            parameters[4].Value = Model.MENU_IMAGE;
+            new OleDbParameter("@MENU_IMAGE",OleDbType.VarChar,100),
+            new OleDbParameter("@ID",OleDbType.Integer)};
+            parameters[0].Value = Model.MENU_ID;
+            parameters[1].Value = Model.MENU_NAME;  
+            parameters[2].Value = Model.MENU_CODE;
+            parameters[3].Value = Model.MENU_IMAGE;
+            parameters[4].Value = Model.ID;
 
             OleDB_Helper.ExecuteSql(strSql.ToString(), parameters);
         }
@@ -495,14 +495,14 @@ namespace SyleLor.DAL.OleDB
             strSql.Append("where MENU_ID=@ID");
 
             OleDbParameter[] parameters ={
-            new OleDbParameter("@ID",OleDbType.VarChar,2),
             new OleDbParameter("@MENU_NAME",OleDbType.VarChar,100),
             new OleDbParameter("@MENU_IMAGE",OleDbType.VarChar,100),
-            new OleDbParameter("@MENU_URL",OleDbType.VarChar,100)};
-            parameters[0].Value = Model.MENU_ID;
-            parameters[1].Value = Model.MENU_NAME;
-            parameters[2].Value = Model.MENU_IMAGE;
-            parameters[3].Value = Model.MENU_URL;
+            new OleDbParameter("@MENU_URL",OleDbType.VarChar,100),
+            new OleDbParameter("@ID",OleDbType.VarChar,50)};
+            parameters[0].Value = Model.MENU_NAME;
+            parameters[1].Value = Model.MENU_IMAGE;
+            parameters[2].Value = Model.MENU_URL;
+            parameters[3].Value = Model.MENU_ID;
             OleDB_Helper.ExecuteSql(strSql.ToString(), parameters);		
 		}
 
@@ -551,7 +551,7 @@ namespace SyleLor.DAL.OleDB
             strSql.Append(OleDB_Helper.Get_SelectFieldName(0, FieldNames));
             strSql.Append(" from Sys_Menu where MENU_ID=@ID");
             OleDbParameter[] parameters = {
-					new OleDbParameter("@ID",OleDbType.Integer)
+					new OleDbParameter("@ID",OleDbType.VarChar,50)
 			};
             parameters[0].Value = Menu_ID;
             OleDbDataReader dr = OleDB_Helper.ExecuteReader(strSql.ToString(), parameters);

@@ -94,7 +94,6 @@ namespace SyleLor.DAL.SqlDB
             strSql.Append("MateKey=@MateKey, MateDesc=@MateDesc, CopyRight=@CopyRight, DefaultSite=@DefaultSite, SortNO=@SortNO, SiteACT=@SiteACT, TempID=@TempID ");
             strSql.Append("where SiteID=@id");
             OleDbParameter[] parameters = {
-					new OleDbParameter("@id", OleDbType.Integer),
 					new OleDbParameter("@SiteVer", OleDbType.VarChar,10),
 					new OleDbParameter("@VerName", OleDbType.VarChar,50),
 					new OleDbParameter("@SiteName", OleDbType.VarChar,50),
@@ -105,19 +104,20 @@ namespace SyleLor.DAL.SqlDB
 					new OleDbParameter("@DefaultSite", OleDbType.SmallInt),
 					new OleDbParameter("@SortNO", OleDbType.Integer),
 					new OleDbParameter("@SiteACT", OleDbType.SmallInt),
-					new OleDbParameter("@TempID", OleDbType.Integer)};
-            parameters[0].Value = Model.SiteID;
-            parameters[1].Value = Model.SiteVer;
-            parameters[2].Value = Model.VerName;
-            parameters[3].Value = Model.SiteName;
-            parameters[4].Value = Model.SiteTitle;
-            parameters[5].Value = Model.MetaKey;
-            parameters[6].Value = Model.MetaDesc;
-            parameters[7].Value = Model.CopyRight;
-            parameters[8].Value = Model.DefaultSite;
-            parameters[9].Value = Model.SortNO;
-            parameters[10].Value = Model.SiteACT;
-            parameters[11].Value = Model.TempID;
+					new OleDbParameter("@TempID", OleDbType.Integer),
+					new OleDbParameter("@id", OleDbType.Integer)};
+            parameters[0].Value = Model.SiteVer;
+            parameters[1].Value = Model.VerName;
+            parameters[2].Value = Model.SiteName;
+            parameters[3].Value = Model.SiteTitle;
+            parameters[4].Value = Model.MetaKey;
+            parameters[5].Value = Model.MetaDesc;
+            parameters[6].Value = Model.CopyRight;
+            parameters[7].Value = Model.DefaultSite;
+            parameters[8].Value = Model.SortNO;
+            parameters[9].Value = Model.SiteACT;
+            parameters[10].Value = Model.TempID;
+            parameters[11].Value = Model.SiteID;
 
             OleDB_Helper.ExecuteSql(strSql.ToString(), parameters);
         }

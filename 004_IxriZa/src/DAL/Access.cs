@@ -158,10 +158,11 @@ namespace IxriZa.DAL
         {//只判断了常用的数据类型
 
             string sql = string.Format("select top 1 {0} from {1}", Field, TableName);
-            // This reader is not closed here, so it stays open on the shared connection while the
-            // caller goes on.
+            // The reader is closed as soon as the type is known, so the shared connection is free
+            // for the caller's next command.
             OleDbDataReader dr = ExecuteDataReader(sql);
             string dr_type = dr.GetFieldType(0).FullName;
+            dr.Close();
 
             OleDbType myTableFieldType = OleDbType.VarChar;
             switch (dr_type)
@@ -368,6 +369,7 @@ namespace IxriZa.DAL
         /// </summary>
         public int DataDelete(string TableName, string IDField, string IDFieldValue)
         {
+            if (dbconn.State == ConnectionState.Closed) dbconn.Open();
             int i = 0;
             string sql = string.Format("delete from {0} where {1}=@IDFieldValue", TableName, IDField);
             OleDbCommand cmd = new OleDbCommand(sql, dbconn);
@@ -389,7 +391,7 @@ namespace IxriZa.DAL
         }
 
         /// <summary>
-        /// Unlike the string overload, this one reopens the connection first, so it still works
+        /// Like the string overload, this one reopens the connection first, so it still works
         /// after an earlier write closed it.
         /// </summary>
         public int DataDelete(string TableName, string IDField, int IDFieldValue)

@@ -148,9 +148,9 @@ namespace IxriZa.DAL
 
         /// <summary>
         /// Returns false if either string is null or empty. Returns true if the strings are equal,
-        /// if TagRoleId contains SouceRoleId, or if it contains any comma-separated item of
-        /// SouceRoleId. For example, "2,5" against "1,5,9" is true because "5" is found.
-        /// Containment is a plain substring test, and TagRoleId is never split on commas.
+        /// if TagRoleId holds SouceRoleId as whole comma-separated items, or if it holds any
+        /// comma-separated item of SouceRoleId. For example, "2,5" against "1,5,9" is true because
+        /// "5" is found, but "1" against "10,21" is false.
         /// </summary>
         public static bool CheckQx(string SouceRoleId, string TagRoleId)
         {
@@ -167,21 +167,21 @@ namespace IxriZa.DAL
                 }
                 else
                 {
-                    if (TagRoleId.IndexOf(SouceRoleId) != -1)
+                    if (("," + TagRoleId + ",").IndexOf("," + SouceRoleId + ",") != -1)
                     {
                         result = true;
                     }
                     else
                     {                        
-                        // Blank items from ",," or a trailing comma are skipped. IndexOf("")
-                        // returns 0, so a blank item would otherwise always match.
+                        // Blank items from ",," or a trailing comma are skipped, so a blank item
+                        // never matches.
                         foreach (string s1 in SouceRoleId.Split(','))
                         {
                             if (string.IsNullOrEmpty(s1.Trim()))
                             { continue; }
                             else
                             {
-                                if (TagRoleId.IndexOf(s1.Trim()) != -1)
+                                if (("," + TagRoleId + ",").IndexOf("," + s1.Trim() + ",") != -1)
                                 {
                                     result = true;
                                     break;

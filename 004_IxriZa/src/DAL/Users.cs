@@ -112,7 +112,7 @@ namespace IxriZa.DAL
         public static Usersollection Get_UserList(int RoleId)
         {
             Access ac = new Access();
-            string sql = ac.Get_DbSQL(string.Format( "from Users where UserRole like '%{0},%'" ,RoleId.ToString()));
+            string sql = ac.Get_DbSQL(string.Format( "from Users where UserRole like '{0},%' or UserRole like '%,{0},%'" ,RoleId.ToString()));
             System.Data.DataSet ds = ac.ExecuteDataSet(sql);
             Usersollection Userslist = new Usersollection();
             foreach (System.Data.DataRow Row in ds.Tables[0].Rows)
@@ -134,7 +134,7 @@ namespace IxriZa.DAL
         public static Usersollection Get_UserList(string RoleId)
         {
             Access ac = new Access();
-            string sql = ac.Get_DbSQL(string.Format("from Users where UserRole like '{0},%'" , (RoleId ?? "").Replace("'", "''")));
+            string sql = ac.Get_DbSQL(string.Format("from Users where UserRole like '{0},%' or UserRole like '%,{0},%'" , (RoleId ?? "").Replace("'", "''")));
             System.Data.DataSet ds = ac.ExecuteDataSet(sql);
             Usersollection Userslist = new Usersollection();
             foreach (System.Data.DataRow Row in ds.Tables[0].Rows)

@@ -204,7 +204,7 @@ namespace IxriZa.WebPage
             Exception ex = Server.GetLastError().GetBaseException();
 
             // err handle
-            System.Text.StringBuilder sbScript = new System.Text.StringBuilder(ex.Message);
+            System.Text.StringBuilder sbScript = new System.Text.StringBuilder(HttpUtility.JavaScriptStringEncode(ex.Message));
             sbScript.Replace("\"", "'");
             sbScript.Replace("\r\n", "\\r\\n");
 
@@ -222,17 +222,17 @@ namespace IxriZa.WebPage
 
         protected override void OnInit(EventArgs e)
         {
+            base.OnInit(e);
             //样式载入+水印
-            Literal cssinfo;
+            Literal cssinfo = new Literal();
             if(HttpContext.Current.Cache.Get(this.User.Identity.Name+"_PageCopyright")!=null)
             {
-                cssinfo = (Literal)HttpContext.Current.Cache.Get(this.User.Identity.Name + "_PageCopyright");
+                cssinfo.Text = (string)HttpContext.Current.Cache.Get(this.User.Identity.Name + "_PageCopyright");
             }
             else
             {
-                cssinfo = new Literal();
                 cssinfo.Text = CssAndCopyRight.InPageCopyRight +CssAndCopyRight.LinkCss;
-                HttpContext.Current.Cache.Add(this.User.Identity.Name + "_PageCopyright", cssinfo, null, DateTime.Now.AddSeconds(CacheTime), TimeSpan.Zero, System.Web.Caching.CacheItemPriority.Normal, null);
+                HttpContext.Current.Cache.Add(this.User.Identity.Name + "_PageCopyright", cssinfo.Text, null, DateTime.Now.AddSeconds(CacheTime), TimeSpan.Zero, System.Web.Caching.CacheItemPriority.Normal, null);
             }
 
             this.Page.Header.Controls.Add(cssinfo);

@@ -873,13 +873,14 @@ namespace SolvoVel.TagAnaly
         private string Get_Link()
         {
             string Result = string.Empty;
-            // One heading per link category, each followed by the site's enabled links of that category.
+            // One heading per link category, each followed by the site's enabled links of that category;
+            // the links are read once and picked per category.
             LinkLBCollection LC = IxriZa.DAL.Link.FLink.Get_LinkLB_Items();
             StringBuilder MLStr = new StringBuilder();
+            LinkCollection LinkListC = IxriZa.DAL.Link.FLink.Get_Link_Items(_SiteId, 0, IxriZa.DAL.Link.FLink.LinkType.ActLink);
             foreach (LinkLB Enty in (ArrayList)LC)
             {
                 MLStr.Append("<li>" + Enty.LbName + "</li>");
-                LinkCollection LinkListC = IxriZa.DAL.Link.FLink.Get_Link_Items(_SiteId, 0, IxriZa.DAL.Link.FLink.LinkType.ActLink);
                 string LogCode = string.Empty;
                 string TextCode = string.Empty;
                 foreach (LinkEnt LEnty in (ArrayList)LinkListC)

@@ -122,6 +122,8 @@ namespace SyleLor.SyleLor_Manager.CreateWeb.Html
         void drp_SiteList_SelectedIndexChanged(object sender, EventArgs e)
         {
             ShowMenuDrp();
+            ShowProLb();
+            ShowWzLB();
         }
         void ShowMenuDrp()
         {

@@ -133,6 +133,8 @@ namespace SyleLor.SyleLor_Manager.CreateWeb.Html
         private void drp_SiteList_SelectedIndexChanged(object sender, EventArgs e)
         {
             ShowMenuDrp();
+            ShowProLb();
+            ShowWzLB();
         }
 
         /// <summary>

@@ -53,6 +53,7 @@ namespace SyleLor.SyleLor_Manager.CreateWeb.Html
         private void drp_SiteList_SelectedIndexChanged(object sender, EventArgs e)
         {
             ShowMenuDrp();
+            ShowLmList(); //显示栏目列表
         }
 
         private void ShowSiteDrp()

@@ -56,7 +56,8 @@ namespace SyleLor.SyleLor_Manager.WebSet.Ad
             this.txt_PicH.Text = picPlayEnt.PicH.ToString();
             this.txt_PicW.Text = picPlayEnt.PicW.ToString();
             GetExeFileList();
-            this.drp_ExeFile.SelectedValue = picPlayEnt.ExeFile;
+            if (this.drp_ExeFile.Items.FindByValue(picPlayEnt.ExeFile) != null)
+                this.drp_ExeFile.SelectedValue = picPlayEnt.ExeFile;
             Set_Control();
         }
 

@@ -47,9 +47,9 @@ namespace SyleLor.SyleLor_Manager.WebSet.Ad
 
         private void btn_Sort_Click(object sender, EventArgs e)
         {
-            // If no box is ticked, "chxbox" is missing and Split throws on null. Each ticked id
+            // If no box is ticked, "chxbox" is missing and nothing is updated. Each ticked id
             // updates its own posted title and sort inputs.
-            foreach (string str in base.Request.Form.Get("chxbox").Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries))
+            foreach (string str in (base.Request.Form.Get("chxbox") ?? "").Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries))
             {
                 string str2 = base.Request.Form.Get("txt_AdTitle_" + str);
                 string str3 = base.Request.Form.Get("txt_SortNo_" + str);

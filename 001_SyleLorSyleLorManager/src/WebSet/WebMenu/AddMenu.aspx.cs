@@ -38,7 +38,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.WebMenu
             string SiteVer = WebSite.Get_WebSite_Info(siteid1, "SiteVer").SiteVer;
             if (chx_IsOutUrl.Checked)
             {
-                if ((txt_GoUrl.Text[0].ToString() != "/") && (txt_GoUrl.Text.ToLower().IndexOf("http://") == -1))
+                if (!txt_GoUrl.Text.StartsWith("/") && (txt_GoUrl.Text.ToLower().IndexOf("http://") == -1))
                 {
                     throw (new ExecutionEngineException("如果是外部链接，此处应该是绝对路径\"/\"或\"http://\"开头的。"));
                 }

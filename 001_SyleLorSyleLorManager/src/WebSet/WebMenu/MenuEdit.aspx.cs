@@ -63,6 +63,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.WebMenu
         {
              //根据选择的显示不同的模版
            ShowDrpTempList(Convert.ToInt32(drp_SiteList.SelectedValue));
+           ShowNextLM(drp_SiteList.SelectedValue, Convert.ToInt32(RadioButtonList1.SelectedValue));
         }
 
         /// <summary>
@@ -80,7 +81,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.WebMenu
 
             if (chx_IsOutUrl.Checked == true)  //当选择外部链接时
             {
-                if (txt_GoUrl.Text[0].ToString() != "/" && (txt_GoUrl.Text.ToLower().IndexOf("http://")) == -1)
+                if (!txt_GoUrl.Text.StartsWith("/") && (txt_GoUrl.Text.ToLower().IndexOf("http://")) == -1)
                 {
                     throw new ExecutionEngineException("如果是外部链接，此处应该是绝对路径\"/\"或\"http://\"开头的。");
                 }

@@ -45,15 +45,16 @@ namespace SyleLor.SyleLor_Manager.WebSet.upage
             // numeric.
             int _lmid=Convert.ToInt32(e.CommandName.ToString());
             string _upage;
-            // Reads uPageFile before the record is deleted below, because the file name is needed
-            // to build the path.
-            WebLm_ent _wml=WebLM.Get_WebLMInfo(_lmid,new string[]{"uPageFile"});
+            // Reads uPageFile, SiteID and MenuID before the record is deleted below, because they
+            // are needed to build the path.
+            WebLm_ent _wml=WebLM.Get_WebLMInfo(_lmid,new string[]{"uPageFile","SiteID","MenuID"});
             Access _access = new Access();
             string _sitepath, _menupath, _path;
             int _siteid, _menuid;
-            // TryParse leaves 0 when parsing fails, and then the lookup finds no row.
-            int.TryParse(this.drp_SiteId.SelectedValue, out _siteid);
-            int.TryParse(this.drp_MenuId.SelectedValue, out _menuid);
+            // The page's own site and menu give the folders; the drop-downs may show another site
+            // by now.
+            _siteid = _wml.SiteID;
+            _menuid = _wml.MenuID;
             _sitepath = _access.getFieldValue(string.Format("select SiteVer from WebSite where SiteID={0}", _siteid));
             _menupath = _access.getFieldValue(string.Format("select MenuDiy from WebMenu where MenuID={0}", _menuid));
             // Example: site folder "cn", menu folder "news", page "about" and extension ".html"

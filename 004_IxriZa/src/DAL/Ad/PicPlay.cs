@@ -20,19 +20,25 @@ namespace IxriZa.DAL.Ad
             string sql = ac.Get_DbSQL("from PicPlay");
             PicPlayCollection PicItems = new PicPlayCollection();
             OleDbDataReader Rd = ac.ExecuteDataReader(sql);
-            while (Rd.Read())
+            try
             {
-                PicPlay_Ent PicItem = new PicPlay_Ent();
-                PicItem.AdID = Convert.ToInt32(Rd["AdID"].ToString());
-                PicItem.AdName = Rd["AdName"].ToString();
-                PicItem.PicH = Convert.ToInt32(Rd["PicH"].ToString());
-                PicItem.PicW = Convert.ToInt32(Rd["PicW"].ToString());
-                PicItem.ExeFile = Rd["ExeFile"].ToString();
-                PicItems.Add(PicItem);
+                while (Rd.Read())
+                {
+                    PicPlay_Ent PicItem = new PicPlay_Ent();
+                    PicItem.AdID = Convert.ToInt32(Rd["AdID"].ToString());
+                    PicItem.AdName = Rd["AdName"].ToString();
+                    PicItem.PicH = Convert.ToInt32(Rd["PicH"].ToString());
+                    PicItem.PicW = Convert.ToInt32(Rd["PicW"].ToString());
+                    PicItem.ExeFile = Rd["ExeFile"].ToString();
+                    PicItems.Add(PicItem);
+                }
             }
-            Rd.Close();
-            Rd.Dispose();
-            ac.Dispose();
+            finally
+            {
+                Rd.Close();
+                Rd.Dispose();
+                ac.Dispose();
+            }
             return PicItems;
         }
 

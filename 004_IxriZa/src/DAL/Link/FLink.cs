@@ -302,7 +302,7 @@ namespace IxriZa.DAL.Link
             string vResult = Get_LinkInfo(LinkId).LogoUrl;
             if (!string.IsNullOrEmpty(vResult) && vResult != "") 
             {
-                if(vResult.ToLower().IndexOf("http://")==-1)
+                if(vResult.IndexOf("://")==-1)
                 Common.Fucs.DeleteFile(System.Web.HttpContext.Current.Server.MapPath(vResult));
             }
             Access acc = new Access();

@@ -366,18 +366,18 @@ namespace IxriZa.DAL.Product
             if (parid == 0)
             {
                 if (ExectueHtml == 1)
-                    Path = "<a href=\"" + UrlFile + "\">" + LbName + "</a>" + Path;
+                    Path = "<a href=\"" + HttpUtility.HtmlAttributeEncode(UrlFile) + "\">" + HttpUtility.HtmlEncode(LbName) + "</a>" + Path;
                 else
-                    Path = "<a href=\"" + UrlFile + "&ClassId=" + CurrentLBIds + "\">" + LbName + "</a>" + Path;
+                    Path = "<a href=\"" + HttpUtility.HtmlAttributeEncode(UrlFile + "&ClassId=" + CurrentLBIds) + "\">" + HttpUtility.HtmlEncode(LbName) + "</a>" + Path;
             }
             else
             {
                 // Levels below the root are separated by " / ". With ExectueHtml 1, every link
                 // points at the bare UrlFile.
                 if (ExectueHtml == 1)
-                    Path = " / <a href=\"" + UrlFile + "\">" + LbName + "</a>" + Path;
+                    Path = " / <a href=\"" + HttpUtility.HtmlAttributeEncode(UrlFile) + "\">" + HttpUtility.HtmlEncode(LbName) + "</a>" + Path;
                 else
-                    Path = " / <a href=\"" + UrlFile + "&ClassId=" + CurrentLBIds + "\">" + LbName + "</a>" + Path;
+                    Path = " / <a href=\"" + HttpUtility.HtmlAttributeEncode(UrlFile + "&ClassId=" + CurrentLBIds) + "\">" + HttpUtility.HtmlEncode(LbName) + "</a>" + Path;
                 Get_LBUrlPATH(parid.ToString(), UrlFile, ExectueHtml, ref Path);
             }
         }

@@ -69,7 +69,7 @@ namespace SyleLor.SyleLor_Manager.Manager.Feeback.query
                 string str = dataItem.ReTime.ToString();
                 if (!string.IsNullOrEmpty(str))
                 {
-                    ((Literal)e.Item.FindControl("Literal2")).Text = string.Format("{0:yyyy-MM-dd hh:mm:ss}", Convert.ToDateTime(str));
+                    ((Literal)e.Item.FindControl("Literal2")).Text = string.Format("{0:yyyy-MM-dd HH:mm:ss}", Convert.ToDateTime(str));
                 }
             }
         }
@@ -164,8 +164,8 @@ namespace SyleLor.SyleLor_Manager.Manager.Feeback.query
             }
             AspNetPager1.RecordCount = lyList.Count;
             ArrayList list = null;
-            // With no rows the page index is forced to 0, which makes both GetRange starts below
-            // come out negative.
+            // With no rows the page index is set to 0; the pager reads it back as 1, so the range
+            // below starts at 0 and holds no rows.
             if (AspNetPager1.RecordCount == 0)
             {
                 AspNetPager1.CurrentPageIndex = 0;

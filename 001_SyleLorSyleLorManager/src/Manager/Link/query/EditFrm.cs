@@ -42,9 +42,9 @@ namespace SyleLor.SyleLor_Manager.Manager.Link.query
         /// </summary>
         void OkBtn_Click(object sender, EventArgs e)
         {
-            //删除Logo文件
+            //删除Logo文件(网址形式的Logo不是本站文件)
             string oldLogo = FLink.Get_LinkInfo(Convert.ToInt32(Linkid)).LogoUrl ?? "";
-            if (oldLogo.ToLower() != txt_Logo.Text.Trim().ToLower())
+            if (oldLogo.ToLower() != txt_Logo.Text.Trim().ToLower() && oldLogo.IndexOf("://") == -1)
             {
                 Fucs.DeleteFile(Server.MapPath(oldLogo));
             }

@@ -50,7 +50,7 @@ namespace SyleLor.SyleLor_Manager.SystemSet.SoftFace.Menu
 
             SysMenu.SubMenu_Update(ID, value, field);
 
-            ShowMsgModle("修改成功！", "location.href='SubMenuList.aspx?MenuId="+this.sMENU_ID.Text.Trim()+"'");
+            ShowMsgModle("修改成功！", "location.href='SubMenuList.aspx?MenuId="+HttpUtility.JavaScriptStringEncode(this.sMENU_ID.Text.Trim())+"'");
         }
 
         void Set_Validator()

@@ -24,7 +24,12 @@ namespace SyleLor.SyleLor_Manager.SystemSet.SoftFace.Menu
                 //删除菜单
                 string del = Request.QueryString.Get("DelMenuId");
                 if (!string.IsNullOrEmpty(del))
+                {
+                    //只有管理员才可以删除
+                    if (!base.isAdmin)
+                        throw new Exception("对不起！只有管理员才可以删除菜单！");
                     SysMenu.SubMenu_Delete(del);
+                }
 
                 ShowSubMenu();
             }

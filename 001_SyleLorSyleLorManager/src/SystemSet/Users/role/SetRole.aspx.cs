@@ -141,7 +141,7 @@ namespace SyleLor.SyleLor_Manager.SystemSet.Users.role
                     Menu_Row += strTr + Menu2;
                 }
                 Menu_Row = Menu1 + Menu_Row;
-                AllMenu += strTable + strTd + strTableRow + Menu_Row + "</table>\r\n</td>\r\n";
+                AllMenu += strTd + strTableRow + Menu_Row + "</table>\r\n</td>\r\n";
             }
             // Each top-level menu becomes one column cell, and all of them sit in a single row.
             strTable += "<tr>\r\n" + AllMenu + "</tr></table>";

@@ -49,7 +49,12 @@ namespace SyleLor.SyleLor_Manager.SystemSet.Users.urs
                 roleId
             };
 
-            IxriZa.DAL.Users.Users_Update(Convert.ToInt32(lit_UserId.Text.Trim()), value,
+            //密码留空则不修改原密码
+            if (string.IsNullOrEmpty(Request.Form.Get("Password")))
+                IxriZa.DAL.Users.Users_Update(Convert.ToInt32(lit_UserId.Text.Trim()), new string[] { value[0], value[2], value[3], value[4] },
+                                "UserName", "YourName", "Email", "UserRole");
+            else
+                IxriZa.DAL.Users.Users_Update(Convert.ToInt32(lit_UserId.Text.Trim()), value,
                                 "UserName", "UserPwd", "YourName", "Email", "UserRole");
 
             this.ShowMsgModle("更新成功！");

@@ -60,7 +60,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
 
         /// <summary>
         /// Saves the product, then its category parameters and descriptions, then optionally
-        /// generates its page, and always ends by redirecting to the category's list.
+        /// generates its page, and ends by redirecting to the category's list (a failed generation
+        /// is reported instead).
         /// </summary>
         private void OkBtn_Click(object sender, EventArgs e)
         {
@@ -179,7 +180,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
             //-------------------------------------执行生成单个产品
             try { if (chk_create.Checked) { string classid = drp_ProLBList.SelectedValue; classid = classid.Substring(0, classid.Length - 1); string tmpclassid = classid; if (classid.IndexOf(",") > -1) { classid = classid.Substring(classid.LastIndexOf(",") + 1); } SolvoVel.SiteWeb.CreateProduct(Convert.ToInt32(drp_SiteList.SelectedValue), Convert.ToInt32(drp_MenuList.SelectedValue), Convert.ToInt32(classid), tmpclassid, Convert.ToInt32(ProId)); } }
             catch { throw new Exception("生成失败，请检查产品内容模板！"); }
-            finally { Response.Redirect("ProductList.aspx?ClassId=" + drp_ProLBList.SelectedValue.Substring(0, drp_ProLBList.SelectedValue.Length - 1)); }
+            Response.Redirect("ProductList.aspx?ClassId=" + drp_ProLBList.SelectedValue.Substring(0, drp_ProLBList.SelectedValue.Length - 1));
         }
 
         #endregion
@@ -241,7 +242,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                         HiddInput +="<td class=\"Line\">" + FieldValue + "</td></tr>";
                     }
                     else
-                        HiddInput += "<td class=\"Line\"><input type=\"text\" size=\"50\" maxlength=\"250\" name=\"Field" + i + "\" value=\"" + Fields1.FieldValue + "\" class=\"input_text\" /></td></tr>";
+                        HiddInput += "<td class=\"Line\"><input type=\"text\" size=\"50\" maxlength=\"250\" name=\"Field" + i + "\" value=\"" + HttpUtility.HtmlAttributeEncode(Fields1.FieldValue) + "\" class=\"input_text\" /></td></tr>";
                 }
                 // The count lets OkBtn_Click know how many numbered parameter inputs to read back.
                 this.lit_Field.Text = HiddInput + "<input type=\"hidden\" name=\"FieldNameCount\" value=\"" + Norms_ent.Fields1.Count + "\" />";
@@ -262,7 +263,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                     descFieldValue += "<tbody id=\"desc" + i + "\" style=\"display:\">";
                     descFieldValue += "<tr class=\"Linetr1\" onMouseOver=\"this.className='Linetr2';\" onMouseOut=\"this.className='Linetr1';\">";
                     descFieldValue += "<td colspan=\"2\" class=\"Line\">";
-                    descFieldValue += "<textarea name=\"DescFieldValue" + i + "\" id=\"DescFieldValue" + i + "\" rows=\"20\" style=\"width: 100%\">" + Fields2.FieldValue + "</textarea>";
+                    descFieldValue += "<textarea name=\"DescFieldValue" + i + "\" id=\"DescFieldValue" + i + "\" rows=\"20\" style=\"width: 100%\">" + HttpUtility.HtmlEncode(Fields2.FieldValue) + "</textarea>";
                     descFieldValue += "</td></tr></tbody>";
 
                     // Each description textarea gets its own rich editor; ctrl+enter submits the
@@ -396,11 +397,11 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
             string key = this.drp_ProLBList.ClientID + SiteId.ToString() + Menuid.ToString() + "addpro";
             if (Read_Cache(key) != null)
             {
-                // The cached control's items are copied into this page's list instead of
-                // rebuilding the category tree.
-                foreach (ListItem item in ((DropDownList)Read_Cache(key)).Items)
+                // The cached items are copied into this page's list instead of rebuilding the
+                // category tree.
+                foreach (ListItem item in (ListItem[])Read_Cache(key))
                 {
-                    drp_ProLBList.Items.Add(item);
+                    drp_ProLBList.Items.Add(new ListItem(item.Text, item.Value));
                 }
             }
             else
@@ -408,7 +409,9 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                 ProLB_HtmlControls Procontrols = new ProLB_HtmlControls(SiteId, Menuid);
                 Procontrols.ShowDrpProductLbID(0, ref this.drp_ProLBList);
                 drp_ProLBList.Items.Insert(0, new ListItem("选择产品类别", "0"));
-                Set_Cache(key, this.drp_ProLBList);
+                ListItem[] items = new ListItem[drp_ProLBList.Items.Count];
+                drp_ProLBList.Items.CopyTo(items, 0);
+                Set_Cache(key, items);
             }
         }
 

@@ -96,15 +96,15 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
             //生成图片
             if (OldPic3 != this.txt_DefaultPic.Text.Trim().ToLower())
             {
+                if (!System.IO.File.Exists(Server.MapPath(this.txt_DefaultPic.Text.Trim())))
+                {
+                    throw new Exception("默认图片不存在，请重新上传！");
+                }
                 IxriZa.Common.Fucs.DeleteFile(Server.MapPath(OldPic1));
                 IxriZa.Common.Fucs.DeleteFile(Server.MapPath(OldPic2));
                 IxriZa.Common.Fucs.DeleteFile(Server.MapPath(OldPic3));
 
                 OldPic3 = this.txt_DefaultPic.Text.Trim();
-                if (!System.IO.File.Exists(Server.MapPath(OldPic3)))
-                {
-                    throw new Exception("默认图片不存在，请重新上传！");
-                }
 
                 OldPic1 = fs.Set_SmallImg(OldPic3, picurl + "/small/" + System.DateTime.Now.ToString("yyyy-MM-dd") + "/", Product_spicW, Product_spicH);
                 OldPic2 = fs.Set_SmallImg(OldPic3, picurl + "/medium/" + System.DateTime.Now.ToString("yyyy-MM-dd") + "/", Product_mpicW, Product_mpicH);
@@ -180,10 +180,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
             {
                 throw new Exception("生成失败，请检查产品内容模板！");
             }
-            finally
-            {
-                Response.Redirect("ProductList.aspx?ClassId=" + this.drp_ProLBList.SelectedValue.Substring(0, this.drp_ProLBList.SelectedValue.Length - 1));
-            }
+            Response.Redirect("ProductList.aspx?ClassId=" + this.drp_ProLBList.SelectedValue.Substring(0, this.drp_ProLBList.SelectedValue.Length - 1));
             
         }
 
@@ -256,7 +253,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                     }
                     else
                     {
-                        FildNameStr += "<td class=\"Line\"><input type=\"text\" size=\"50\" maxlength=\"250\" name=\"Field" + i + "\" value=\"" + _Field.FieldValue + "\" class=\"input_text\" /></td></tr>";
+                        FildNameStr += "<td class=\"Line\"><input type=\"text\" size=\"50\" maxlength=\"250\" name=\"Field" + i + "\" value=\"" + HttpUtility.HtmlAttributeEncode(_Field.FieldValue) + "\" class=\"input_text\" /></td></tr>";
                     }
                 }
                 lit_Field.Text = FildNameStr + "<input type=\"hidden\" name=\"FieldNameCount\" value=\"" + ProLB.Fields1.Count + "\" />";
@@ -285,7 +282,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
 
                     descStr += "<tr class=\"Linetr1\" onMouseOver=\"this.className='Linetr2';\" onMouseOut=\"this.className='Linetr1';\">";
                     descStr += "<td colspan=\"2\" class=\"Line\">";
-                    descStr += "<textarea name=\"DescFieldValue" + i + "\" id=\"DescFieldValue" + i + "\" rows=\"20\" style=\"width: 100%\">" + _Field.FieldValue + "</textarea>";
+                    descStr += "<textarea name=\"DescFieldValue" + i + "\" id=\"DescFieldValue" + i + "\" rows=\"20\" style=\"width: 100%\">" + HttpUtility.HtmlEncode(_Field.FieldValue) + "</textarea>";
                     descStr += "</td></tr></tbody>";
 
                     xheditorjs += "function pageInit" + i + "(){$('#DescFieldValue" + i + "').xheditor({ upLinkUrl: \"../../../xheditor/Upload.aspx?immediate=1\", upLinkExt: \"doc,xls,ppt,pdf,zip,rar,txt\", upImgUrl: \"../../../xheditor/Upload.aspx?immediate=1\", upImgExt: \"jpg,jpeg,gif,png\", upFlashUrl: \"../../../xheditor/Upload.aspx?immediate=1\", upFlashExt: \"swf\", upMediaUrl: \"../../../xheditor/Upload.aspx?immediate=1\", upMediaExt: \"wmv,avi,wma,mp3,mid\", shortcuts: { 'ctrl+enter': submitForm} });}";
@@ -357,11 +354,11 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                                 else sel.Append("<input type=\"checkbox\" name=\"Field" + i + "\" value=\"" + arr_type[t] + "\" />" + arr_type[t] + " ");
                             }
                         }
-                        FildNameStr += "<td class=\"Line\">" + _Field.FieldValue + " [重新选择：" + sel.ToString() + "]</td></tr>";
+                        FildNameStr += "<td class=\"Line\">" + HttpUtility.HtmlEncode(_Field.FieldValue) + " [重新选择：" + sel.ToString() + "]</td></tr>";
                     }
                     else
                     {
-                        FildNameStr += "<td class=\"Line\"><input type=\"text\" size=\"50\" maxlength=\"250\" name=\"Field" + i + "\" value=\"" + _Field.FieldValue + "\" class=\"input_text\" /></td></tr>";
+                        FildNameStr += "<td class=\"Line\"><input type=\"text\" size=\"50\" maxlength=\"250\" name=\"Field" + i + "\" value=\"" + HttpUtility.HtmlAttributeEncode(_Field.FieldValue) + "\" class=\"input_text\" /></td></tr>";
                     }
                 }
                 lit_Field.Text = FildNameStr + "<input type=\"hidden\" name=\"FieldNameCount\" value=\"" + Product.PostFieldItems.Count + "\" />";
@@ -387,7 +384,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
 
                     descStr += "<tr class=\"Linetr1\" onMouseOver=\"this.className='Linetr2';\" onMouseOut=\"this.className='Linetr1';\">";
                     descStr += "<td colspan=\"2\" class=\"Line\">";
-                    descStr += "<textarea name=\"DescFieldValue" + i + "\" id=\"DescFieldValue" + i + "\" rows=\"20\" style=\"width: 100%\">" + _Field.FieldValue + "</textarea>";
+                    descStr += "<textarea name=\"DescFieldValue" + i + "\" id=\"DescFieldValue" + i + "\" rows=\"20\" style=\"width: 100%\">" + HttpUtility.HtmlEncode(_Field.FieldValue) + "</textarea>";
                     descStr += "</td></tr></tbody>";
 
                     xheditorjs += "function pageInit" + i + "(){$('#DescFieldValue" + i + "').xheditor({ upLinkUrl: \"../../../xheditor/Upload.aspx?immediate=1\", upLinkExt: \"doc,xls,ppt,pdf,zip,rar,txt\", upImgUrl: \"../../../xheditor/Upload.aspx?immediate=1\", upImgExt: \"jpg,jpeg,gif,png\", upFlashUrl: \"../../../xheditor/Upload.aspx?immediate=1\", upFlashExt: \"swf\", upMediaUrl: \"../../../xheditor/Upload.aspx?immediate=1\", upMediaExt: \"wmv,avi,wma,mp3,mid\", shortcuts: { 'ctrl+enter': submitForm} });}";
@@ -533,9 +530,9 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
             string cacheName = drp_ProLBList.ClientID + SiteId.ToString() + Menuid.ToString() + "editpro";
             if (Read_Cache(cacheName) != null)
             {
-                foreach (ListItem pitem in ((DropDownList)(this.Read_Cache(cacheName))).Items)
+                foreach (ListItem pitem in (ListItem[])this.Read_Cache(cacheName))
                 {
-                    drp_ProLBList.Items.Add(pitem);
+                    drp_ProLBList.Items.Add(new ListItem(pitem.Text, pitem.Value));
                 }
 
             }
@@ -544,7 +541,9 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                 IxriZa.Common.HtmlControl.ProLB_HtmlControls _ProLB_Html = new IxriZa.Common.HtmlControl.ProLB_HtmlControls(SiteId, Menuid);
                 _ProLB_Html.ShowDrpProductLbID(0, ref drp_ProLBList);
                 drp_ProLBList.Items.Insert(0, new ListItem("选择产品类别", "0"));
-                Set_Cache(cacheName, this.drp_ProLBList);
+                ListItem[] pitems = new ListItem[drp_ProLBList.Items.Count];
+                drp_ProLBList.Items.CopyTo(pitems, 0);
+                Set_Cache(cacheName, pitems);
             }
         }
 

@@ -61,7 +61,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         /// <param name="e"></param>
         private void btn_Sort_Click(object sender, EventArgs e)
         {
-            string chxid = Request.Form.Get("chxbox");
+            string chxid = Request.Form.Get("chxbox") ?? string.Empty;
             string[] videoarr = chxid.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
             if (videoarr.Length < 1) throw new Exception("没指定要更新的图片！");
             for (int i = 0; i < videoarr.Length; i++)
@@ -81,7 +81,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         /// <param name="e"></param>
         private void btn_Del_Click(object sender, EventArgs e)
         {
-            string chxid = Request.Form.Get("chxbox");
+            string chxid = Request.Form.Get("chxbox") ?? string.Empty;
             string[] videoarr = chxid.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
             if (videoarr.Length < 1) throw new Exception("没指定要删除的图片！");
             for (int i = 0; i < videoarr.Length; i++)
@@ -251,7 +251,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
 
         private void btn_Sort_Click(object sender, EventArgs e)
         {
-            string chxid = Request.Form.Get("chxbox");
+            string chxid = Request.Form.Get("chxbox") ?? string.Empty;
             string[] arr = chxid.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
             if (arr.Length < 1) throw new Exception("没指定要更新的图片！");
             for (int i = 0; i < arr.Length; i++)
@@ -266,7 +266,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         }
         private void btn_Del_Click(object sender, EventArgs e)
         {
-            string chxid = Request.Form.Get("chxbox");
+            string chxid = Request.Form.Get("chxbox") ?? string.Empty;
             string[] arr = chxid.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
             if (arr.Length < 1) throw new Exception("没指定要删除的文件！");
             for (int i = 0; i < arr.Length; i++)

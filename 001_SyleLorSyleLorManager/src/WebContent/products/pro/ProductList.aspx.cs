@@ -46,9 +46,11 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
             {
                 this.ViewState["IsDOWN"] = true; //默认降序排序
                 this.ViewState["Sort"] = ProductCollection.SortFields.uTime;
+                this.ViewState["ClassId"] = ClassId;
 
                 ShowSiteDrp();
             }
+            else ClassId = (string)this.ViewState["ClassId"];
         }
 
         private void link_utime_Click(object sender, EventArgs e)
@@ -113,7 +115,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
 
         private void btn_Move_Click(object sender, EventArgs e)
         {
-            string Name = Request.Form.Get("chxbox");
+            string Name = Request.Form.Get("chxbox") ?? string.Empty;
 
             string[] IDList = Name.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
             Product.ProductMoveTo(IDList, this.toSite_drp.SelectedValue, this.drp_toMenu.SelectedValue, this.toProlb_drp.SelectedValue);
@@ -122,7 +124,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
 
         private void btn_Copy_Click(object sender, EventArgs e)
         {
-            string Name = Request.Form.Get("chxbox");
+            string Name = Request.Form.Get("chxbox") ?? string.Empty;
 
             string[] IDList = Name.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
             Product.ProductCopyTo(IDList, this.toSite_drp.SelectedValue, this.drp_toMenu.SelectedValue, this.toProlb_drp.SelectedValue);
@@ -131,7 +133,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
 
         private void btn_Sort_Click(object sender, EventArgs e)
         {
-            string Name = Request.Form.Get("chxbox");
+            string Name = Request.Form.Get("chxbox") ?? string.Empty;
 
             string[] IDList = Name.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
             for (int i = 0; i < IDList.Length; i++)
@@ -147,7 +149,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         {
             string htmlext = Fucs.GetConfigValue("htmlext");//扩展名
 
-            string Name = Request.Form.Get("chxbox");
+            string Name = Request.Form.Get("chxbox") ?? string.Empty;
 
             string[] IDList = Name.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
             foreach (string ProID in IDList)
@@ -215,17 +217,17 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                 else
                 {
                     string LbID = ((Product_Ent)e.Item.DataItem).LbID;
-                    LbID = LbID.Substring(0, LbID.Length - 1);
+                    if (!string.IsNullOrEmpty(LbID)) LbID = LbID.Substring(0, LbID.Length - 1);
                     UrlName = SysRootUrl + "/aspx/ShowPro.aspx?SiteId=" + SiteID + "&MenuId=" + MenuID + "&ClassId=" + LbID + "&ProId=" + ((Product_Ent)e.Item.DataItem).ProID;
                 }
 
-                ((Literal)e.Item.FindControl("lit_ProName")).Text = "<a href=\"" + UrlName + "\" target=\"_blank\">"+ProName+"</a>";
+                ((Literal)e.Item.FindControl("lit_ProName")).Text = "<a href=\"" + HttpUtility.HtmlAttributeEncode(UrlName) + "\" target=\"_blank\">"+HttpUtility.HtmlEncode(ProName)+"</a>";
             }
         }
 
         private void drp_MenuList_SelectedIndexChanged(object sender, EventArgs e)
         {
-            ClassId = null;
+            this.ViewState["ClassId"] = ClassId = null;
             repMain_bind(null, Convert.ToInt32(drp_SiteList.SelectedValue), Convert.ToInt32(drp_MenuList.SelectedValue), string.Empty, (ProductCollection.SortFields)ViewState["Sort"]);
         }
 
@@ -351,7 +353,9 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                 i++;
             }
 
-            if (IsPostBack) ClassId = null;
+            if (drp_MenuList.Items.Count == 0) drp_MenuList.Items.Add(new ListItem("请选所属栏目", "0"));
+
+            if (IsPostBack) this.ViewState["ClassId"] = ClassId = null;
             if (!string.IsNullOrEmpty(drp_MenuList.SelectedValue))
                 repMain_bind(ClassId, Convert.ToInt32(drp_SiteList.SelectedValue), Convert.ToInt32(drp_MenuList.SelectedValue), this.txt_KeyWork.Text.Trim(), (ProductCollection.SortFields)ViewState["Sort"]);
         }
@@ -383,9 +387,9 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
             string key = this.toProlb_drp.ClientID + SiteId.ToString() + Menuid.ToString();
             if (Read_Cache(key) != null)
             {
-                foreach (ListItem item in ((DropDownList)Read_Cache(key)).Items)
+                foreach (ListItem item in (ListItem[])Read_Cache(key))
                 {
-                    this.toProlb_drp.Items.Add(item);
+                    this.toProlb_drp.Items.Add(new ListItem(item.Text, item.Value));
                 }
             }
             else
@@ -393,7 +397,9 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                 ProLB_HtmlControls hc = new ProLB_HtmlControls(SiteId, Menuid);
                 hc.ShowDrpProductLbID(0, ref this.toProlb_drp);
                 this.toProlb_drp.Items.Insert(0, new ListItem("选择产品类别", "0"));
-                Set_Cache(key, this.toProlb_drp);
+                ListItem[] items = new ListItem[this.toProlb_drp.Items.Count];
+                this.toProlb_drp.Items.CopyTo(items, 0);
+                Set_Cache(key, items);
             }
         }
 

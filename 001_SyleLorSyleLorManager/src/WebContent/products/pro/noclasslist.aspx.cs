@@ -130,7 +130,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         {
             // "chxbox" arrives as the comma-joined values of every checked box. Empty entries are
             // dropped, so a trailing comma adds no id.
-            string proidstr = Request.Form.Get("chxbox");
+            string proidstr = Request.Form.Get("chxbox") ?? string.Empty;
             string[] proidArr = proidstr.Split(new string[] { ",", }, StringSplitOptions.RemoveEmptyEntries);
             for (int i = 0; i < proidArr.Length; i++)
             {
@@ -148,7 +148,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
             // For each product, the static page and its three pictures are removed before the rows
             // are deleted, because the file paths are read from those rows.
             string htmlext = Fucs.GetConfigValue("htmlext");
-            string proidstr = Request.Form.Get("chxbox");
+            string proidstr = Request.Form.Get("chxbox") ?? string.Empty;
             string[] proidArr = proidstr.Split(new string[] { ",", }, StringSplitOptions.RemoveEmptyEntries);
             foreach (string str in proidArr)
             {
@@ -168,14 +168,14 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         {
             // The destination site, menu and category come straight from the three drop-downs.
             // Their "0" placeholders are passed through as they are.
-            string proidstr = Request.Form.Get("chxbox");
+            string proidstr = Request.Form.Get("chxbox") ?? string.Empty;
             string[] proidArr = proidstr.Split(new string[] { ",", }, StringSplitOptions.RemoveEmptyEntries);
             Product.ProductMoveTo(proidArr, toSite_drp.SelectedValue, drp_toMenu.SelectedValue, toProlb_drp.SelectedValue);
             repMain_bind(Convert.ToInt32(drp_SiteList.SelectedValue), txt_KeyWork.Text.Trim());
         }
         void btn_Copy_Click(object sender, EventArgs e)
         {
-            string proidstr = Request.Form.Get("chxbox");
+            string proidstr = Request.Form.Get("chxbox") ?? string.Empty;
             string[] proidArr = proidstr.Split(new string[] { ",", }, StringSplitOptions.RemoveEmptyEntries);
             Product.ProductCopyTo(proidArr, toSite_drp.SelectedValue, drp_toMenu.SelectedValue, toProlb_drp.SelectedValue);
 
@@ -293,7 +293,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                 else
                 {
                     string wwwroot = ((Product_Ent)e.Item.DataItem).LbID;
-                    wwwroot = wwwroot.Substring(0, wwwroot.Length - 1);
+                    if (!string.IsNullOrEmpty(wwwroot)) wwwroot = wwwroot.Substring(0, wwwroot.Length - 1);
                     pagehref = SysRootUrl + "/aspx/ShowPro.aspx?SiteId=" + siteid + "&MenuId=" + menuid + "&ClassId=" + wwwroot + "&ProId=" + ((Product_Ent)e.Item.DataItem).ProID;
                 }
                 ((Literal)e.Item.FindControl("lit_ProName")).Text = "<a href=\"" + HttpUtility.HtmlAttributeEncode(pagehref) + "\" target=\"_blank\">" + HttpUtility.HtmlEncode(ProName) + "</a>";

@@ -38,8 +38,9 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.prolb
         private void OkBtn_Click(object sender, EventArgs e)
         {
             //验证产品别名
+            string alias = this.txt_Alias.Text.Trim().ToLower().Replace(" ","_").Replace(@"\","_").Replace(@"/","_").Replace(@":","_").Replace(@"?","_").Replace("\"","_").Replace(@"<","_").Replace(@">","_").Replace(@"|","_").Replace(@"*","_");
             Access acc = new Access();
-            var aliasCount = Convert.ToInt32(acc.getFieldValue(string.Format("select count(*) as id from ProductLB where SiteID={0} and MenuID={1} and Alias='{2}'", Convert.ToInt32(drp_SiteList.SelectedValue), Convert.ToInt32(drp_MenuList.SelectedValue), this.txt_Alias.Text.Trim().ToLower().Replace("'", "''"))));
+            var aliasCount = Convert.ToInt32(acc.getFieldValue(string.Format("select count(*) as id from ProductLB where SiteID={0} and MenuID={1} and Alias='{2}'", Convert.ToInt32(drp_SiteList.SelectedValue), Convert.ToInt32(drp_MenuList.SelectedValue), alias.Replace("'", "''"))));
             acc.Dispose();
             if(aliasCount>0){
                 throw new System.Exception("对不起！产品类别别名与其它类别别名重复，请新输入！");
@@ -50,7 +51,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.prolb
             infoArr = new string[] { this.drp_ProLBList.SelectedValue, this.txt_LbName.Text.Trim(),
                 this.txt_LbIMG.Text.Trim(), this.drp_TypeList.SelectedValue ,this.drp_SiteList.SelectedValue ,
                 this.drp_MenuList.SelectedValue,this.txt_SortNo.Text.Trim(),IsTj,
-            this.txt_Alias.Text.Trim().ToLower().Replace(" ","_").Replace(@"\","_").Replace(@"/","_").Replace(@":","_").Replace(@"?","_").Replace("\"","_").Replace(@"<","_").Replace(@">","_").Replace(@"|","_").Replace(@"*","_"),this.txt_MateKey.Text.Trim(),this.txt_MateDesc.Text.Trim(), this.drp_TempList.SelectedValue};
+            alias,this.txt_MateKey.Text.Trim(),this.txt_MateDesc.Text.Trim(), this.drp_TempList.SelectedValue};
             ProLB.Insert(infoArr, new string[] {"ParentID", "LbName", "LbIMG", "TypeID","SiteID","MenuID","SortNo","IsTJ"
 		    ,"Alias"
 			,"MataKey"

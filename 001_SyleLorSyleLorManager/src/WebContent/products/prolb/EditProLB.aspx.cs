@@ -39,17 +39,21 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.prolb
                     WebSite.Get_WebSite_Info(Convert.ToInt32(drp_SiteList.SelectedValue), new string[]{"SiteVer"}).SiteVer
                     + "/" + WebMenu.Get_WebMenuInfo(Convert.ToInt32(drp_MenuList.SelectedValue), new string[] { "MenuDiy" }).MenuDiy;
                 sver = SysRootUrl + "/" + sver;
-                string[] files = Directory.GetFiles(Server.MapPath(sver), this.Alias.Value.Trim() + "*" + ext);
+                string[] files = Directory.GetFiles(Server.MapPath(sver), this.Alias.Value.Trim() + "_*" + ext);
                 foreach (string file in files)
                 {
-                    File.Delete(file);
+                    //只删除本类别的列表页(别名_页码)
+                    int page;
+                    if (int.TryParse(Path.GetFileNameWithoutExtension(file).Substring(this.Alias.Value.Trim().Length + 1), out page))
+                        File.Delete(file);
                 }
             }
 
             if (lbimg.Value.ToLower().Trim() != txt_LbIMG.Text.Trim().ToLower().Trim())
             {
-                //删除之前的图片
-                if (!string.IsNullOrEmpty(lbimg.Value) && lbimg.Value != "") Fucs.DeleteFile(Server.MapPath(lbimg.Value));
+                //删除之前的图片(只删类别图片目录下的文件)
+                string imgDir = Path.GetFullPath(Server.MapPath(SysRootUrl + "/" + Fucs.GetConfigValue("ProlbIMGPath"))).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                if (!string.IsNullOrEmpty(lbimg.Value) && lbimg.Value != "" && Path.GetFullPath(Server.MapPath(lbimg.Value)).StartsWith(imgDir, StringComparison.OrdinalIgnoreCase)) Fucs.DeleteFile(Server.MapPath(lbimg.Value));
 
             }
             string IsTjV = this.chx_IsTj.Checked ? "1" : "0";

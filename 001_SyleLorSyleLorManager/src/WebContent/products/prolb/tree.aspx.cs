@@ -40,6 +40,22 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.prolb
             // 先取出选中的节点, 循环中删除节点会改变 CheckedNodes
             TreeNode[] CheckedNodes = new TreeNode[TreeView1.CheckedNodes.Count];
             TreeView1.CheckedNodes.CopyTo(CheckedNodes, 0);
+            // 先检查全部选中的分类, 有一个不能删除时一个也不删除
+            for (int i = 0; i < CheckedNodes.Length; i++)
+            {
+                if (CheckedNodes[i].ChildNodes.Count > 0)
+                {
+                    ShowMsgModle("请先删除子分类！");
+                    return;
+                }
+                string CurrentLBIds = string.Empty;
+                ProLB.GetAny_ParentLBID(CheckedNodes[i].Value, ref CurrentLBIds);
+                if (Product.GetProductList(CurrentLBIds, 0, new string[1] { "ProID" }).Count > 0)
+                {
+                    ShowMsgModle("对不起！当前类别存在产品信息，为保证数据完整性，不能直删除。");
+                    return;
+                }
+            }
             for (int i = 0; i < CheckedNodes.Length; i++)
             {
                 string MenuID = CheckedNodes[i].Value;
@@ -64,10 +80,13 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.prolb
                 string webmenuUrl = GetSiteMenuUrl(ent.SiteID, ent.MenuID);
                 ProLB.Delete(MenuID, false);
                 string[] files = System.IO.Directory.GetFiles(Server.MapPath(webmenuUrl)
-             , ent.Alias + "*" + htmlext);
+             , ent.Alias + "_*" + htmlext);
                 foreach (string obj in files)
                 {
-                    System.IO.File.Delete(obj);
+                    //只删除本类别的列表页(别名_页码)
+                    int page;
+                    if (int.TryParse(System.IO.Path.GetFileNameWithoutExtension(obj).Substring(ent.Alias.Length + 1), out page))
+                        System.IO.File.Delete(obj);
                 }
             }
             #endregion

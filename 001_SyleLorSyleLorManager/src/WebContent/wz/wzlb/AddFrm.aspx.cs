@@ -99,8 +99,6 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlb
         private void Set_Control()
         {
             string[] Set = { "所属站点~!", "所属导航~!", "类别名称~!", "生成文件~noChinese!" };
-            // Field rules are attached only when a real menu is chosen, not the "0" placeholder.
-            if (drp_MenuList.SelectedValue != "0")
             Set_Control(Set, drp_SiteList, drp_MenuList,txt_LbName, txt_FileName);
             txt_SortNo.Attributes.Add("onkeydown", "IsDigit();");
             // The suggested order number is the category count for this site and menu plus one, so

@@ -42,7 +42,10 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
                     string menuId = Request.QueryString.Get("MenuId");
                     string lbId = Request.QueryString.Get("LbId");
                     if (!string.IsNullOrEmpty(siteId))
+                    {
                         drp_SiteList.SelectedValue = siteId;
+                        ShowMenuDrp(siteId);  // the menus of the site chosen by the query string
+                    }
                     if (!string.IsNullOrEmpty(menuId))
                         drp_MenuList.SelectedValue = menuId;
                     // the categories are those of the menu chosen by the query string (after adding or editing an article)
@@ -127,7 +130,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
                 {
                     Literal lit_pic = (Literal)e.Item.FindControl("lit_pic");
                     lit_pic.Text = " <img src=\"" + SysRootUrl + "/SyleLor_Manager/images/haveimg.gif\" align=\"absmiddle\" " +
-                                 "style=\"cursor:pointer\" onMouseOver=\"ShowADPreview('<img src=" + WzPic + " />');\" onMouseOut=\"hideTooltip('dHTMLADPreview');\" />";
+                                 "style=\"cursor:pointer\" onMouseOver=\"ShowADPreview('<img src=" + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(Uri.EscapeUriString(WzPic))) + " />');\" onMouseOut=\"hideTooltip('dHTMLADPreview');\" />";
                 }
                  
                 int isnew = ((Wz_Ent)e.Item.DataItem).IsNew;
