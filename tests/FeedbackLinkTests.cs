@@ -124,13 +124,18 @@ public class FeedbackLinkTests : SiteTest
         Assert.Equal(System.Net.HttpStatusCode.OK, (await b.Raw(path)).StatusCode);
         await LinkList(b, lb, false);
         string id = Regex.Match(Row(b.Html, name), "name=\"chxbox\" value=\"(\\d+)\"").Groups[1].Value;
+        // a new logo replaces the web address without touching a file
+        await b.Get(LK + "query/EditFrm.aspx?Linkid=" + id);
+        await b.Post(new() { ["txt_Logo"] = "https://example.com/new.png", ["OkBtn"] = "确定" });
+        Assert.Equal("https://example.com/new.png", Db.Exec($"select LogoUrl from FLink where LinkID = {id}"));
+        await LinkList(b, lb, false);
         await b.Post(new() { ["chxbox"] = id, ["btn_Del"] = "删除选中" });
         Assert.DoesNotContain(name, b.Html);
         Assert.Equal(System.Net.HttpStatusCode.NotFound, (await b.Raw(path)).StatusCode);
     }
 
     [Fact]
-    public async Task Link_Delete_WithAnHttpsLogo_RemovesTheRow()
+    public async Task Link_EditAndDelete_WithAnHttpsLogo_SaveAndRemoveTheRow()
     {
         var b = await Admin();
         string lb = await NewLinkCategory(b, Uniq("外类"), "1");
@@ -138,6 +143,11 @@ public class FeedbackLinkTests : SiteTest
         await AddLink(b, lb, name, "https://example.com/logo.png");
         await LinkList(b, lb, false);
         string id = Regex.Match(Row(b.Html, name), "name=\"chxbox\" value=\"(\\d+)\"").Groups[1].Value;
+        // a new logo replaces the web address without touching a file
+        await b.Get(LK + "query/EditFrm.aspx?Linkid=" + id);
+        await b.Post(new() { ["txt_Logo"] = "https://example.com/new.png", ["OkBtn"] = "确定" });
+        Assert.Equal("https://example.com/new.png", Db.Exec($"select LogoUrl from FLink where LinkID = {id}"));
+        await LinkList(b, lb, false);
         await b.Post(new() { ["chxbox"] = id, ["btn_Del"] = "删除选中" });
         await LinkList(b, lb, false);
         Assert.DoesNotContain(name, b.Html);
