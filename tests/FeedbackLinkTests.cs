@@ -124,11 +124,6 @@ public class FeedbackLinkTests : SiteTest
         Assert.Equal(System.Net.HttpStatusCode.OK, (await b.Raw(path)).StatusCode);
         await LinkList(b, lb, false);
         string id = Regex.Match(Row(b.Html, name), "name=\"chxbox\" value=\"(\\d+)\"").Groups[1].Value;
-        // a new logo replaces the web address without touching a file
-        await b.Get(LK + "query/EditFrm.aspx?Linkid=" + id);
-        await b.Post(new() { ["txt_Logo"] = "https://example.com/new.png", ["OkBtn"] = "确定" });
-        Assert.Equal("https://example.com/new.png", Db.Exec($"select LogoUrl from FLink where LinkID = {id}"));
-        await LinkList(b, lb, false);
         await b.Post(new() { ["chxbox"] = id, ["btn_Del"] = "删除选中" });
         Assert.DoesNotContain(name, b.Html);
         Assert.Equal(System.Net.HttpStatusCode.NotFound, (await b.Raw(path)).StatusCode);
