@@ -12,7 +12,7 @@ PORT="${SYLELOR_PORT:-8080}"
 FCGI="${SYLELOR_FCGI_PORT:-9000}"
 SMTP="${SYLELOR_SMTP_PORT:-2525}"
 export SYLELOR_URL="http://127.0.0.1:$PORT"
-SRC="$ROOT/001_SyleLorSyleLorManager/src"
+SRC="$ROOT/SyleLor/src"
 export MONO_IOMAP=all
 
 build() {
@@ -22,7 +22,7 @@ build() {
     tar -C "$SRC" -cf - --exclude='*.cs' --exclude=./SyleLor . | tar -C "$SITE/SyleLor_Manager" -xf -
     # app root: Global.asax, web.config, SyleLor.config, App_Data/, Plus/, Scripts/, Styles/
     tar -C "$SRC/SyleLor" -cf - --exclude='*.cs' . | tar -C "$SITE" -xf -
-    cp "$ROOT"/001_SyleLorSyleLorManager/bin/Debug/*.dll "$SITE/bin/"
+    cp "$ROOT"/SyleLor/bin/Debug/*.dll "$SITE/bin/"
     # browser scripts: jQuery from the npm registry (package.json) and the xhEditor stand-in
     (cd "$ROOT" && flock /tmp/sylelor-build.lock npm install --no-audit --no-fund --loglevel=error)
     cp "$ROOT/node_modules/jquery/dist/jquery.min.js" "$SITE/SyleLor_Manager/JavaScript/"
