@@ -1,5 +1,5 @@
-// Stand-in for the third-party pager server control Webdiver.AspNetPager
-// (AspNetPager.dll, namespace Webdiver), which no package serves.
+// Stand-in for the third-party pager server control Wuqi.Webdiyer.AspNetPager
+// (AspNetPager.dll, namespace Wuqi.Webdiyer), which no package serves.
 // Written from how the pages use it; only those members exist here:
 // RecordCount, PageSize, CurrentPageIndex (1-based), PageCount, and the
 // PageChanged event with PageChangedEventArgs.NewPageIndex.
@@ -9,7 +9,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
-namespace Webdiver
+namespace Wuqi.Webdiyer
 {
     public delegate void PageChangedEventHandler(object src, PageChangedEventArgs e);
 

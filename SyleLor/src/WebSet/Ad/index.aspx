@@ -1,5 +1,5 @@
 <%@ Page Language="C#" Inherits="SyleLor.SyleLor_Manager.WebSet.Ad.index" %>
-<%@ Register Assembly="AspNetPager" Namespace="Webdiver" TagPrefix="webdiyer" %>
+<%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">

@@ -11,7 +11,7 @@ using IxriZa.Entities.Ad;
 using IxriZa.Collection.Ad;
 using IxriZa.Common.HtmlControl;
 using IxriZa.WebPage;
-using Webdiver;
+using Wuqi.Webdiyer;
 namespace SyleLor.SyleLor_Manager.WebSet.Ad
 {
     public partial class index : ValidationPage
@@ -69,7 +69,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Ad
 
         }
 
-        public void AspNetPager1_PageChanged(Object src, Webdiver.PageChangedEventArgs e)
+        public void AspNetPager1_PageChanged(Object src, Wuqi.Webdiyer.PageChangedEventArgs e)
         {
             AspNetPager1.CurrentPageIndex = e.NewPageIndex;
             RepMain_Bind();

@@ -4,6 +4,6 @@ namespace SyleLor.SyleLor_Manager.WebSet.Ad
     {
         protected global::System.Web.UI.WebControls.Repeater RepMain;
         protected global::System.Web.UI.WebControls.Literal Literal1;
-        protected global::Webdiver.AspNetPager AspNetPager1;
+        protected global::Wuqi.Webdiyer.AspNetPager AspNetPager1;
     }
 }

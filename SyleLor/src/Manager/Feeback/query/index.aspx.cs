@@ -12,7 +12,7 @@ namespace SyleLor.SyleLor_Manager.Manager.Feeback.query
     using System.Web.UI;
     using System.Web.UI.HtmlControls;
     using System.Web.UI.WebControls;
-    using Webdiver;
+    using Wuqi.Webdiyer;
 
     /// <summary>
     /// Feedback list page: filters by site and category, sorts by one of three columns, and shows

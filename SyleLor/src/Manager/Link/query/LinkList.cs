@@ -11,7 +11,7 @@ using IxriZa.WebPage;
 using IxriZa.Entities;
 using IxriZa.Collection;
 using IxriZa.DAL;
-using Webdiver;
+using Wuqi.Webdiyer;
 using IxriZa.Entities.Link;
 using IxriZa.DAL.Link;
 using IxriZa.Collection.Link;

@@ -15,7 +15,7 @@ namespace SyleLor.SyleLor_Manager.SystemSet.Users.urs
         protected System.Web.UI.WebControls.Panel Panel1;
         protected System.Web.UI.WebControls.Repeater RepMain;
         protected System.Web.UI.WebControls.Literal PageInfo;
-        protected Webdiver.AspNetPager AspNetPager1;
+        protected Wuqi.Webdiyer.AspNetPager AspNetPager1;
         protected System.Web.UI.UpdateProgress UpdateProgress1;
 
         protected void Page_Load(object sender, EventArgs e)
@@ -118,7 +118,7 @@ namespace SyleLor.SyleLor_Manager.SystemSet.Users.urs
             RoleId.Items.Insert(0, new System.Web.UI.WebControls.ListItem("所有角色", "all"));
         }
 
-        public void AspNetPager1_PageChanged(object src, Webdiver.PageChangedEventArgs e)
+        public void AspNetPager1_PageChanged(object src, Wuqi.Webdiyer.PageChangedEventArgs e)
         {
             AspNetPager1.CurrentPageIndex = e.NewPageIndex;
             Bind();

@@ -18,7 +18,7 @@ using IxriZa.Collection.Product;
 using IxriZa.Common;
 using IxriZa.WebPage;
 
-using Webdiver;
+using Wuqi.Webdiyer;
 using System.Web.Caching;
 
 

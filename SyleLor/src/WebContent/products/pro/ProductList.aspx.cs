@@ -301,7 +301,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         }
 
         //当前页改变
-        public void AspNetPager1_PageChanged(object src, Webdiver.PageChangedEventArgs e)
+        public void AspNetPager1_PageChanged(object src, Wuqi.Webdiyer.PageChangedEventArgs e)
         {
             AspNetPager1.CurrentPageIndex = e.NewPageIndex;
             repMain_bind(ClassId, Convert.ToInt32(drp_SiteList.SelectedValue), Convert.ToInt32(drp_MenuList.SelectedValue), txt_KeyWork.Text.Trim(),

@@ -25,7 +25,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         protected global::System.Web.UI.WebControls.Button btn_Copy;
         protected global::System.Web.UI.WebControls.Button btn_Move;
         protected global::System.Web.UI.WebControls.Literal PageInfo;
-        protected global::Webdiver.AspNetPager AspNetPager1;
+        protected global::Wuqi.Webdiyer.AspNetPager AspNetPager1;
         protected global::System.Web.UI.UpdateProgress UpdateProgress1;
     }
 }

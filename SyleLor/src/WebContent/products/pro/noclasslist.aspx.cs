@@ -10,7 +10,7 @@ using IxriZa.DAL;
 using IxriZa.Entities;
 using IxriZa.Collection;
 using IxriZa.Collection.Product;
-using Webdiver;
+using Wuqi.Webdiyer;
 using IxriZa.Common;
 using IxriZa.DAL.Product;
 using IxriZa.Entities.Product;

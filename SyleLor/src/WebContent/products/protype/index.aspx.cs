@@ -25,7 +25,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.protype
         protected Panel Panel1;
         protected Repeater RepMain;
         protected Literal PageInfo;
-        protected Webdiver.AspNetPager AspNetPager1;
+        protected Wuqi.Webdiyer.AspNetPager AspNetPager1;
         protected UpdateProgress UpdateProgress1;
 
 
@@ -131,7 +131,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.protype
             RepMain.DataBind();
         }
 
-        public void AspNetPager1_PageChanged(object src, Webdiver.PageChangedEventArgs e)
+        public void AspNetPager1_PageChanged(object src, Wuqi.Webdiyer.PageChangedEventArgs e)
         {
             AspNetPager1.CurrentPageIndex = e.NewPageIndex;
             repMain_bind();

@@ -230,7 +230,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
             RepMain.DataBind();
         }
 
-        public void AspNetPager1_PageChanged(Object src, Webdiver.PageChangedEventArgs e)
+        public void AspNetPager1_PageChanged(Object src, Wuqi.Webdiyer.PageChangedEventArgs e)
         {
             AspNetPager1.CurrentPageIndex = e.NewPageIndex;
             RepMain_bind();

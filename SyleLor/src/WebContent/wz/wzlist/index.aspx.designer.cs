@@ -32,7 +32,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
 
         protected global::System.Web.UI.WebControls.Literal PageInfo;
 
-        protected global::Webdiver.AspNetPager AspNetPager1;
+        protected global::Wuqi.Webdiyer.AspNetPager AspNetPager1;
 
         protected global::System.Web.UI.UpdateProgress UpdateProgress1;
     }

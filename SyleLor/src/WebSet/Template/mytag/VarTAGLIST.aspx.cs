@@ -103,7 +103,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.mytag
         /// </summary>
         /// <param name="src"></param>
         /// <param name="e"></param>
-        public void AspNetPager1_PageChanged(Object src, Webdiver.PageChangedEventArgs e)
+        public void AspNetPager1_PageChanged(Object src, Wuqi.Webdiyer.PageChangedEventArgs e)
         {
             // Store the new index first, because RepMain_Bind reads CurrentPageIndex to pick the
             // slice.

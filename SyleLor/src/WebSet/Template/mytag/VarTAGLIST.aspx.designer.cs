@@ -10,7 +10,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.mytag
         protected global::System.Web.UI.WebControls.Panel Panel1;
         protected global::System.Web.UI.WebControls.Repeater RepMain;
         protected global::System.Web.UI.WebControls.Literal PageInfo;
-        protected global::Webdiver.AspNetPager AspNetPager1;
+        protected global::Wuqi.Webdiyer.AspNetPager AspNetPager1;
         protected global::System.Web.UI.UpdateProgress UpdateProgress1;
     }
 }

@@ -15,7 +15,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.systag
 		protected System.Web.UI.WebControls.Panel Panel1;
 		protected System.Web.UI.WebControls.Repeater RepMain;
 		protected System.Web.UI.WebControls.Literal PageInfo;
-		protected Webdiver.AspNetPager AspNetPager1;
+		protected Wuqi.Webdiyer.AspNetPager AspNetPager1;
 		protected System.Web.UI.UpdateProgress UpdateProgress1;
 		
 		private string lbid = System.Web.HttpContext.Current.Request.QueryString.Get("lbid");
@@ -92,7 +92,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.systag
 		}
 		
 		
-		public void AspNetPager1_PageChanged(object src, Webdiver.PageChangedEventArgs e)
+		public void AspNetPager1_PageChanged(object src, Wuqi.Webdiyer.PageChangedEventArgs e)
 		{
 			AspNetPager1.CurrentPageIndex = e.NewPageIndex;
 			RepMain_Bind();

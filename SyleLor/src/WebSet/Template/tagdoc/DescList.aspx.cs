@@ -6,7 +6,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using Webdiver;
+using Wuqi.Webdiyer;
 using IxriZa.WebPage;
 using IxriZa.DAL;
 using IxriZa.Common.HtmlControl;

@@ -8,7 +8,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using IxriZa.DAL.Tag;
 using IxriZa.Entities.Tag;
-using Webdiver;
+using Wuqi.Webdiyer;
 namespace SyleLor.SyleLor_Manager.WebSet.Template.tagtmp
 {
     public partial class TagTempList : IxriZa.WebPage.ValidationPage
@@ -20,7 +20,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tagtmp
         protected System.Web.UI.WebControls.Panel Panel1;
         protected System.Web.UI.WebControls.Repeater RepMain;
         protected System.Web.UI.WebControls.Literal PageInfo;
-        protected Webdiver.AspNetPager AspNetPager1;
+        protected Wuqi.Webdiyer.AspNetPager AspNetPager1;
         protected System.Web.UI.UpdateProgress UpdateProgress1;
 
         private string lbid = HttpContext.Current.Request.QueryString.Get("lbid");
