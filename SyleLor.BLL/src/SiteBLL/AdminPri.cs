@@ -11,7 +11,7 @@ namespace SyleLor.BLL.SiteBLL
     public class AdminPri
     {
         string[] RoleIds;
-        AdminUser TTuser = new AdminUser();
+        AdminUser adminUser = new AdminUser();
 
         #region 构建函数
 
@@ -21,10 +21,10 @@ namespace SyleLor.BLL.SiteBLL
         /// <param name="CurrentUserId">管理员标识</param>
         public AdminPri(string CurrentUserId)
         {
-            TTuser.UserId = CurrentUserId;
+            adminUser.UserId = CurrentUserId;
             // UserRole is a comma-separated list of role IDs. Empty entries are dropped, so "1,,3"
             // gives two roles. Each entry must parse as an int in IsShowMenu.
-            RoleIds = TTuser.UserRole.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+            RoleIds = adminUser.UserRole.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
         }
         #endregion
 
