@@ -97,7 +97,7 @@ namespace SyleLor.BLL.SiteBLL
         /// 获取权限内的二级菜单集
         /// </summary>
         /// <returns></returns>
-        public List<SyleLor.Model.SiteModel.SysSubMenu> Get_SumMenuList(string Mid)
+        public List<SyleLor.Model.SiteModel.SysSubMenu> Get_SubMenuList(string Mid)
         {
             List<SyleLor.Model.SiteModel.SysSubMenu> list = new List<SyleLor.Model.SiteModel.SysSubMenu>();
             SysSubMenu dtr = new SysSubMenu();
