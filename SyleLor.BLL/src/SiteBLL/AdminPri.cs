@@ -83,8 +83,7 @@ namespace SyleLor.BLL.SiteBLL
                 string menuid = dr["MENU_ID"].ToString();
                 if (IsShowMenu(menuid))
                 {
-                    SyleLor.Model.SiteModel.SysMenu smennuInfo = dtr.GetModel(menuid);
-                    list.Add(smennuInfo);
+                    list.Add(dtr.GetModel(menuid));
                 }
             }
             ds.Dispose();
@@ -109,8 +108,7 @@ namespace SyleLor.BLL.SiteBLL
                 string menuid = dr["MENU_ID"].ToString();
                 if (IsShowMenu(menuid))
                 {
-                    SyleLor.Model.SiteModel.SysSubMenu smennuInfo = dtr.GetModel(menuid);
-                    list.Add(smennuInfo);
+                    list.Add(dtr.GetModel(menuid));
                 }
             }
             ds.Dispose();
