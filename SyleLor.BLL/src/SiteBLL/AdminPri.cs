@@ -41,10 +41,9 @@ namespace SyleLor.BLL.SiteBLL
             //遍历角色
             for (int i = 0; i < RoleIds.Length; i++)
             {
-                string Roleid = RoleIds[i].ToString();
                 // This makes one role lookup per role on every call, and Get_MMenuList calls this
                 // method once per menu row.
-                string RunCode = dtr.GetModel(int.Parse(Roleid)).RunCode;
+                string RunCode = dtr.GetModel(int.Parse(RoleIds[i])).RunCode;
 
                 if (!string.IsNullOrEmpty(RunCode))
                 {
@@ -54,7 +53,7 @@ namespace SyleLor.BLL.SiteBLL
                     {
                         // This is an exact, case-sensitive match after trimming. " 01" in RunCode
                         // grants "01", but "01" does not grant "0101". A blank entry grants nothing.
-                        if (Menu_Id == rm[j].ToString().Trim() && Menu_Id != string.Empty)
+                        if (Menu_Id == rm[j].Trim() && Menu_Id != string.Empty)
                         {
                             flag = true;
                             break;

@@ -37,8 +37,8 @@ namespace SyleLor.BLL.SiteBLL
 
             for (int i = 0; i < FieldNames.Length; i++)
             {
-                if (FieldNames[i] == "SiteID") strSiteID = FieldValues[i].ToString();
-                if (FieldNames[i] == "MenuDiy") strMenuDiy = FieldValues[i].ToString();
+                if (FieldNames[i] == "SiteID") strSiteID = FieldValues[i];
+                if (FieldNames[i] == "MenuDiy") strMenuDiy = FieldValues[i];
             }
 
             //检测目录是否重复

@@ -58,7 +58,7 @@ namespace SyleLor.BLL.SiteBLL
             {
                 if (FieldNames[i] == "SiteVer")
                 {
-                    SiteVer=FieldValues[i].ToString();
+                    SiteVer=FieldValues[i];
                 }
             }
    
