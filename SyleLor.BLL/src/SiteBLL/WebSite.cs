@@ -77,7 +77,7 @@ namespace SyleLor.BLL.SiteBLL
         public void Delete(int SiteId)
         {
             //检测是否默认站点
-            bool isDefault = (iWebSiteDAL.GetModel(SiteId, "DefaultSite").DefaultSite == 1) ? true : false;
+            bool isDefault = iWebSiteDAL.GetModel(SiteId, "DefaultSite").DefaultSite == 1;
             // The default site can never be deleted; only the DefaultSite field is loaded for this
             // check.
             if (isDefault) throw new System.Exception("禁止删除默认站点！");
@@ -85,7 +85,7 @@ namespace SyleLor.BLL.SiteBLL
             WebMenu iWebMenuBLL = new WebMenu();
             // Act -1 lists the site's menus whatever their Act value, so inactive navigation also
             // blocks deletion.
-            bool IsExistsMenu = (iWebMenuBLL.Get_SiteMenuList(SiteId, -1, "MenuID").Tables[0].Rows.Count > 0) ? true : false;
+            bool IsExistsMenu = iWebMenuBLL.Get_SiteMenuList(SiteId, -1, "MenuID").Tables[0].Rows.Count > 0;
             if (IsExistsMenu) throw new System.Exception("站点已设置了导航,禁止删除！");
 
             // Reached only when the site is not the default and has no navigation rows.
