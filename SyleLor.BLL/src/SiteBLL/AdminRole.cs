@@ -45,8 +45,7 @@ namespace SyleLor.BLL.SiteBLL
         /// <param name="NewName"></param>
         public void ReName(int RoleId,string NewName)
         {
-            string[] FieldValues;
-            FieldValues = new string[] { NewName };
+            string[] FieldValues = new string[] { NewName };
             // Only the RoleName column of this role is updated.
             IRole.Update(FieldValues, RoleId, "RoleName");
         }
@@ -58,8 +57,7 @@ namespace SyleLor.BLL.SiteBLL
         /// <param name="AuthStr"></param>
         public void SetAuth(int RoleId, string AuthStr)
         {
-            string[] FieldValues;
-            FieldValues = new string[] { AuthStr };
+            string[] FieldValues = new string[] { AuthStr };
             // RunCode holds the role's rights as a comma-separated list of MENU_IDs, which is how
             // AdminPri.IsShowMenu reads it. AuthStr replaces the whole list.
             IRole.Update(FieldValues, RoleId, "RunCode");
