@@ -86,7 +86,7 @@ namespace SyleLor.BLL.SiteBLL
         /// <param name="MenuID"></param>
         /// <param name="FieldNames"></param>
         /// <returns></returns>
-        public SyleLor.Model.SiteModel.WebMenu GetMode(int MenuID, params string[] FieldNames)
+        public SyleLor.Model.SiteModel.WebMenu GetModel(int MenuID, params string[] FieldNames)
         {
             return IWebMenuDAL.GetModel(MenuID, FieldNames);
         }
