@@ -32,6 +32,6 @@ namespace SyleLor.DAL
 		/// <summary>
 		/// 获取角色信息实体
 		/// </summary>
-		SyleLor.Model.SiteModel.AdminRole GetMode(int RoleId);
+		SyleLor.Model.SiteModel.AdminRole GetModel(int RoleId);
 	}
 }

@@ -80,7 +80,7 @@ namespace SyleLor.BLL.SiteBLL
         /// <returns></returns>
         public SyleLor.Model.SiteModel.AdminRole GetModel(int RoleId)
         {
-            return IRole.GetMode(RoleId);
+            return IRole.GetModel(RoleId);
         }
     }
 }

@@ -78,7 +78,7 @@ namespace SyleLor.DAL.OleDB
 		/// <summary>
 		/// 获取角色信息实体
 		/// </summary>
-		public SyleLor.Model.SiteModel.AdminRole GetMode(int RoleId)
+		public SyleLor.Model.SiteModel.AdminRole GetModel(int RoleId)
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append(string.Format("select * from Role where RoleId={0}",RoleId));
