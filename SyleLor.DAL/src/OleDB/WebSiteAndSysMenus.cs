@@ -465,7 +465,7 @@ namespace SyleLor.DAL.OleDB
             strSql.Append("MENU_ID,MENU_NAME,MENU_IMAGE,MENU_URL) values");
             strSql.Append("(@MENU_ID,@MENU_NAME,@MENU_IMAGE,@MENU_URL)");
             OleDbParameter[] parameters = {
-						new OleDbParameter("@MENU_NAME", OleDbType.VarChar,50),
+						new OleDbParameter("@MENU_ID", OleDbType.VarChar,50),
 						new OleDbParameter("@MENU_NAME", OleDbType.VarChar,100),
                         new OleDbParameter("@MENU_IMAGE",OleDbType.VarChar,100),
                         new OleDbParameter("@MENU_URL", OleDbType.VarChar,100)
