@@ -49,7 +49,7 @@ namespace SolvoVel
                     // only.
                     TagAnaly.SysTAG stag = new TagAnaly.SysTAG(wsent.SiteID, 0, 0, string.Empty, 0, 0, 0);
 
-                    string taghtml = stag.Handling_VarLable(tent.TagContent);
+                    string taghtml = stag.Handling_VarLabel(tent.TagContent);
                     htmlCode = htmlCode.Replace(tent.VarTAG, taghtml);
                 }
             }
@@ -78,7 +78,7 @@ namespace SolvoVel
                     // Menu context is passed so tags can resolve the current section.
                     TagAnaly.SysTAG stag = new TagAnaly.SysTAG(SiteId, MenuId, 0, string.Empty, 0, 0, 0);
 
-                    string taghtml = stag.Handling_VarLable(tent.TagContent);
+                    string taghtml = stag.Handling_VarLabel(tent.TagContent);
                     htmlcode = htmlcode.Replace(tent.VarTAG, taghtml);
                 }
             }
@@ -106,7 +106,7 @@ namespace SolvoVel
                     // The free-page id is passed as the third argument for tags that depend on it.
                     TagAnaly.SysTAG stag = new TagAnaly.SysTAG(SiteId, MenuId, LmId, string.Empty, 0, 0, 0);
 
-                    string taghtml = stag.Handling_VarLable(tent.TagContent);
+                    string taghtml = stag.Handling_VarLabel(tent.TagContent);
                     htmlcode = htmlcode.Replace(tent.VarTAG, taghtml);
                 }
             }
@@ -142,7 +142,7 @@ namespace SolvoVel
                     // The class id goes to SysTAG unencoded; only the URL above encodes it.
                     TagAnaly.SysTAG stag = new TagAnaly.SysTAG(SiteId, MenuId, 0, classid, 0, 0,0);
 
-                    string taghtml = stag.Handling_VarLable(tent.TagContent);//解析标签
+                    string taghtml = stag.Handling_VarLabel(tent.TagContent);//解析标签
                     string htmlCode = stag.ListHtmlCode;//获取生成列表Html
                     // A list containing "#page#" markers is split into pages; RemoveEmptyEntries
                     // drops empty pieces, so a trailing marker does not add a blank page. Example:
@@ -194,7 +194,7 @@ namespace SolvoVel
                 {
                     TagAnaly.SysTAG stag = new TagAnaly.SysTAG(SiteId, MenuId, 0, string.Empty, 0,lbid,0);
 
-                    string taghtml = stag.Handling_VarLable(tent.TagContent);//解析标签
+                    string taghtml = stag.Handling_VarLabel(tent.TagContent);//解析标签
                     string htmlCode = stag.ListHtmlCode;//获取生成列表Html
                     // Same paging rule as the product list: the last paged tag wins.
                     if (htmlCode.IndexOf("#page#") != -1)
@@ -331,7 +331,7 @@ namespace SolvoVel
                 {
                     TagAnaly.SysTAG stag = new TagAnaly.SysTAG(SiteId, MenuId, 0, classid, ProId,0,0);
 
-                    string taghtml = stag.Handling_VarLable(tent.TagContent);
+                    string taghtml = stag.Handling_VarLabel(tent.TagContent);
                     htmlcode = htmlcode.Replace(tent.VarTAG, taghtml);
                 }
             }
@@ -361,7 +361,7 @@ namespace SolvoVel
                     // article.
                     TagAnaly.SysTAG stag = new TagAnaly.SysTAG(SiteId, MenuId, 0, string.Empty, 0, lbid,Wzid);
 
-                    string taghtml = stag.Handling_VarLable(tent.TagContent);
+                    string taghtml = stag.Handling_VarLabel(tent.TagContent);
                     htmlcode = htmlcode.Replace(tent.VarTAG, taghtml);
                 }
             }
@@ -396,7 +396,7 @@ namespace SolvoVel
                 {
                     TagAnaly.SysTAG stag = new TagAnaly.SysTAG(wsent.SiteID, 0, 0, string.Empty, 0, 0,0);
 
-                    string taghtml = stag.Handling_VarLable(tent.TagContent);
+                    string taghtml = stag.Handling_VarLabel(tent.TagContent);
                     htmlCode = htmlCode.Replace(tent.VarTAG, taghtml);
                 }
             }
@@ -430,7 +430,7 @@ namespace SolvoVel
                 {
                     TagAnaly.SysTAG stag = new TagAnaly.SysTAG(wsent.SiteID, 0, 0, string.Empty, 0, 0,0);
 
-                    string taghtml = stag.Handling_VarLable(tent.TagContent);
+                    string taghtml = stag.Handling_VarLabel(tent.TagContent);
                     htmlCode = htmlCode.Replace(tent.VarTAG, taghtml);
                 }
             }

@@ -38,7 +38,7 @@ namespace SolvoVel
                 if (Html.ToLower().IndexOf(vTag.VarTAG.ToLower()) != -1)
                 {
                     TagAnaly.SysTAG tagProObj = new global::SolvoVel.TagAnaly.SysTAG(webEnt.SiteID, 0, 0, string.Empty, 0, 0, 0);
-                    string strHtml = tagProObj.Handling_VarLable(vTag.TagContent);
+                    string strHtml = tagProObj.Handling_VarLabel(vTag.TagContent);
                     Html = Html.Replace(vTag.VarTAG, strHtml);
                 }
             }
@@ -70,7 +70,7 @@ namespace SolvoVel
                 if (Html.ToLower().IndexOf(vTag.VarTAG.ToLower()) != -1)
                 {
                     TagAnaly.SysTAG tagProObj = new global::SolvoVel.TagAnaly.SysTAG(SiteId, MenuId, 0, string.Empty, 0, 0, 0);
-                    string strHtml = tagProObj.Handling_VarLable(vTag.TagContent);
+                    string strHtml = tagProObj.Handling_VarLabel(vTag.TagContent);
                     Html = Html.Replace(vTag.VarTAG, strHtml);
                 }
             }
@@ -100,7 +100,7 @@ namespace SolvoVel
                 if (Html.ToLower().IndexOf(vTag.VarTAG.ToLower()) != -1)
                 {
                     TagAnaly.SysTAG tagProObj = new global::SolvoVel.TagAnaly.SysTAG(SiteId, MenuId, LmId, string.Empty, 0, 0, 0);
-                    string strHtml = tagProObj.Handling_VarLable(vTag.TagContent);
+                    string strHtml = tagProObj.Handling_VarLabel(vTag.TagContent);
                     Html = Html.Replace(vTag.VarTAG, strHtml);
                 }
             }
@@ -132,7 +132,7 @@ namespace SolvoVel
                 // different casing in the template is detected but left in place.
                 if (Html.ToLower().IndexOf(vTag.VarTAG.ToLower()) == -1) continue;
                 TagAnaly.SysTAG tagProObj = new global::SolvoVel.TagAnaly.SysTAG(SiteId, MenuId, 0, classid, 0, 0, 0);
-                string strHtml = tagProObj.Handling_VarLable(vTag.TagContent);
+                string strHtml = tagProObj.Handling_VarLabel(vTag.TagContent);
                 string showListHtml = tagProObj.ListHtmlCode;
                 if (showListHtml.IndexOf("#page#") != -1)
                 {
@@ -184,7 +184,7 @@ namespace SolvoVel
             {
                 if (Html.ToLower().IndexOf(vTag.VarTAG.ToLower()) == -1) continue;
                 TagAnaly.SysTAG tagProObj = new global::SolvoVel.TagAnaly.SysTAG(SiteId, MenuId, 0, string.Empty, 0, lbid, 0);
-                string strHtml = tagProObj.Handling_VarLable(vTag.TagContent);
+                string strHtml = tagProObj.Handling_VarLabel(vTag.TagContent);
                 string showListHtml = tagProObj.ListHtmlCode;
                 if (showListHtml.IndexOf("#page#") != -1)
                 {
@@ -301,7 +301,7 @@ namespace SolvoVel
                 if (Html.ToLower().IndexOf(vTag.VarTAG.ToLower()) != -1)
                 {
                     TagAnaly.SysTAG tagProObj = new global::SolvoVel.TagAnaly.SysTAG(SiteId, MenuId, 0, classid, ProId, 0, 0);
-                    string strHtml = tagProObj.Handling_VarLable(vTag.TagContent);
+                    string strHtml = tagProObj.Handling_VarLabel(vTag.TagContent);
                     Html = Html.Replace(vTag.VarTAG, strHtml);
                 }
             }
@@ -329,7 +329,7 @@ namespace SolvoVel
                 if (Html.ToLower().IndexOf(vTag.VarTAG.ToLower()) != -1)
                 {
                     TagAnaly.SysTAG tagProObj = new global::SolvoVel.TagAnaly.SysTAG(SiteId, MenuId, 0, string.Empty, 0, lbid, Wzid);
-                    string strHtml = tagProObj.Handling_VarLable(vTag.TagContent);
+                    string strHtml = tagProObj.Handling_VarLabel(vTag.TagContent);
                     Html = Html.Replace(vTag.VarTAG, strHtml);
                 }
             }
@@ -360,7 +360,7 @@ namespace SolvoVel
                 if (siteTemplates.ToLower().IndexOf(vTag.VarTAG.ToLower()) != -1)
                 {
                     TagAnaly.SysTAG tagProObj = new global::SolvoVel.TagAnaly.SysTAG(webEnt.SiteID, 0, 0, string.Empty, 0, 0, 0);
-                    string strHtml = tagProObj.Handling_VarLable(vTag.TagContent);
+                    string strHtml = tagProObj.Handling_VarLabel(vTag.TagContent);
                     siteTemplates = siteTemplates.Replace(vTag.VarTAG, strHtml);
                 }
             }
@@ -388,7 +388,7 @@ namespace SolvoVel
                 if (siteTemplates.ToLower().IndexOf(vTag.VarTAG.ToLower()) != -1)
                 {
                     TagAnaly.SysTAG tagProObj = new global::SolvoVel.TagAnaly.SysTAG(webEnt.SiteID, 0, 0, string.Empty, 0, 0, 0);
-                    string strHtml = tagProObj.Handling_VarLable(vTag.TagContent);
+                    string strHtml = tagProObj.Handling_VarLabel(vTag.TagContent);
                     siteTemplates = siteTemplates.Replace(vTag.VarTAG, strHtml);
                 }
             }

@@ -127,7 +127,7 @@ namespace SolvoVel.TagAnaly
         /// </summary>
         /// <param name="VarHtmlCode"></param>
         /// <returns></returns>
-        public string Handling_VarLable(string VarHtmlCode)
+        public string Handling_VarLabel(string VarHtmlCode)
         {
             // Replaces every known system tag in the template text and returns the result. Tag
             // definitions come from the database list, not from this class.
