@@ -133,7 +133,7 @@ namespace SolvoVel.TagAnaly
             // definitions come from the database list, not from this class.
             string textstr = VarHtmlCode;
             SysTAGCollection STC = IxriZa.DAL.Tag.SysTAG.GetSysTagItems(0);
-            foreach (SysTAG_ent STt in (ArrayList)STC)
+            foreach (SysTAG_ent STt in STC)
             {
                 // Lowercased, so template markers must be written in lowercase to match.
                 string SysStr = STt.SysTAG.ToLower();
@@ -732,7 +732,7 @@ namespace SolvoVel.TagAnaly
             string SiteRootUrl = GetSiteRoot(_SiteId);
             WebMenuCollection WMC = IxriZa.DAL.WebMenu.Get_MenuList(_SiteId);
             StringBuilder ResSBD = new StringBuilder();
-            foreach (WebMenu_ent MEnt in (ArrayList)WMC)
+            foreach (WebMenu_ent MEnt in WMC)
             {
                 if (MEnt.IsOutUrl != 1)
                 {
@@ -808,7 +808,7 @@ namespace SolvoVel.TagAnaly
                         SubMenu = "";
                         WebLmCollection LmList = IxriZa.DAL.WebLM.Get_LMList(MEnt.MenuID, new string[] { "LmID", "LmName", "uPageFile" });
 
-                        foreach (WebLm_ent lent in (ArrayList)LmList)
+                        foreach (WebLm_ent lent in LmList)
                         {
                             if (WebExecute == 1)
                             {
@@ -825,7 +825,7 @@ namespace SolvoVel.TagAnaly
                     case 1:
                         SubMenu = "";
                         ProLBCollection ProList = IxriZa.DAL.Product.ProLB.Get_ProLBList(MEnt.SiteID, MEnt.MenuID, 0, new string[] { "LbID", "LbName", "Alias" });
-                        foreach (ProLB_Ent lent in (ArrayList)ProList)
+                        foreach (ProLB_Ent lent in ProList)
                         {
                             if (WebExecute == 1)
                             {
@@ -841,7 +841,7 @@ namespace SolvoVel.TagAnaly
                     case 2:
                         SubMenu = "";
                         WzLBCollection WzList = IxriZa.DAL.Wz.WzLB.Get_WzLbCollection(MEnt.SiteID, MEnt.MenuID, new string[] { "LbID", "LbName", "FileName" });
-                        foreach (WzLB_Ent lent in (ArrayList)WzList)
+                        foreach (WzLB_Ent lent in WzList)
                         {
                             if (WebExecute == 1)
                             {
@@ -878,12 +878,12 @@ namespace SolvoVel.TagAnaly
             LinkLBCollection LC = IxriZa.DAL.Link.FLink.Get_LinkLB_Items();
             StringBuilder MLStr = new StringBuilder();
             LinkCollection LinkListC = IxriZa.DAL.Link.FLink.Get_Link_Items(_SiteId, 0, IxriZa.DAL.Link.FLink.LinkType.ActLink);
-            foreach (LinkLB Enty in (ArrayList)LC)
+            foreach (LinkLB Enty in LC)
             {
                 MLStr.Append("<li>" + Enty.LbName + "</li>");
                 string LogCode = string.Empty;
                 string TextCode = string.Empty;
-                foreach (LinkEnt LEnty in (ArrayList)LinkListC)
+                foreach (LinkEnt LEnty in LinkListC)
                 {
                     if (LEnty.LbID != Enty.LbID) continue;
                     // Links with a logo go into a <dl> as images. The others go into a <ul> as
@@ -919,7 +919,7 @@ namespace SolvoVel.TagAnaly
             string SiteRootUrl = GetSiteRoot(_SiteId);
             //获取菜单列表
             WebMenuCollection MIS = IxriZa.DAL.WebMenu.Get_MenuList(_SiteId, true, "MenuID", "MenuName", "MenuDiy", "GoUrl", "IsOutUrl", "GoLmID", "AttRib");
-            foreach (WebMenu_ent Menu in (ArrayList)MIS)
+            foreach (WebMenu_ent Menu in MIS)
             {
                 // Each branch opens <li><a> and leaves it open. It is closed either below or in
                 // ShowSubMenu.
@@ -1018,7 +1018,7 @@ namespace SolvoVel.TagAnaly
                 case 0:
                     SubMenu = string.Empty;
                     WebLmCollection LmList = IxriZa.DAL.WebLM.Get_LMList(_SiteId, Menu.MenuID, 1, new string[] { "LmID", "LmName", "uPageFile" });
-                    foreach (WebLm_ent lent in (ArrayList)LmList)
+                    foreach (WebLm_ent lent in LmList)
                     {
                         if (WebExecute == 1)
                         {
@@ -1041,11 +1041,11 @@ namespace SolvoVel.TagAnaly
                 case 1:
                     SubMenu = string.Empty;
                     ProLBCollection ProList = IxriZa.DAL.Product.ProLB.Get_ProLBList(_SiteId, Menu.MenuID, 0, new string[] { "LbID", "LbName", "Alias" });
-                    foreach (ProLB_Ent lent in (ArrayList)ProList)
+                    foreach (ProLB_Ent lent in ProList)
                     {
                         // Each top class is asked for its children, giving a third menu level.
                         ProLBCollection SonProlist = IxriZa.DAL.Product.ProLB.Get_ProLBList(lent.LbID, new string[] { "LbID", "LbName", "Alias" });
-                        if (((ArrayList)SonProlist).Count == 0)
+                        if (SonProlist.Count == 0)
                         {
                             if (WebExecute == 1)
                             {
@@ -1070,7 +1070,7 @@ namespace SolvoVel.TagAnaly
                             }
                         }
                         string _tempSubMenu = string.Empty;
-                        foreach (ProLB_Ent lent_son in (ArrayList)SonProlist)
+                        foreach (ProLB_Ent lent_son in SonProlist)
                         {
                             if (WebExecute == 1)
                             {
@@ -1102,7 +1102,7 @@ namespace SolvoVel.TagAnaly
                 case 2:
                     SubMenu = string.Empty;
                     WzLBCollection WzList = IxriZa.DAL.Wz.WzLB.Get_WzLbCollection(_SiteId, Menu.MenuID, new string[] { "LbID", "LbName", "FileName" });
-                    foreach (WzLB_Ent lent in (ArrayList)WzList)
+                    foreach (WzLB_Ent lent in WzList)
                     {
                         if (WebExecute == 1)
                         {
@@ -1211,7 +1211,7 @@ namespace SolvoVel.TagAnaly
             }
             ProLBCollection Lbresult = IxriZa.DAL.Product.ProLB.Get_ProLBList(_SiteId, _MenuId, 0, new string[] { "LbID", "LbName", "Alias" });
             bool Iscurrent = false;
-            foreach (ProLB_Ent Enty in (ArrayList)Lbresult)
+            foreach (ProLB_Ent Enty in Lbresult)
             {
                 if (WebExecute == 1)
                 {
@@ -1244,7 +1244,7 @@ namespace SolvoVel.TagAnaly
                 }
                 ProLBCollection Sonlist = IxriZa.DAL.Product.ProLB.Get_ProLBList(Enty.LbID, new string[] { "LbID", "ParentID", "LbName", "Alias" });
                 string ResString = string.Empty;
-                foreach (ProLB_Ent ent in (ArrayList)Sonlist)
+                foreach (ProLB_Ent ent in Sonlist)
                 {
                     if (WebExecute == 1)
                     {
@@ -1306,7 +1306,7 @@ namespace SolvoVel.TagAnaly
                 SitemenuUrl = SysRootUrl + "/aspx/";
             }
             WzLBCollection Wzlist = IxriZa.DAL.Wz.WzLB.Get_WzLbCollection(_SiteId, _MenuId, new string[] { "LbID", "LbName", "FileName" });
-            foreach (WzLB_Ent Enty in (ArrayList)Wzlist)
+            foreach (WzLB_Ent Enty in Wzlist)
             {
                 if (WebExecute == 1)
                 {
