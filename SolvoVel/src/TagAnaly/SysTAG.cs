@@ -283,9 +283,8 @@ namespace SolvoVel.TagAnaly
                 }
                 if (_ProId != 0)
                 {
-                    int ProId = Convert.ToInt32(_ProId);
                     // A product overrides the class context: its own LbID path replaces it below.
-                    Product_Ent ent = IxriZa.DAL.Product.Product.GetProductInfo(ProId, new string[] { "LbID", "ProName" });
+                    Product_Ent ent = IxriZa.DAL.Product.Product.GetProductInfo(_ProId, new string[] { "LbID", "ProName" });
                     // LbID ends in a trailing segment that is dropped here, e.g. "3,17,x" becomes
                     // "3,17". This assignment changes _ProClassId for every tag handled later.
                     _ProClassId = ent.LbID.Substring(0, ent.LbID.LastIndexOf(","));
@@ -355,7 +354,7 @@ namespace SolvoVel.TagAnaly
 				}
 				if(_ProId!=0)
 				{
-					Result = IxriZa.DAL.Product.Product.GetProductInfo (Convert.ToInt32(_ProId), new string[]{ "MateKey"}).MateKey;
+					Result = IxriZa.DAL.Product.Product.GetProductInfo (_ProId, new string[]{ "MateKey"}).MateKey;
 				}
 			}else
 			{
@@ -403,7 +402,7 @@ namespace SolvoVel.TagAnaly
 				}
 				if(_ProId!=0)
 				{
-					Result = IxriZa.DAL.Product.Product.GetProductInfo(Convert.ToInt32(_ProId), new string[]{"MateDesc"}).MateDesc;
+					Result = IxriZa.DAL.Product.Product.GetProductInfo(_ProId, new string[]{"MateDesc"}).MateDesc;
 				}
 			}else
 			{
@@ -1172,12 +1171,11 @@ namespace SolvoVel.TagAnaly
                     {
                         _temp = _ProClassId;
                     }
-                    IxriZa.DAL.Product.ProLB.Get_LBPATH(_temp.ToString(), ref ResMsg);
+                    IxriZa.DAL.Product.ProLB.Get_LBPATH(_temp, ref ResMsg);
                 }
                 if (_Wzlbid != 0)
                 {
-                    int WzlbId = Convert.ToInt32(_Wzlbid);
-                    ResMsg = IxriZa.DAL.Wz.WzLB.Get_WzlbInfo(WzlbId, new string[] { "LbName" }).LbName;
+                    ResMsg = IxriZa.DAL.Wz.WzLB.Get_WzlbInfo(_Wzlbid, new string[] { "LbName" }).LbName;
                 }
             }
             return ResMsg;
