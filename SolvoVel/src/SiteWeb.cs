@@ -37,7 +37,7 @@ namespace SolvoVel
                 // only in a different case is rendered and then not substituted.
                 if (Html.ToLower().IndexOf(vTag.VarTAG.ToLower()) != -1)
                 {
-                    TagAnaly.SysTAG tagProObj = new global::SolvoVel.TagAnaly.SysTAG(webEnt.SiteID, 0, 0, string.Empty, 0, 0, 0);
+                    TagAnaly.SysTAG tagProObj = new TagAnaly.SysTAG(webEnt.SiteID, 0, 0, string.Empty, 0, 0, 0);
                     string strHtml = tagProObj.Handling_VarLabel(vTag.TagContent);
                     Html = Html.Replace(vTag.VarTAG, strHtml);
                 }
@@ -69,7 +69,7 @@ namespace SolvoVel
             {
                 if (Html.ToLower().IndexOf(vTag.VarTAG.ToLower()) != -1)
                 {
-                    TagAnaly.SysTAG tagProObj = new global::SolvoVel.TagAnaly.SysTAG(SiteId, MenuId, 0, string.Empty, 0, 0, 0);
+                    TagAnaly.SysTAG tagProObj = new TagAnaly.SysTAG(SiteId, MenuId, 0, string.Empty, 0, 0, 0);
                     string strHtml = tagProObj.Handling_VarLabel(vTag.TagContent);
                     Html = Html.Replace(vTag.VarTAG, strHtml);
                 }
@@ -99,7 +99,7 @@ namespace SolvoVel
             {
                 if (Html.ToLower().IndexOf(vTag.VarTAG.ToLower()) != -1)
                 {
-                    TagAnaly.SysTAG tagProObj = new global::SolvoVel.TagAnaly.SysTAG(SiteId, MenuId, LmId, string.Empty, 0, 0, 0);
+                    TagAnaly.SysTAG tagProObj = new TagAnaly.SysTAG(SiteId, MenuId, LmId, string.Empty, 0, 0, 0);
                     string strHtml = tagProObj.Handling_VarLabel(vTag.TagContent);
                     Html = Html.Replace(vTag.VarTAG, strHtml);
                 }
@@ -131,7 +131,7 @@ namespace SolvoVel
                 // by a fresh SysTAG. Replace itself is case-sensitive, so a tag written with
                 // different casing in the template is detected but left in place.
                 if (Html.ToLower().IndexOf(vTag.VarTAG.ToLower()) == -1) continue;
-                TagAnaly.SysTAG tagProObj = new global::SolvoVel.TagAnaly.SysTAG(SiteId, MenuId, 0, classid, 0, 0, 0);
+                TagAnaly.SysTAG tagProObj = new TagAnaly.SysTAG(SiteId, MenuId, 0, classid, 0, 0, 0);
                 string strHtml = tagProObj.Handling_VarLabel(vTag.TagContent);
                 string showListHtml = tagProObj.ListHtmlCode;
                 if (showListHtml.IndexOf("#page#") != -1)
@@ -183,7 +183,7 @@ namespace SolvoVel
             foreach (VarTAG_ent vTag in varTagCol)
             {
                 if (Html.ToLower().IndexOf(vTag.VarTAG.ToLower()) == -1) continue;
-                TagAnaly.SysTAG tagProObj = new global::SolvoVel.TagAnaly.SysTAG(SiteId, MenuId, 0, string.Empty, 0, lbid, 0);
+                TagAnaly.SysTAG tagProObj = new TagAnaly.SysTAG(SiteId, MenuId, 0, string.Empty, 0, lbid, 0);
                 string strHtml = tagProObj.Handling_VarLabel(vTag.TagContent);
                 string showListHtml = tagProObj.ListHtmlCode;
                 if (showListHtml.IndexOf("#page#") != -1)
@@ -300,7 +300,7 @@ namespace SolvoVel
             {
                 if (Html.ToLower().IndexOf(vTag.VarTAG.ToLower()) != -1)
                 {
-                    TagAnaly.SysTAG tagProObj = new global::SolvoVel.TagAnaly.SysTAG(SiteId, MenuId, 0, classid, ProId, 0, 0);
+                    TagAnaly.SysTAG tagProObj = new TagAnaly.SysTAG(SiteId, MenuId, 0, classid, ProId, 0, 0);
                     string strHtml = tagProObj.Handling_VarLabel(vTag.TagContent);
                     Html = Html.Replace(vTag.VarTAG, strHtml);
                 }
@@ -328,7 +328,7 @@ namespace SolvoVel
             {
                 if (Html.ToLower().IndexOf(vTag.VarTAG.ToLower()) != -1)
                 {
-                    TagAnaly.SysTAG tagProObj = new global::SolvoVel.TagAnaly.SysTAG(SiteId, MenuId, 0, string.Empty, 0, lbid, Wzid);
+                    TagAnaly.SysTAG tagProObj = new TagAnaly.SysTAG(SiteId, MenuId, 0, string.Empty, 0, lbid, Wzid);
                     string strHtml = tagProObj.Handling_VarLabel(vTag.TagContent);
                     Html = Html.Replace(vTag.VarTAG, strHtml);
                 }
@@ -359,7 +359,7 @@ namespace SolvoVel
             {
                 if (siteTemplates.ToLower().IndexOf(vTag.VarTAG.ToLower()) != -1)
                 {
-                    TagAnaly.SysTAG tagProObj = new global::SolvoVel.TagAnaly.SysTAG(webEnt.SiteID, 0, 0, string.Empty, 0, 0, 0);
+                    TagAnaly.SysTAG tagProObj = new TagAnaly.SysTAG(webEnt.SiteID, 0, 0, string.Empty, 0, 0, 0);
                     string strHtml = tagProObj.Handling_VarLabel(vTag.TagContent);
                     siteTemplates = siteTemplates.Replace(vTag.VarTAG, strHtml);
                 }
@@ -387,7 +387,7 @@ namespace SolvoVel
             {
                 if (siteTemplates.ToLower().IndexOf(vTag.VarTAG.ToLower()) != -1)
                 {
-                    TagAnaly.SysTAG tagProObj = new global::SolvoVel.TagAnaly.SysTAG(webEnt.SiteID, 0, 0, string.Empty, 0, 0, 0);
+                    TagAnaly.SysTAG tagProObj = new TagAnaly.SysTAG(webEnt.SiteID, 0, 0, string.Empty, 0, 0, 0);
                     string strHtml = tagProObj.Handling_VarLabel(vTag.TagContent);
                     siteTemplates = siteTemplates.Replace(vTag.VarTAG, strHtml);
                 }
