@@ -377,10 +377,7 @@ namespace SolvoVel
         /// </summary>
         public static void CreateSiteMap(int SiteId)
         {
-            // Enum.Parse of "12" yields the member whose numeric value is 12, or the bare value 12
-            // if no member has it.
-            IxriZa.DAL.Templates.TempType tType = (IxriZa.DAL.Templates.TempType)Enum.Parse(typeof(IxriZa.DAL.Templates.TempType), "12", true);
-            string htmlCode = IxriZa.DAL.Templates.GetDefaultTemplate(tType, SiteId).TempContent;
+            string htmlCode = IxriZa.DAL.Templates.GetDefaultTemplate(IxriZa.DAL.Templates.TempType.SiteMap, SiteId).TempContent;
 
             WebSite_ent wsent = IxriZa.DAL.WebSite.Get_WebSite_Info(SiteId);
 
@@ -414,8 +411,7 @@ namespace SolvoVel
         public static void CreateLinkPage(int SiteId)
         {
             // Same as the site map, with template type 11 and the Link file name.
-            IxriZa.DAL.Templates.TempType tType = (IxriZa.DAL.Templates.TempType)Enum.Parse(typeof(IxriZa.DAL.Templates.TempType), "11", true);
-            string htmlCode = IxriZa.DAL.Templates.GetDefaultTemplate(tType, SiteId).TempContent;
+            string htmlCode = IxriZa.DAL.Templates.GetDefaultTemplate(IxriZa.DAL.Templates.TempType.Link, SiteId).TempContent;
 
             WebSite_ent wsent = IxriZa.DAL.WebSite.Get_WebSite_Info(SiteId);
 
