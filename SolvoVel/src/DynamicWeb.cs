@@ -143,18 +143,18 @@ namespace SolvoVel
                     TagAnaly.SysTAG stag = new TagAnaly.SysTAG(SiteId, MenuId, 0, classid, 0, 0,0);
 
                     string taghtml = stag.Handling_VarLabel(tent.TagContent);//解析标签
-                    string htmlCode = stag.ListHtmlCode;//获取生成列表Html
+                    string showListHtml = stag.ListHtmlCode;//获取生成列表Html
                     // A list containing "#page#" markers is split into pages; RemoveEmptyEntries
                     // drops empty pieces, so a trailing marker does not add a blank page. Example:
                     // "a#page#b#page#" gives 2 pages.
-                    if (htmlCode.IndexOf("#page#") != -1)
+                    if (showListHtml.IndexOf("#page#") != -1)
                     {
                         // Only the last tag that produced a paged list is kept; a non-null
                         // collection is what switches output to the paging path.
                         procoll = (ProductCollection)stag.DataCollection;//获取商品数据
                         FilePath = tent.VarTAG;//获取内容标签
 
-                        FileHtmls = htmlCode.Split(new string[] { "#page#" }, StringSplitOptions.RemoveEmptyEntries);
+                        FileHtmls = showListHtml.Split(new string[] { "#page#" }, StringSplitOptions.RemoveEmptyEntries);
                         htmlcode = htmlcode.Replace(tent.VarTAG, taghtml);
                     }
                     else
@@ -195,14 +195,14 @@ namespace SolvoVel
                     TagAnaly.SysTAG stag = new TagAnaly.SysTAG(SiteId, MenuId, 0, string.Empty, 0,lbid,0);
 
                     string taghtml = stag.Handling_VarLabel(tent.TagContent);//解析标签
-                    string htmlCode = stag.ListHtmlCode;//获取生成列表Html
+                    string showListHtml = stag.ListHtmlCode;//获取生成列表Html
                     // Same paging rule as the product list: the last paged tag wins.
-                    if (htmlCode.IndexOf("#page#") != -1)
+                    if (showListHtml.IndexOf("#page#") != -1)
                     {
                         wzcoll = (IxriZa.Collection.Wz.WzCollection)stag.DataCollection;//获取文章数据
                         FilePath = tent.VarTAG;//获取内容标签
 
-                        FileHtmls = htmlCode.Split(new string[] { "#page#" }, StringSplitOptions.RemoveEmptyEntries);
+                        FileHtmls = showListHtml.Split(new string[] { "#page#" }, StringSplitOptions.RemoveEmptyEntries);
                         htmlcode = htmlcode.Replace(tent.VarTAG, taghtml);
                     }
                     else
@@ -320,8 +320,8 @@ namespace SolvoVel
         {
             // Only the template id matters here; the product itself is rendered by tags through
             // SysTAG.
-            Product_Ent procoll = Product.GetProductInfo(ProId, "FileName", "TempID");
-            string htmlcode = GetTemplates(procoll.TempID.ToString());
+            Product_Ent proent = Product.GetProductInfo(ProId, "FileName", "TempID");
+            string htmlcode = GetTemplates(proent.TempID.ToString());
 
             VarTAGCollection tcoll = TagTEMP.GetVarTAGCollection(0);
 
@@ -348,8 +348,8 @@ namespace SolvoVel
         /// <param name="Wzid">文章Id</param>
         public static void CreateWz(int SiteId, int MenuId, int lbid, int Wzid)
         {
-            IxriZa.Entities.Wz.Wz_Ent wzcoll = IxriZa.DAL.Wz.Wz.Get_WzInfo(Wzid, "FileName", "TempID");
-            string htmlcode = GetTemplates(wzcoll.TempID.ToString());
+            IxriZa.Entities.Wz.Wz_Ent wzent = IxriZa.DAL.Wz.Wz.Get_WzInfo(Wzid, "FileName", "TempID");
+            string htmlcode = GetTemplates(wzent.TempID.ToString());
 
             VarTAGCollection tcoll = TagTEMP.GetVarTAGCollection(0);
 

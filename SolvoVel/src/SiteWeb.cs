@@ -293,8 +293,8 @@ namespace SolvoVel
         public static void CreateProduct(int SiteId, int MenuId, int lbid, string classid, int ProId)
         {
             string str = GetSiteMenuUrl(SiteId, MenuId);
-            Product_Ent wzEnt = Product.GetProductInfo(ProId, "FileName", "TempID");
-            string Html = GetTemplates(wzEnt.TempID.ToString());
+            Product_Ent proEnt = Product.GetProductInfo(ProId, "FileName", "TempID");
+            string Html = GetTemplates(proEnt.TempID.ToString());
             VarTAGCollection varTagCol = TagTEMP.GetVarTAGCollection(0);
             foreach (VarTAG_ent vTag in varTagCol)
             {
@@ -307,7 +307,7 @@ namespace SolvoVel
             }
             // Product detail files are named by the product's FileName inside the menu folder. If
             // two products share a FileName, one overwrites the other.
-            string filePath = str + wzEnt.FileName + HtmlExt;
+            string filePath = str + proEnt.FileName + HtmlExt;
             filePath = System.Web.HttpContext.Current.Server.MapPath(filePath);
             IxriZa.Common.Fucs.DeleteFile(filePath);
             System.IO.File.AppendAllText(filePath, Html);
