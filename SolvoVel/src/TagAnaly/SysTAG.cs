@@ -465,10 +465,10 @@ namespace SolvoVel.TagAnaly
                         switch (ent.AttRib)
                         {
                             case 0:  //jscode
-                                WebLm_ent Mienty = IxriZa.DAL.WebLM.Get_WebLMInfo(ent.GoLmID, new string[] { "LmName", "uPageFile" });
+                                WebLm_ent LmEnt = IxriZa.DAL.WebLM.Get_WebLMInfo(ent.GoLmID, new string[] { "LmName", "uPageFile" });
                                 if (WebExecute == 1)
                                 {
-                                    Result += "<a href=\"" + SiteMenuUrl + Mienty.uPageFile + HtmlExt + "\">" + ent.MenuName + "</a>";
+                                    Result += "<a href=\"" + SiteMenuUrl + LmEnt.uPageFile + HtmlExt + "\">" + ent.MenuName + "</a>";
                                 }
                                 else
                                 {
@@ -740,12 +740,12 @@ namespace SolvoVel.TagAnaly
                         switch (MEnt.AttRib)
                         {
                             case 0:  //jscode
-                                WebLm_ent Mienty = IxriZa.DAL.WebLM.Get_WebLMInfo(MEnt.GoLmID, new string[] { "LmName", "uPageFile" });
+                                WebLm_ent LmEnt = IxriZa.DAL.WebLM.Get_WebLMInfo(MEnt.GoLmID, new string[] { "LmName", "uPageFile" });
                                 if (WebExecute == 1)
                                 {
                                     // Static links are site root + menu folder (MenuDiy) + file +
                                     // extension.
-                                    ResSBD.Append("<li><a href=\"" + SiteRootUrl + MEnt.MenuDiy + "/" + Mienty.uPageFile + HtmlExt + "\">" + MEnt.MenuName + "</a></li>");
+                                    ResSBD.Append("<li><a href=\"" + SiteRootUrl + MEnt.MenuDiy + "/" + LmEnt.uPageFile + HtmlExt + "\">" + MEnt.MenuName + "</a></li>");
                                 }
                                 else
                                 {
@@ -945,10 +945,10 @@ namespace SolvoVel.TagAnaly
                         switch (Menu.AttRib)
                         {
                             case 0:  //JsCode
-                                WebLm_ent Mienty = IxriZa.DAL.WebLM.Get_WebLMInfo(Menu.GoLmID, new string[] { "uPageFile" });
+                                WebLm_ent LmEnt = IxriZa.DAL.WebLM.Get_WebLMInfo(Menu.GoLmID, new string[] { "uPageFile" });
                                 if (WebExecute == 1)
                                 {
-                                    Result += "<li><a href=\"" + SiteRootUrl + Menu.MenuDiy + "/" + Mienty.uPageFile + HtmlExt + "\">" + Menu.MenuName;
+                                    Result += "<li><a href=\"" + SiteRootUrl + Menu.MenuDiy + "/" + LmEnt.uPageFile + HtmlExt + "\">" + Menu.MenuName;
                                 }
                                 else
                                 {
@@ -1124,19 +1124,19 @@ namespace SolvoVel.TagAnaly
         }
 
         //获取栏目标题和详细介绍 Lm(uPage)
-        private string Get_uPage(int LmId, int Lenght)
+        private string Get_uPage(int LmId, int Length)
         {
             // Returns the column's content. A non-zero LmId replaces the current column for later
             // tags.
             if (LmId != 0) _LmId = LmId;
             string Result = string.Empty;
             Result = IxriZa.DAL.WebLM.Get_WebLMInfo(_LmId, new string[] { "Content" }).Content;
-            // Lenght 0 returns the raw HTML content. Otherwise the tags are stripped and the text
+            // Length 0 returns the raw HTML content. Otherwise the tags are stripped and the text
             // is cut, e.g. 100 gives the first 100 characters plus "...".
-            if (Lenght != 0)
+            if (Length != 0)
             {
                 Result = IxriZa.Common.Fucs.NoHTML(Result);
-                if ( Result.Length> Lenght) Result = Result.Substring(0, Lenght) + "...";
+                if ( Result.Length> Length) Result = Result.Substring(0, Length) + "...";
             }
             return Result;
         }
@@ -1443,24 +1443,24 @@ namespace SolvoVel.TagAnaly
                 pc = IxriZa.DAL.Product.Product.GetProductList(null, _SiteId, _MenuId, Attrib, new string[] { "ProID", "LbID", "ProNo", "ProName", "Pic1", "Pic2", "Pic3", "ProDoc", "uTime", "FileName" });
             }
             // The collection's type name tells ListTAG how to render the plain ArrayList slice.
-            string _tempType = pc.GetType().Name;
-            System.Collections.ArrayList paint = null;
+            string collectionTypeName = pc.GetType().Name;
+            System.Collections.ArrayList pageItems = null;
             // When the page ends before the last item a full page is taken. Otherwise the
             // remainder is taken. An empty collection gives GetRange(0,0) and one empty page.
             if (_CurrentPage * _PageSize < pc.Count)
             {
-                paint = pc.GetRange(_PageSize * (_CurrentPage - 1), _PageSize);
+                pageItems = pc.GetRange(_PageSize * (_CurrentPage - 1), _PageSize);
             }
             else
             {
                 // If _CurrentPage starts past the last page, _Size is negative and GetRange
                 // throws.
                 int _Size = pc.Count - (_CurrentPage - 1) * _PageSize;
-                paint = pc.GetRange(_PageSize * (_CurrentPage - 1), _Size);
+                pageItems = pc.GetRange(_PageSize * (_CurrentPage - 1), _Size);
             }
             ListTAG ListTagClass = new ListTAG(TagId, _SiteId, _MenuId);
             int currentpage = 1;
-            ListTagClass.Handling_TagTemp(paint, ref currentpage, _tempType);
+            ListTagClass.Handling_TagTemp(pageItems, ref currentpage, collectionTypeName);
             _HtmlCode = _HtmlCode + ListTagClass.HtmlCode + "#page#";
             Result = "#showlist#";
             // Recursion continues while items remain after this page. The ref argument is the
@@ -1493,22 +1493,22 @@ namespace SolvoVel.TagAnaly
             bool _HasPic = HasPic == 1 ? true : false;
             WzCollection WC = null;
             WC = IxriZa.DAL.Wz.Wz.Get_WzList(_SiteId, _MenuId, this._Wzlbid, Attrib, _HasPic, new string[] { "WzID", "LbID", "WzTitle", "WzPic", "WzPic1", "WzDoc", "uTime", "FileName" });
-            string _tempType = WC.GetType().Name;
-            System.Collections.ArrayList paint = null;
+            string collectionTypeName = WC.GetType().Name;
+            System.Collections.ArrayList pageItems = null;
             // Same page arithmetic as the product list: full pages while items remain, then the
             // remainder.
             if (_CurrentPage * _PageSize < WC.Count)
             {
-                paint = WC.GetRange(_PageSize * (_CurrentPage - 1), _PageSize);
+                pageItems = WC.GetRange(_PageSize * (_CurrentPage - 1), _PageSize);
             }
             else
             {
                 int _Size = WC.Count - (_CurrentPage - 1) * _PageSize;
-                paint = WC.GetRange(_PageSize * (_CurrentPage - 1), _Size);
+                pageItems = WC.GetRange(_PageSize * (_CurrentPage - 1), _Size);
             }
             ListTAG ListTagClass = new ListTAG(TagId, _SiteId, _MenuId);
             int currentpage = 1;
-            ListTagClass.Handling_TagTemp(paint, ref currentpage, _tempType);
+            ListTagClass.Handling_TagTemp(pageItems, ref currentpage, collectionTypeName);
             _HtmlCode = _HtmlCode + ListTagClass.HtmlCode + "#page#";
             Result = "#showlist#";
             if (this._CurrentPage * this._PageSize < WC.Count)
@@ -1531,9 +1531,9 @@ namespace SolvoVel.TagAnaly
             // Renders the current product's detail through template TagId. lytitle and FrmId are
             // passed on to ContentTAG.
             string Result = string.Empty;
-            ContentTAG ListTagClass = new ContentTAG(_SiteId, _MenuId, TagId);
-            ListTagClass.Handling_ProContent(this._ProId, lytitle, FrmId);
-            Result = ListTagClass.HtmlCode;
+            ContentTAG ContentTagClass = new ContentTAG(_SiteId, _MenuId, TagId);
+            ContentTagClass.Handling_ProContent(this._ProId, lytitle, FrmId);
+            Result = ContentTagClass.HtmlCode;
             return Result;
         }
 
@@ -1542,9 +1542,9 @@ namespace SolvoVel.TagAnaly
         {
             // Renders the current article's detail through template TagId.
             string Result = string.Empty;
-            ContentTAG ListTagClass = new ContentTAG(_SiteId, _MenuId, TagId);
-            ListTagClass.Handling_WzContent(this._WzId);
-            Result = ListTagClass.HtmlCode;
+            ContentTAG ContentTagClass = new ContentTAG(_SiteId, _MenuId, TagId);
+            ContentTagClass.Handling_WzContent(this._WzId);
+            Result = ContentTagClass.HtmlCode;
             return Result;
         }
         #endregion
