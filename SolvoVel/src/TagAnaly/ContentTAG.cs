@@ -130,8 +130,6 @@ namespace SolvoVel.TagAnaly
         /// </summary>
         private string Get_PicList(string ProId,string sPic)
         {
-            string piclist = string.Empty;
-
             ProductPicCollection fents = Product.GetProductPics(ProId);
             string sitem=string.Empty;
 
@@ -142,8 +140,7 @@ namespace SolvoVel.TagAnaly
             // The table wrapper is written even when the product has no pictures, giving an empty
             // row.
             sitem = "<table width=\"100\" border=\"0\" cellspacing=\"0\" cellpadding=\"2\"><tr>" + sitem + "</tr></table>";
-            piclist = sitem;
-            return piclist;
+            return sitem;
         }
 
         /// <summary>

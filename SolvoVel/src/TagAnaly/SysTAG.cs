@@ -430,9 +430,7 @@ namespace SolvoVel.TagAnaly
         //获取页尾内容 varFooter
         private string Get_FooterPage()
         {
-            string Result = string.Empty;
-            Result = IxriZa.DAL.WebSite.Get_WebSite_Info(_SiteId, new string[] { "CopyRight" }).CopyRight;
-            return Result;
+            return IxriZa.DAL.WebSite.Get_WebSite_Info(_SiteId, new string[] { "CopyRight" }).CopyRight;
         }
         #endregion
 
@@ -727,7 +725,6 @@ namespace SolvoVel.TagAnaly
         private string Get_HomeSiteMap()
         {
             // Site map: one <li> per menu, each followed by a <ul> of its columns or categories.
-            string Result = string.Empty;
             string SiteRootUrl = GetSiteRoot(_SiteId);
             WebMenuCollection WMC = IxriZa.DAL.WebMenu.Get_MenuList(_SiteId);
             StringBuilder ResSBD = new StringBuilder();
@@ -864,14 +861,12 @@ namespace SolvoVel.TagAnaly
 
                 ResSBD.Append(SubMenu);
             }
-            Result = ResSBD.ToString();
-            return Result;
+            return ResSBD.ToString();
         }
 
         //获取链接 varLinkPage
         private string Get_Link()
         {
-            string Result = string.Empty;
             // One heading per link category, each followed by the site's enabled links of that category;
             // the links are read once and picked per category.
             LinkLBCollection LC = IxriZa.DAL.Link.FLink.Get_LinkLB_Items();
@@ -902,8 +897,7 @@ namespace SolvoVel.TagAnaly
                 if (!string.IsNullOrEmpty(TextCode)) TextCode = "<ul>" + TextCode + "</ul>";
                 MLStr.Append(LogCode + TextCode);
             }
-            Result = MLStr.ToString();
-            return Result;
+            return MLStr.ToString();
         }
         #endregion
 
@@ -1145,9 +1139,7 @@ namespace SolvoVel.TagAnaly
         private string Get_MenuTitle(int MenuId)
         {
             if (MenuId != 0) _MenuId = MenuId;
-            string Result = string.Empty;
-            Result = IxriZa.DAL.WebMenu.Get_WebMenuInfo(_MenuId, new string[] { "MenuName" }).MenuName;
-            return Result;
+            return IxriZa.DAL.WebMenu.Get_WebMenuInfo(_MenuId, new string[] { "MenuName" }).MenuName;
         }
 
         //获取列表标题和详细介绍 Lm(Pro_Wz_List)
@@ -1323,21 +1315,18 @@ namespace SolvoVel.TagAnaly
         {
             // Column list rendered through list template TagId. A non-zero MenuId replaces the
             // current menu for later tags.
-            string Result = string.Empty;
             if (MenuId != 0) _MenuId = MenuId;
             WebLmCollection LmList = IxriZa.DAL.WebLM.Get_LMList(_SiteId, _MenuId, 1, new string[] { "LmID", "SiteID", "MenuID", "LmName", "uPageFile" });
             ListTAG ListTagClass = new ListTAG(TagId, _SiteId, _MenuId);
             // These list tags always render one page; the page counter is local and thrown away.
             int Currentpage = 1;
             ListTagClass.Handling_TagTemp(LmList, ref Currentpage);
-            Result = ListTagClass.HtmlCode;
-            return Result;
+            return ListTagClass.HtmlCode;
         }
 
         //获取产品栏目列表 varProList
         private string Get_Prolist(int SiteId, int MenuId, string ClassIds, int ProNum, int Attrib, int TagId)
         {
-            string Result = string.Empty;
             if (SiteId != 0) _SiteId = SiteId;
             if (MenuId != 0) _MenuId = MenuId;
             ProductCollection pc = null;
@@ -1355,14 +1344,12 @@ namespace SolvoVel.TagAnaly
             ListTAG ListTagClass = new ListTAG(TagId, _SiteId, _MenuId);
             int Currentpage = 1;
             ListTagClass.Handling_TagTemp(pc, ref Currentpage);
-            Result = ListTagClass.HtmlCode;
-            return Result;
+            return ListTagClass.HtmlCode;
         }
 
         //获取文章栏目列表 varWzList
         private string Get_WzList(int SiteId, int MenuId, int LbID, int WzNum, int Attrib, int HasPic, int TagId)
         {
-            string Result = string.Empty;
             if (SiteId != 0) _SiteId = SiteId;
             if (MenuId != 0) _MenuId = MenuId;
             // Only 1 means "with picture only"; any other value is false.
@@ -1380,15 +1367,12 @@ namespace SolvoVel.TagAnaly
             ListTAG ListTagClass = new ListTAG(TagId, _SiteId, _MenuId);
             int Currentpage = 1;
             ListTagClass.Handling_TagTemp(WC, ref Currentpage);
-            Result = ListTagClass.HtmlCode;
-            return Result;
+            return ListTagClass.HtmlCode;
         }
 
         //获取链接列表 varLink
         private string Get_Link(int SiteId, int MenuId, int LinkType, int LinkCount, int isHome, int TagId)
         {
-            string Result = string.Empty;
-
             if (SiteId != 0) _SiteId = SiteId;
             if (MenuId != 0) _MenuId = MenuId;
             LinkCollection LinkList = null;
@@ -1402,8 +1386,7 @@ namespace SolvoVel.TagAnaly
             ListTAG ListTagClass = new ListTAG(TagId, _SiteId, _MenuId);
             int Currentpage = 1;
             ListTagClass.Handling_TagTemp(LinkList, ref Currentpage);
-            Result = ListTagClass.HtmlCode;
-            return Result;
+            return ListTagClass.HtmlCode;
         }
 
         //获取留言表单 varFrmLy
@@ -1530,22 +1513,18 @@ namespace SolvoVel.TagAnaly
         {
             // Renders the current product's detail through template TagId. lytitle and FrmId are
             // passed on to ContentTAG.
-            string Result = string.Empty;
             ContentTAG ContentTagClass = new ContentTAG(_SiteId, _MenuId, TagId);
             ContentTagClass.Handling_ProContent(this._ProId, lytitle, FrmId);
-            Result = ContentTagClass.HtmlCode;
-            return Result;
+            return ContentTagClass.HtmlCode;
         }
 
         //获取文章内容 varWzContent
         private string Get_WzContent(int TagId)
         {
             // Renders the current article's detail through template TagId.
-            string Result = string.Empty;
             ContentTAG ContentTagClass = new ContentTAG(_SiteId, _MenuId, TagId);
             ContentTagClass.Handling_WzContent(this._WzId);
-            Result = ContentTagClass.HtmlCode;
-            return Result;
+            return ContentTagClass.HtmlCode;
         }
         #endregion
     }
