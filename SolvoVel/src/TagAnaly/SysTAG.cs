@@ -172,9 +172,9 @@ namespace SolvoVel.TagAnaly
         /// <summary>
         /// 处理功能型标签Tag
         /// </summary>
-        /// <param name="FunTabel"></param>
+        /// <param name="FunLabel"></param>
         /// <param name="HtmlCode"></param>
-        private void Handling_FunLabel(string FunTabel, ref string HtmlCode)
+        private void Handling_FunLabel(string FunLabel, ref string HtmlCode)
         {
             // Replaces every occurrence of one function tag, identified by its prefix ending in
             // "[", with generated HTML.
@@ -183,9 +183,9 @@ namespace SolvoVel.TagAnaly
             string AttribStr = string.Empty;
             // Each pass replaces all copies of one exact tag text, so the loop ends once every
             // distinct argument variant has been handled.
-            while (HtmlCode.IndexOf(FunTabel) != -1)
+            while (HtmlCode.IndexOf(FunLabel) != -1)
             {
-                StartIndex = HtmlCode.IndexOf(FunTabel) + FunTabel.Length;
+                StartIndex = HtmlCode.IndexOf(FunLabel) + FunLabel.Length;
                 // Arguments end at the first "]-!>" after the prefix. If none follows, EndIndex is
                 // -1 and Substring throws.
                 EndIndex = HtmlCode.IndexOf("]-!>",StartIndex);
@@ -195,59 +195,59 @@ namespace SolvoVel.TagAnaly
                 // arguments. Too few arguments throw IndexOutOfRangeException. A non-numeric value
                 // throws FormatException in Convert.ToInt32.
                 string[] ParamArr = AttribStr.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-                switch (FunTabel)
+                switch (FunLabel)
                 {
                     // Each case rebuilds the full tag text from prefix, arguments and "]-!>", so
                     // only byte-identical copies are replaced together.
                     case "<!-solmerex:sitemenu[":
-                        HtmlCode = HtmlCode.Replace(FunTabel + AttribStr + "]-!>", Get_SiteMenu(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1])));
+                        HtmlCode = HtmlCode.Replace(FunLabel + AttribStr + "]-!>", Get_SiteMenu(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1])));
                         break;
                     case "<!-solmerex:upage[":
-                        HtmlCode = HtmlCode.Replace(FunTabel + AttribStr + "]-!>", Get_uPage(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1])));
+                        HtmlCode = HtmlCode.Replace(FunLabel + AttribStr + "]-!>", Get_uPage(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1])));
                         break;
                     case "<!-solmerex:menutitle[":
-                        HtmlCode = HtmlCode.Replace(FunTabel + AttribStr + "]-!>", Get_MenuTitle(Convert.ToInt32(ParamArr[0])));
+                        HtmlCode = HtmlCode.Replace(FunLabel + AttribStr + "]-!>", Get_MenuTitle(Convert.ToInt32(ParamArr[0])));
                         break;
                     case "<!-solmerex:lmtitle[":
-                        HtmlCode = HtmlCode.Replace(FunTabel + AttribStr + "]-!>", Get_LmTitle(Convert.ToInt32(ParamArr[0])));
+                        HtmlCode = HtmlCode.Replace(FunLabel + AttribStr + "]-!>", Get_LmTitle(Convert.ToInt32(ParamArr[0])));
                         break;
                     case "<!-solmerex:proclassnav[":
-                        HtmlCode = HtmlCode.Replace(FunTabel + AttribStr + "]-!>", Get_ProClassNav(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1]), Convert.ToInt32(ParamArr[2])));
+                        HtmlCode = HtmlCode.Replace(FunLabel + AttribStr + "]-!>", Get_ProClassNav(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1]), Convert.ToInt32(ParamArr[2])));
                         break;
                     case "<!-solmerex:wzclassnav[":
-                        HtmlCode = HtmlCode.Replace(FunTabel + AttribStr + "]-!>", Get_WzClassNav(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1])));
+                        HtmlCode = HtmlCode.Replace(FunLabel + AttribStr + "]-!>", Get_WzClassNav(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1])));
                         break;
                     case "<!-solmerex:lmnavigation[":
-                        HtmlCode = HtmlCode.Replace(FunTabel + AttribStr + "]-!>", Get_LmNavigation(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1])));
+                        HtmlCode = HtmlCode.Replace(FunLabel + AttribStr + "]-!>", Get_LmNavigation(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1])));
                         break;
                     case "<!-solmerex:prolist[":
                         // The third argument is a class path kept as a string. Inside it, "|"
                         // stands for a comma, because a comma would split the tag's arguments.
-                        HtmlCode = HtmlCode.Replace(FunTabel + AttribStr + "]-!>", Get_Prolist(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1]), ParamArr[2], Convert.ToInt32(ParamArr[3]), Convert.ToInt32(ParamArr[4]),Convert.ToInt32(ParamArr[5])));
+                        HtmlCode = HtmlCode.Replace(FunLabel + AttribStr + "]-!>", Get_Prolist(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1]), ParamArr[2], Convert.ToInt32(ParamArr[3]), Convert.ToInt32(ParamArr[4]),Convert.ToInt32(ParamArr[5])));
                         break;
                     case "<!-solmerex:prolistonpage[":
                         // The class field _CurrentPage is passed by ref. The paged renderer
                         // advances it while it recurses over the pages.
-                        HtmlCode = HtmlCode.Replace(FunTabel + AttribStr + "]-!>", Get_ProlistOnPage(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1]), ParamArr[2], Convert.ToInt32(ParamArr[3]), Convert.ToInt32(ParamArr[4]), Convert.ToInt32(ParamArr[5]), ref _CurrentPage));
+                        HtmlCode = HtmlCode.Replace(FunLabel + AttribStr + "]-!>", Get_ProlistOnPage(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1]), ParamArr[2], Convert.ToInt32(ParamArr[3]), Convert.ToInt32(ParamArr[4]), Convert.ToInt32(ParamArr[5]), ref _CurrentPage));
                         break;
                     case "<!-solmerex:wzlist[":
-                        HtmlCode = HtmlCode.Replace(FunTabel + AttribStr + "]-!>", Get_WzList(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1]), Convert.ToInt32(ParamArr[2]), Convert.ToInt32(ParamArr[3]), Convert.ToInt32(ParamArr[4]), Convert.ToInt32(ParamArr[5]), Convert.ToInt32(ParamArr[6])));
+                        HtmlCode = HtmlCode.Replace(FunLabel + AttribStr + "]-!>", Get_WzList(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1]), Convert.ToInt32(ParamArr[2]), Convert.ToInt32(ParamArr[3]), Convert.ToInt32(ParamArr[4]), Convert.ToInt32(ParamArr[5]), Convert.ToInt32(ParamArr[6])));
                         break;
                     case "<!-solmerex:wzlistonpage[":
                         // Same paging contract as prolistonpage, with seven arguments.
-                        HtmlCode = HtmlCode.Replace(FunTabel + AttribStr + "]-!>", Get_WzListOnPage(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1]), Convert.ToInt32(ParamArr[2]), Convert.ToInt32(ParamArr[3]), Convert.ToInt32(ParamArr[4]), Convert.ToInt32(ParamArr[5]), Convert.ToInt32(ParamArr[6]), ref _CurrentPage));
+                        HtmlCode = HtmlCode.Replace(FunLabel + AttribStr + "]-!>", Get_WzListOnPage(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1]), Convert.ToInt32(ParamArr[2]), Convert.ToInt32(ParamArr[3]), Convert.ToInt32(ParamArr[4]), Convert.ToInt32(ParamArr[5]), Convert.ToInt32(ParamArr[6]), ref _CurrentPage));
                         break;
                     case "<!-solmerex:procontent[":
-                        HtmlCode = HtmlCode.Replace(FunTabel + AttribStr + "]-!>", Get_ProContent(Convert.ToInt32(ParamArr[0]), ParamArr[1], Convert.ToInt32(ParamArr[2])));
+                        HtmlCode = HtmlCode.Replace(FunLabel + AttribStr + "]-!>", Get_ProContent(Convert.ToInt32(ParamArr[0]), ParamArr[1], Convert.ToInt32(ParamArr[2])));
                         break;
                     case "<!-solmerex:wzcontent[":
-                        HtmlCode = HtmlCode.Replace(FunTabel + AttribStr + "]-!>", Get_WzContent(Convert.ToInt32(ParamArr[0])));
+                        HtmlCode = HtmlCode.Replace(FunLabel + AttribStr + "]-!>", Get_WzContent(Convert.ToInt32(ParamArr[0])));
                         break;
                     case "<!-solmerex:link[":
-                        HtmlCode = HtmlCode.Replace(FunTabel + AttribStr + "]-!>", Get_Link(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1]), Convert.ToInt32(ParamArr[2]), Convert.ToInt32(ParamArr[3]), Convert.ToInt32(ParamArr[4]), Convert.ToInt32(ParamArr[5])));
+                        HtmlCode = HtmlCode.Replace(FunLabel + AttribStr + "]-!>", Get_Link(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1]), Convert.ToInt32(ParamArr[2]), Convert.ToInt32(ParamArr[3]), Convert.ToInt32(ParamArr[4]), Convert.ToInt32(ParamArr[5])));
                         break;
                     case "<!-solmerex:lyfrm[":
-                        HtmlCode = HtmlCode.Replace(FunTabel + AttribStr + "]-!>", Get_LyFrm(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1]), Convert.ToInt32(ParamArr[2])));
+                        HtmlCode = HtmlCode.Replace(FunLabel + AttribStr + "]-!>", Get_LyFrm(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1]), Convert.ToInt32(ParamArr[2])));
                         break;
                 }
             }
