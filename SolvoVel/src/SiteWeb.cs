@@ -416,10 +416,9 @@ namespace SolvoVel
             string[] FileBuf = System.IO.Directory.GetFiles(System.Web.HttpContext.Current.Server.MapPath(sitedir), "*" + htmlext);
             foreach (string f in FileBuf)
             {
-                string s1 = f;
-                DateTime t = System.IO.File.GetLastWriteTime(s1);
+                DateTime t = System.IO.File.GetLastWriteTime(f);
                 // Keeps the file name of the path from MapPath, whichever separator it uses.
-                string titleFile = System.IO.Path.GetFileName(s1);
+                string titleFile = System.IO.Path.GetFileName(f);
                 xmlStr.Append("<url><loc>" + domain + sitedir + titleFile + "</loc><lastmod>" + t.ToString("yyyy-MM-dd") + "</lastmod><changefreq>daily</changefreq><priority>1.0</priority></url>\r\n");
             }
 
@@ -435,9 +434,8 @@ namespace SolvoVel
                 string[] FileBuf1 = System.IO.Directory.GetFiles(System.Web.HttpContext.Current.Server.MapPath(sitedir1), "*" + htmlext);
                 foreach (string f1 in FileBuf1)
                 {
-                    string s1 = f1;
-                    DateTime t = System.IO.File.GetLastWriteTime(s1);
-                    string titleFile1 = System.IO.Path.GetFileName(s1);
+                    DateTime t = System.IO.File.GetLastWriteTime(f1);
+                    string titleFile1 = System.IO.Path.GetFileName(f1);
                     str1.Append("<url><loc>" + domain + sitedir1 + titleFile1 + "</loc><lastmod>" + t.ToString("yyyy-MM-dd") + "</lastmod><changefreq>daily</changefreq><priority>1.0</priority></url>\r\n");
                 }
                 int siteId = wEnt.SiteID;
@@ -448,9 +446,8 @@ namespace SolvoVel
                     string[] FileBuf2 = System.IO.Directory.GetFiles(System.Web.HttpContext.Current.Server.MapPath(sitedir2), "*" + htmlext);
                     foreach (string f1 in FileBuf2)
                     {
-                        string s1 = f1;
-                        DateTime t = System.IO.File.GetLastWriteTime(s1);
-                        string titleFile1 = System.IO.Path.GetFileName(s1);
+                        DateTime t = System.IO.File.GetLastWriteTime(f1);
+                        string titleFile1 = System.IO.Path.GetFileName(f1);
                         str2.Append("<url><loc>" + domain + sitedir2 + titleFile1 + "</loc><lastmod>" + t.ToString("yyyy-MM-dd") + "</lastmod><changefreq>daily</changefreq><priority>1.0</priority></url>\r\n");
                     }
                 }
