@@ -49,7 +49,7 @@ namespace SolvoVel
                     // only.
                     TagAnaly.SysTAG stag = new TagAnaly.SysTAG(wsent.SiteID, 0, 0, string.Empty, 0, 0, 0);
 
-                    string taghtml = stag.Handling_VarLable(tent.TagContent);
+                    string taghtml = stag.Handling_VarLabel(tent.TagContent);
                     htmlCode = htmlCode.Replace(tent.VarTAG, taghtml);
                 }
             }
@@ -78,7 +78,7 @@ namespace SolvoVel
                     // Menu context is passed so tags can resolve the current section.
                     TagAnaly.SysTAG stag = new TagAnaly.SysTAG(SiteId, MenuId, 0, string.Empty, 0, 0, 0);
 
-                    string taghtml = stag.Handling_VarLable(tent.TagContent);
+                    string taghtml = stag.Handling_VarLabel(tent.TagContent);
                     htmlcode = htmlcode.Replace(tent.VarTAG, taghtml);
                 }
             }
@@ -106,7 +106,7 @@ namespace SolvoVel
                     // The free-page id is passed as the third argument for tags that depend on it.
                     TagAnaly.SysTAG stag = new TagAnaly.SysTAG(SiteId, MenuId, LmId, string.Empty, 0, 0, 0);
 
-                    string taghtml = stag.Handling_VarLable(tent.TagContent);
+                    string taghtml = stag.Handling_VarLabel(tent.TagContent);
                     htmlcode = htmlcode.Replace(tent.VarTAG, taghtml);
                 }
             }
@@ -142,19 +142,19 @@ namespace SolvoVel
                     // The class id goes to SysTAG unencoded; only the URL above encodes it.
                     TagAnaly.SysTAG stag = new TagAnaly.SysTAG(SiteId, MenuId, 0, classid, 0, 0,0);
 
-                    string taghtml = stag.Handling_VarLable(tent.TagContent);//解析标签
-                    string htmlCode = stag.ListHtmlCode;//获取生成列表Html
+                    string taghtml = stag.Handling_VarLabel(tent.TagContent);//解析标签
+                    string showListHtml = stag.ListHtmlCode;//获取生成列表Html
                     // A list containing "#page#" markers is split into pages; RemoveEmptyEntries
                     // drops empty pieces, so a trailing marker does not add a blank page. Example:
                     // "a#page#b#page#" gives 2 pages.
-                    if (htmlCode.IndexOf("#page#") != -1)
+                    if (showListHtml.IndexOf("#page#") != -1)
                     {
                         // Only the last tag that produced a paged list is kept; a non-null
                         // collection is what switches output to the paging path.
                         procoll = (ProductCollection)stag.DataCollection;//获取商品数据
                         FilePath = tent.VarTAG;//获取内容标签
 
-                        FileHtmls = htmlCode.Split(new string[] { "#page#" }, StringSplitOptions.RemoveEmptyEntries);
+                        FileHtmls = showListHtml.Split(new string[] { "#page#" }, StringSplitOptions.RemoveEmptyEntries);
                         htmlcode = htmlcode.Replace(tent.VarTAG, taghtml);
                     }
                     else
@@ -194,15 +194,15 @@ namespace SolvoVel
                 {
                     TagAnaly.SysTAG stag = new TagAnaly.SysTAG(SiteId, MenuId, 0, string.Empty, 0,lbid,0);
 
-                    string taghtml = stag.Handling_VarLable(tent.TagContent);//解析标签
-                    string htmlCode = stag.ListHtmlCode;//获取生成列表Html
+                    string taghtml = stag.Handling_VarLabel(tent.TagContent);//解析标签
+                    string showListHtml = stag.ListHtmlCode;//获取生成列表Html
                     // Same paging rule as the product list: the last paged tag wins.
-                    if (htmlCode.IndexOf("#page#") != -1)
+                    if (showListHtml.IndexOf("#page#") != -1)
                     {
                         wzcoll = (IxriZa.Collection.Wz.WzCollection)stag.DataCollection;//获取文章数据
                         FilePath = tent.VarTAG;//获取内容标签
 
-                        FileHtmls = htmlCode.Split(new string[] { "#page#" }, StringSplitOptions.RemoveEmptyEntries);
+                        FileHtmls = showListHtml.Split(new string[] { "#page#" }, StringSplitOptions.RemoveEmptyEntries);
                         htmlcode = htmlcode.Replace(tent.VarTAG, taghtml);
                     }
                     else
@@ -320,8 +320,8 @@ namespace SolvoVel
         {
             // Only the template id matters here; the product itself is rendered by tags through
             // SysTAG.
-            Product_Ent procoll = Product.GetProductInfo(ProId, "FileName", "TempID");
-            string htmlcode = GetTemplates(procoll.TempID.ToString());
+            Product_Ent proent = Product.GetProductInfo(ProId, "FileName", "TempID");
+            string htmlcode = GetTemplates(proent.TempID.ToString());
 
             VarTAGCollection tcoll = TagTEMP.GetVarTAGCollection(0);
 
@@ -331,7 +331,7 @@ namespace SolvoVel
                 {
                     TagAnaly.SysTAG stag = new TagAnaly.SysTAG(SiteId, MenuId, 0, classid, ProId,0,0);
 
-                    string taghtml = stag.Handling_VarLable(tent.TagContent);
+                    string taghtml = stag.Handling_VarLabel(tent.TagContent);
                     htmlcode = htmlcode.Replace(tent.VarTAG, taghtml);
                 }
             }
@@ -348,8 +348,8 @@ namespace SolvoVel
         /// <param name="Wzid">文章Id</param>
         public static void CreateWz(int SiteId, int MenuId, int lbid, int Wzid)
         {
-            IxriZa.Entities.Wz.Wz_Ent wzcoll = IxriZa.DAL.Wz.Wz.Get_WzInfo(Wzid, "FileName", "TempID");
-            string htmlcode = GetTemplates(wzcoll.TempID.ToString());
+            IxriZa.Entities.Wz.Wz_Ent wzent = IxriZa.DAL.Wz.Wz.Get_WzInfo(Wzid, "FileName", "TempID");
+            string htmlcode = GetTemplates(wzent.TempID.ToString());
 
             VarTAGCollection tcoll = TagTEMP.GetVarTAGCollection(0);
 
@@ -361,7 +361,7 @@ namespace SolvoVel
                     // article.
                     TagAnaly.SysTAG stag = new TagAnaly.SysTAG(SiteId, MenuId, 0, string.Empty, 0, lbid,Wzid);
 
-                    string taghtml = stag.Handling_VarLable(tent.TagContent);
+                    string taghtml = stag.Handling_VarLabel(tent.TagContent);
                     htmlcode = htmlcode.Replace(tent.VarTAG, taghtml);
                 }
             }
@@ -377,10 +377,7 @@ namespace SolvoVel
         /// </summary>
         public static void CreateSiteMap(int SiteId)
         {
-            // Enum.Parse of "12" yields the member whose numeric value is 12, or the bare value 12
-            // if no member has it.
-            IxriZa.DAL.Templates.TempType tType = (IxriZa.DAL.Templates.TempType)Enum.Parse(typeof(IxriZa.DAL.Templates.TempType), "12", true);
-            string htmlCode = IxriZa.DAL.Templates.GetDefaultTemplate(tType, SiteId).TempContent;
+            string htmlCode = IxriZa.DAL.Templates.GetDefaultTemplate(IxriZa.DAL.Templates.TempType.SiteMap, SiteId).TempContent;
 
             WebSite_ent wsent = IxriZa.DAL.WebSite.Get_WebSite_Info(SiteId);
 
@@ -396,7 +393,7 @@ namespace SolvoVel
                 {
                     TagAnaly.SysTAG stag = new TagAnaly.SysTAG(wsent.SiteID, 0, 0, string.Empty, 0, 0,0);
 
-                    string taghtml = stag.Handling_VarLable(tent.TagContent);
+                    string taghtml = stag.Handling_VarLabel(tent.TagContent);
                     htmlCode = htmlCode.Replace(tent.VarTAG, taghtml);
                 }
             }
@@ -414,8 +411,7 @@ namespace SolvoVel
         public static void CreateLinkPage(int SiteId)
         {
             // Same as the site map, with template type 11 and the Link file name.
-            IxriZa.DAL.Templates.TempType tType = (IxriZa.DAL.Templates.TempType)Enum.Parse(typeof(IxriZa.DAL.Templates.TempType), "11", true);
-            string htmlCode = IxriZa.DAL.Templates.GetDefaultTemplate(tType, SiteId).TempContent;
+            string htmlCode = IxriZa.DAL.Templates.GetDefaultTemplate(IxriZa.DAL.Templates.TempType.Link, SiteId).TempContent;
 
             WebSite_ent wsent = IxriZa.DAL.WebSite.Get_WebSite_Info(SiteId);
 
@@ -430,7 +426,7 @@ namespace SolvoVel
                 {
                     TagAnaly.SysTAG stag = new TagAnaly.SysTAG(wsent.SiteID, 0, 0, string.Empty, 0, 0,0);
 
-                    string taghtml = stag.Handling_VarLable(tent.TagContent);
+                    string taghtml = stag.Handling_VarLabel(tent.TagContent);
                     htmlCode = htmlCode.Replace(tent.VarTAG, taghtml);
                 }
             }

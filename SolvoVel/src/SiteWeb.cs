@@ -37,8 +37,8 @@ namespace SolvoVel
                 // only in a different case is rendered and then not substituted.
                 if (Html.ToLower().IndexOf(vTag.VarTAG.ToLower()) != -1)
                 {
-                    TagAnaly.SysTAG tagProObj = new global::SolvoVel.TagAnaly.SysTAG(webEnt.SiteID, 0, 0, string.Empty, 0, 0, 0);
-                    string strHtml = tagProObj.Handling_VarLable(vTag.TagContent);
+                    TagAnaly.SysTAG tagProObj = new TagAnaly.SysTAG(webEnt.SiteID, 0, 0, string.Empty, 0, 0, 0);
+                    string strHtml = tagProObj.Handling_VarLabel(vTag.TagContent);
                     Html = Html.Replace(vTag.VarTAG, strHtml);
                 }
             }
@@ -69,8 +69,8 @@ namespace SolvoVel
             {
                 if (Html.ToLower().IndexOf(vTag.VarTAG.ToLower()) != -1)
                 {
-                    TagAnaly.SysTAG tagProObj = new global::SolvoVel.TagAnaly.SysTAG(SiteId, MenuId, 0, string.Empty, 0, 0, 0);
-                    string strHtml = tagProObj.Handling_VarLable(vTag.TagContent);
+                    TagAnaly.SysTAG tagProObj = new TagAnaly.SysTAG(SiteId, MenuId, 0, string.Empty, 0, 0, 0);
+                    string strHtml = tagProObj.Handling_VarLabel(vTag.TagContent);
                     Html = Html.Replace(vTag.VarTAG, strHtml);
                 }
             }
@@ -99,8 +99,8 @@ namespace SolvoVel
             {
                 if (Html.ToLower().IndexOf(vTag.VarTAG.ToLower()) != -1)
                 {
-                    TagAnaly.SysTAG tagProObj = new global::SolvoVel.TagAnaly.SysTAG(SiteId, MenuId, LmId, string.Empty, 0, 0, 0);
-                    string strHtml = tagProObj.Handling_VarLable(vTag.TagContent);
+                    TagAnaly.SysTAG tagProObj = new TagAnaly.SysTAG(SiteId, MenuId, LmId, string.Empty, 0, 0, 0);
+                    string strHtml = tagProObj.Handling_VarLabel(vTag.TagContent);
                     Html = Html.Replace(vTag.VarTAG, strHtml);
                 }
             }
@@ -131,8 +131,8 @@ namespace SolvoVel
                 // by a fresh SysTAG. Replace itself is case-sensitive, so a tag written with
                 // different casing in the template is detected but left in place.
                 if (Html.ToLower().IndexOf(vTag.VarTAG.ToLower()) == -1) continue;
-                TagAnaly.SysTAG tagProObj = new global::SolvoVel.TagAnaly.SysTAG(SiteId, MenuId, 0, classid, 0, 0, 0);
-                string strHtml = tagProObj.Handling_VarLable(vTag.TagContent);
+                TagAnaly.SysTAG tagProObj = new TagAnaly.SysTAG(SiteId, MenuId, 0, classid, 0, 0, 0);
+                string strHtml = tagProObj.Handling_VarLabel(vTag.TagContent);
                 string showListHtml = tagProObj.ListHtmlCode;
                 if (showListHtml.IndexOf("#page#") != -1)
                 {
@@ -183,8 +183,8 @@ namespace SolvoVel
             foreach (VarTAG_ent vTag in varTagCol)
             {
                 if (Html.ToLower().IndexOf(vTag.VarTAG.ToLower()) == -1) continue;
-                TagAnaly.SysTAG tagProObj = new global::SolvoVel.TagAnaly.SysTAG(SiteId, MenuId, 0, string.Empty, 0, lbid, 0);
-                string strHtml = tagProObj.Handling_VarLable(vTag.TagContent);
+                TagAnaly.SysTAG tagProObj = new TagAnaly.SysTAG(SiteId, MenuId, 0, string.Empty, 0, lbid, 0);
+                string strHtml = tagProObj.Handling_VarLabel(vTag.TagContent);
                 string showListHtml = tagProObj.ListHtmlCode;
                 if (showListHtml.IndexOf("#page#") != -1)
                 {
@@ -293,21 +293,21 @@ namespace SolvoVel
         public static void CreateProduct(int SiteId, int MenuId, int lbid, string classid, int ProId)
         {
             string str = GetSiteMenuUrl(SiteId, MenuId);
-            Product_Ent wzEnt = Product.GetProductInfo(ProId, "FileName", "TempID");
-            string Html = GetTemplates(wzEnt.TempID.ToString());
+            Product_Ent proEnt = Product.GetProductInfo(ProId, "FileName", "TempID");
+            string Html = GetTemplates(proEnt.TempID.ToString());
             VarTAGCollection varTagCol = TagTEMP.GetVarTAGCollection(0);
             foreach (VarTAG_ent vTag in varTagCol)
             {
                 if (Html.ToLower().IndexOf(vTag.VarTAG.ToLower()) != -1)
                 {
-                    TagAnaly.SysTAG tagProObj = new global::SolvoVel.TagAnaly.SysTAG(SiteId, MenuId, 0, classid, ProId, 0, 0);
-                    string strHtml = tagProObj.Handling_VarLable(vTag.TagContent);
+                    TagAnaly.SysTAG tagProObj = new TagAnaly.SysTAG(SiteId, MenuId, 0, classid, ProId, 0, 0);
+                    string strHtml = tagProObj.Handling_VarLabel(vTag.TagContent);
                     Html = Html.Replace(vTag.VarTAG, strHtml);
                 }
             }
             // Product detail files are named by the product's FileName inside the menu folder. If
             // two products share a FileName, one overwrites the other.
-            string filePath = str + wzEnt.FileName + HtmlExt;
+            string filePath = str + proEnt.FileName + HtmlExt;
             filePath = System.Web.HttpContext.Current.Server.MapPath(filePath);
             IxriZa.Common.Fucs.DeleteFile(filePath);
             System.IO.File.AppendAllText(filePath, Html);
@@ -328,8 +328,8 @@ namespace SolvoVel
             {
                 if (Html.ToLower().IndexOf(vTag.VarTAG.ToLower()) != -1)
                 {
-                    TagAnaly.SysTAG tagProObj = new global::SolvoVel.TagAnaly.SysTAG(SiteId, MenuId, 0, string.Empty, 0, lbid, Wzid);
-                    string strHtml = tagProObj.Handling_VarLable(vTag.TagContent);
+                    TagAnaly.SysTAG tagProObj = new TagAnaly.SysTAG(SiteId, MenuId, 0, string.Empty, 0, lbid, Wzid);
+                    string strHtml = tagProObj.Handling_VarLabel(vTag.TagContent);
                     Html = Html.Replace(vTag.VarTAG, strHtml);
                 }
             }
@@ -359,8 +359,8 @@ namespace SolvoVel
             {
                 if (siteTemplates.ToLower().IndexOf(vTag.VarTAG.ToLower()) != -1)
                 {
-                    TagAnaly.SysTAG tagProObj = new global::SolvoVel.TagAnaly.SysTAG(webEnt.SiteID, 0, 0, string.Empty, 0, 0, 0);
-                    string strHtml = tagProObj.Handling_VarLable(vTag.TagContent);
+                    TagAnaly.SysTAG tagProObj = new TagAnaly.SysTAG(webEnt.SiteID, 0, 0, string.Empty, 0, 0, 0);
+                    string strHtml = tagProObj.Handling_VarLabel(vTag.TagContent);
                     siteTemplates = siteTemplates.Replace(vTag.VarTAG, strHtml);
                 }
             }
@@ -387,8 +387,8 @@ namespace SolvoVel
             {
                 if (siteTemplates.ToLower().IndexOf(vTag.VarTAG.ToLower()) != -1)
                 {
-                    TagAnaly.SysTAG tagProObj = new global::SolvoVel.TagAnaly.SysTAG(webEnt.SiteID, 0, 0, string.Empty, 0, 0, 0);
-                    string strHtml = tagProObj.Handling_VarLable(vTag.TagContent);
+                    TagAnaly.SysTAG tagProObj = new TagAnaly.SysTAG(webEnt.SiteID, 0, 0, string.Empty, 0, 0, 0);
+                    string strHtml = tagProObj.Handling_VarLabel(vTag.TagContent);
                     siteTemplates = siteTemplates.Replace(vTag.VarTAG, strHtml);
                 }
             }
@@ -416,10 +416,9 @@ namespace SolvoVel
             string[] FileBuf = System.IO.Directory.GetFiles(System.Web.HttpContext.Current.Server.MapPath(sitedir), "*" + htmlext);
             foreach (string f in FileBuf)
             {
-                string s1 = f;
-                DateTime t = System.IO.File.GetLastWriteTime(s1);
+                DateTime t = System.IO.File.GetLastWriteTime(f);
                 // Keeps the file name of the path from MapPath, whichever separator it uses.
-                string titleFile = System.IO.Path.GetFileName(s1);
+                string titleFile = System.IO.Path.GetFileName(f);
                 xmlStr.Append("<url><loc>" + domain + sitedir + titleFile + "</loc><lastmod>" + t.ToString("yyyy-MM-dd") + "</lastmod><changefreq>daily</changefreq><priority>1.0</priority></url>\r\n");
             }
 
@@ -435,9 +434,8 @@ namespace SolvoVel
                 string[] FileBuf1 = System.IO.Directory.GetFiles(System.Web.HttpContext.Current.Server.MapPath(sitedir1), "*" + htmlext);
                 foreach (string f1 in FileBuf1)
                 {
-                    string s1 = f1;
-                    DateTime t = System.IO.File.GetLastWriteTime(s1);
-                    string titleFile1 = System.IO.Path.GetFileName(s1);
+                    DateTime t = System.IO.File.GetLastWriteTime(f1);
+                    string titleFile1 = System.IO.Path.GetFileName(f1);
                     str1.Append("<url><loc>" + domain + sitedir1 + titleFile1 + "</loc><lastmod>" + t.ToString("yyyy-MM-dd") + "</lastmod><changefreq>daily</changefreq><priority>1.0</priority></url>\r\n");
                 }
                 int siteId = wEnt.SiteID;
@@ -448,9 +446,8 @@ namespace SolvoVel
                     string[] FileBuf2 = System.IO.Directory.GetFiles(System.Web.HttpContext.Current.Server.MapPath(sitedir2), "*" + htmlext);
                     foreach (string f1 in FileBuf2)
                     {
-                        string s1 = f1;
-                        DateTime t = System.IO.File.GetLastWriteTime(s1);
-                        string titleFile1 = System.IO.Path.GetFileName(s1);
+                        DateTime t = System.IO.File.GetLastWriteTime(f1);
+                        string titleFile1 = System.IO.Path.GetFileName(f1);
                         str2.Append("<url><loc>" + domain + sitedir2 + titleFile1 + "</loc><lastmod>" + t.ToString("yyyy-MM-dd") + "</lastmod><changefreq>daily</changefreq><priority>1.0</priority></url>\r\n");
                     }
                 }

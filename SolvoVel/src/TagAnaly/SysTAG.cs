@@ -127,13 +127,13 @@ namespace SolvoVel.TagAnaly
         /// </summary>
         /// <param name="VarHtmlCode"></param>
         /// <returns></returns>
-        public string Handling_VarLable(string VarHtmlCode)
+        public string Handling_VarLabel(string VarHtmlCode)
         {
             // Replaces every known system tag in the template text and returns the result. Tag
             // definitions come from the database list, not from this class.
             string textstr = VarHtmlCode;
             SysTAGCollection STC = IxriZa.DAL.Tag.SysTAG.GetSysTagItems(0);
-            foreach (SysTAG_ent STt in (ArrayList)STC)
+            foreach (SysTAG_ent STt in STC)
             {
                 // Lowercased, so template markers must be written in lowercase to match.
                 string SysStr = STt.SysTAG.ToLower();
@@ -172,9 +172,9 @@ namespace SolvoVel.TagAnaly
         /// <summary>
         /// 处理功能型标签Tag
         /// </summary>
-        /// <param name="FunTabel"></param>
+        /// <param name="FunLabel"></param>
         /// <param name="HtmlCode"></param>
-        private void Handling_FunLabel(string FunTabel, ref string HtmlCode)
+        private void Handling_FunLabel(string FunLabel, ref string HtmlCode)
         {
             // Replaces every occurrence of one function tag, identified by its prefix ending in
             // "[", with generated HTML.
@@ -183,9 +183,9 @@ namespace SolvoVel.TagAnaly
             string AttribStr = string.Empty;
             // Each pass replaces all copies of one exact tag text, so the loop ends once every
             // distinct argument variant has been handled.
-            while (HtmlCode.IndexOf(FunTabel) != -1)
+            while (HtmlCode.IndexOf(FunLabel) != -1)
             {
-                StartIndex = HtmlCode.IndexOf(FunTabel) + FunTabel.Length;
+                StartIndex = HtmlCode.IndexOf(FunLabel) + FunLabel.Length;
                 // Arguments end at the first "]-!>" after the prefix. If none follows, EndIndex is
                 // -1 and Substring throws.
                 EndIndex = HtmlCode.IndexOf("]-!>",StartIndex);
@@ -195,59 +195,59 @@ namespace SolvoVel.TagAnaly
                 // arguments. Too few arguments throw IndexOutOfRangeException. A non-numeric value
                 // throws FormatException in Convert.ToInt32.
                 string[] ParamArr = AttribStr.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-                switch (FunTabel)
+                switch (FunLabel)
                 {
                     // Each case rebuilds the full tag text from prefix, arguments and "]-!>", so
                     // only byte-identical copies are replaced together.
                     case "<!-solmerex:sitemenu[":
-                        HtmlCode = HtmlCode.Replace(FunTabel + AttribStr + "]-!>", Get_SiteMenu(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1])));
+                        HtmlCode = HtmlCode.Replace(FunLabel + AttribStr + "]-!>", Get_SiteMenu(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1])));
                         break;
                     case "<!-solmerex:upage[":
-                        HtmlCode = HtmlCode.Replace(FunTabel + AttribStr + "]-!>", Get_uPage(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1])));
+                        HtmlCode = HtmlCode.Replace(FunLabel + AttribStr + "]-!>", Get_uPage(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1])));
                         break;
                     case "<!-solmerex:menutitle[":
-                        HtmlCode = HtmlCode.Replace(FunTabel + AttribStr + "]-!>", Get_MenuTitle(Convert.ToInt32(ParamArr[0])));
+                        HtmlCode = HtmlCode.Replace(FunLabel + AttribStr + "]-!>", Get_MenuTitle(Convert.ToInt32(ParamArr[0])));
                         break;
                     case "<!-solmerex:lmtitle[":
-                        HtmlCode = HtmlCode.Replace(FunTabel + AttribStr + "]-!>", Get_LmTitle(Convert.ToInt32(ParamArr[0])));
+                        HtmlCode = HtmlCode.Replace(FunLabel + AttribStr + "]-!>", Get_LmTitle(Convert.ToInt32(ParamArr[0])));
                         break;
                     case "<!-solmerex:proclassnav[":
-                        HtmlCode = HtmlCode.Replace(FunTabel + AttribStr + "]-!>", Get_ProClassNav(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1]), Convert.ToInt32(ParamArr[2])));
+                        HtmlCode = HtmlCode.Replace(FunLabel + AttribStr + "]-!>", Get_ProClassNav(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1]), Convert.ToInt32(ParamArr[2])));
                         break;
                     case "<!-solmerex:wzclassnav[":
-                        HtmlCode = HtmlCode.Replace(FunTabel + AttribStr + "]-!>", Get_WzClassNav(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1])));
+                        HtmlCode = HtmlCode.Replace(FunLabel + AttribStr + "]-!>", Get_WzClassNav(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1])));
                         break;
                     case "<!-solmerex:lmnavigation[":
-                        HtmlCode = HtmlCode.Replace(FunTabel + AttribStr + "]-!>", Get_LmNavigation(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1])));
+                        HtmlCode = HtmlCode.Replace(FunLabel + AttribStr + "]-!>", Get_LmNavigation(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1])));
                         break;
                     case "<!-solmerex:prolist[":
                         // The third argument is a class path kept as a string. Inside it, "|"
                         // stands for a comma, because a comma would split the tag's arguments.
-                        HtmlCode = HtmlCode.Replace(FunTabel + AttribStr + "]-!>", Get_Prolist(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1]), ParamArr[2], Convert.ToInt32(ParamArr[3]), Convert.ToInt32(ParamArr[4]),Convert.ToInt32(ParamArr[5])));
+                        HtmlCode = HtmlCode.Replace(FunLabel + AttribStr + "]-!>", Get_Prolist(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1]), ParamArr[2], Convert.ToInt32(ParamArr[3]), Convert.ToInt32(ParamArr[4]),Convert.ToInt32(ParamArr[5])));
                         break;
                     case "<!-solmerex:prolistonpage[":
                         // The class field _CurrentPage is passed by ref. The paged renderer
                         // advances it while it recurses over the pages.
-                        HtmlCode = HtmlCode.Replace(FunTabel + AttribStr + "]-!>", Get_ProlistOnPage(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1]), ParamArr[2], Convert.ToInt32(ParamArr[3]), Convert.ToInt32(ParamArr[4]), Convert.ToInt32(ParamArr[5]), ref _CurrentPage));
+                        HtmlCode = HtmlCode.Replace(FunLabel + AttribStr + "]-!>", Get_ProlistOnPage(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1]), ParamArr[2], Convert.ToInt32(ParamArr[3]), Convert.ToInt32(ParamArr[4]), Convert.ToInt32(ParamArr[5]), ref _CurrentPage));
                         break;
                     case "<!-solmerex:wzlist[":
-                        HtmlCode = HtmlCode.Replace(FunTabel + AttribStr + "]-!>", Get_WzList(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1]), Convert.ToInt32(ParamArr[2]), Convert.ToInt32(ParamArr[3]), Convert.ToInt32(ParamArr[4]), Convert.ToInt32(ParamArr[5]), Convert.ToInt32(ParamArr[6])));
+                        HtmlCode = HtmlCode.Replace(FunLabel + AttribStr + "]-!>", Get_WzList(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1]), Convert.ToInt32(ParamArr[2]), Convert.ToInt32(ParamArr[3]), Convert.ToInt32(ParamArr[4]), Convert.ToInt32(ParamArr[5]), Convert.ToInt32(ParamArr[6])));
                         break;
                     case "<!-solmerex:wzlistonpage[":
                         // Same paging contract as prolistonpage, with seven arguments.
-                        HtmlCode = HtmlCode.Replace(FunTabel + AttribStr + "]-!>", Get_WzListOnPage(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1]), Convert.ToInt32(ParamArr[2]), Convert.ToInt32(ParamArr[3]), Convert.ToInt32(ParamArr[4]), Convert.ToInt32(ParamArr[5]), Convert.ToInt32(ParamArr[6]), ref _CurrentPage));
+                        HtmlCode = HtmlCode.Replace(FunLabel + AttribStr + "]-!>", Get_WzListOnPage(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1]), Convert.ToInt32(ParamArr[2]), Convert.ToInt32(ParamArr[3]), Convert.ToInt32(ParamArr[4]), Convert.ToInt32(ParamArr[5]), Convert.ToInt32(ParamArr[6]), ref _CurrentPage));
                         break;
                     case "<!-solmerex:procontent[":
-                        HtmlCode = HtmlCode.Replace(FunTabel + AttribStr + "]-!>", Get_ProContent(Convert.ToInt32(ParamArr[0]), ParamArr[1], Convert.ToInt32(ParamArr[2])));
+                        HtmlCode = HtmlCode.Replace(FunLabel + AttribStr + "]-!>", Get_ProContent(Convert.ToInt32(ParamArr[0]), ParamArr[1], Convert.ToInt32(ParamArr[2])));
                         break;
                     case "<!-solmerex:wzcontent[":
-                        HtmlCode = HtmlCode.Replace(FunTabel + AttribStr + "]-!>", Get_WzContent(Convert.ToInt32(ParamArr[0])));
+                        HtmlCode = HtmlCode.Replace(FunLabel + AttribStr + "]-!>", Get_WzContent(Convert.ToInt32(ParamArr[0])));
                         break;
                     case "<!-solmerex:link[":
-                        HtmlCode = HtmlCode.Replace(FunTabel + AttribStr + "]-!>", Get_Link(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1]), Convert.ToInt32(ParamArr[2]), Convert.ToInt32(ParamArr[3]), Convert.ToInt32(ParamArr[4]), Convert.ToInt32(ParamArr[5])));
+                        HtmlCode = HtmlCode.Replace(FunLabel + AttribStr + "]-!>", Get_Link(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1]), Convert.ToInt32(ParamArr[2]), Convert.ToInt32(ParamArr[3]), Convert.ToInt32(ParamArr[4]), Convert.ToInt32(ParamArr[5])));
                         break;
                     case "<!-solmerex:lyfrm[":
-                        HtmlCode = HtmlCode.Replace(FunTabel + AttribStr + "]-!>", Get_LyFrm(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1]), Convert.ToInt32(ParamArr[2])));
+                        HtmlCode = HtmlCode.Replace(FunLabel + AttribStr + "]-!>", Get_LyFrm(Convert.ToInt32(ParamArr[0]), Convert.ToInt32(ParamArr[1]), Convert.ToInt32(ParamArr[2])));
                         break;
                 }
             }
@@ -283,9 +283,8 @@ namespace SolvoVel.TagAnaly
                 }
                 if (_ProId != 0)
                 {
-                    int ProId = Convert.ToInt32(_ProId);
                     // A product overrides the class context: its own LbID path replaces it below.
-                    Product_Ent ent = IxriZa.DAL.Product.Product.GetProductInfo(ProId, new string[] { "LbID", "ProName" });
+                    Product_Ent ent = IxriZa.DAL.Product.Product.GetProductInfo(_ProId, new string[] { "LbID", "ProName" });
                     // LbID ends in a trailing segment that is dropped here, e.g. "3,17,x" becomes
                     // "3,17". This assignment changes _ProClassId for every tag handled later.
                     _ProClassId = ent.LbID.Substring(0, ent.LbID.LastIndexOf(","));
@@ -355,7 +354,7 @@ namespace SolvoVel.TagAnaly
 				}
 				if(_ProId!=0)
 				{
-					Result = IxriZa.DAL.Product.Product.GetProductInfo (Convert.ToInt32(_ProId), new string[]{ "MateKey"}).MateKey;
+					Result = IxriZa.DAL.Product.Product.GetProductInfo (_ProId, new string[]{ "MateKey"}).MateKey;
 				}
 			}else
 			{
@@ -403,7 +402,7 @@ namespace SolvoVel.TagAnaly
 				}
 				if(_ProId!=0)
 				{
-					Result = IxriZa.DAL.Product.Product.GetProductInfo(Convert.ToInt32(_ProId), new string[]{"MateDesc"}).MateDesc;
+					Result = IxriZa.DAL.Product.Product.GetProductInfo(_ProId, new string[]{"MateDesc"}).MateDesc;
 				}
 			}else
 			{
@@ -431,9 +430,7 @@ namespace SolvoVel.TagAnaly
         //获取页尾内容 varFooter
         private string Get_FooterPage()
         {
-            string Result = string.Empty;
-            Result = IxriZa.DAL.WebSite.Get_WebSite_Info(_SiteId, new string[] { "CopyRight" }).CopyRight;
-            return Result;
+            return IxriZa.DAL.WebSite.Get_WebSite_Info(_SiteId, new string[] { "CopyRight" }).CopyRight;
         }
         #endregion
 
@@ -445,9 +442,9 @@ namespace SolvoVel.TagAnaly
             // ".
             string Result = string.Empty;
             string SiteMenuUrl = GetSiteMenuUrl(_SiteId, _MenuId);
-            // Any WebExeute value other than 1 means dynamic mode: links point to the /aspx/ pages
+            // Any WebExecute value other than 1 means dynamic mode: links point to the /aspx/ pages
             // with query strings. Mode 1 links to generated static files under the menu folder.
-            if (!(WebExeute == 1))
+            if (!(WebExecute == 1))
             {
                 SiteMenuUrl = SysRootUrl + "/aspx/";
             }
@@ -466,10 +463,10 @@ namespace SolvoVel.TagAnaly
                         switch (ent.AttRib)
                         {
                             case 0:  //jscode
-                                WebLm_ent Mienty = IxriZa.DAL.WebLM.Get_WebLMInfo(ent.GoLmID, new string[] { "LmName", "uPageFile" });
-                                if (WebExeute == 1)
+                                WebLm_ent LmEnt = IxriZa.DAL.WebLM.Get_WebLMInfo(ent.GoLmID, new string[] { "LmName", "uPageFile" });
+                                if (WebExecute == 1)
                                 {
-                                    Result += "<a href=\"" + SiteMenuUrl + Mienty.uPageFile + HtmlExt + "\">" + ent.MenuName + "</a>";
+                                    Result += "<a href=\"" + SiteMenuUrl + LmEnt.uPageFile + HtmlExt + "\">" + ent.MenuName + "</a>";
                                 }
                                 else
                                 {
@@ -478,7 +475,7 @@ namespace SolvoVel.TagAnaly
                                 break;
                             case 1: //产品列表
                                 ProLB_Ent Proent = IxriZa.DAL.Product.ProLB.Get_ProLbInfo(ent.GoLmID, new string[] { "Alias" });
-                                if (WebExeute == 1)
+                                if (WebExecute == 1)
                                 {
                                     // Static list pages are named "alias_0" plus the extension;
                                     // "_0" marks the first list page file.
@@ -495,7 +492,7 @@ namespace SolvoVel.TagAnaly
                                 break;
                             case 2: //文章列表
                                 WzLB_Ent WzEnt = IxriZa.DAL.Wz.WzLB.Get_WzlbInfo(ent.GoLmID, new string[] { "FileName" });
-                                if (WebExeute == 1)
+                                if (WebExecute == 1)
                                 {
                                     Result += "<a href=\"" + SiteMenuUrl + WzEnt.FileName + "_0" + HtmlExt + "\">" + ent.MenuName + "</a>";
                                 }
@@ -513,7 +510,7 @@ namespace SolvoVel.TagAnaly
                     else
                     {
                         // A menu with no target column links to its own index page.
-                        if (WebExeute == 1)
+                        if (WebExecute == 1)
                         {
                             Result += "<a href=\"" + SiteMenuUrl + ent.GoUrl + HtmlExt + "\">" + ent.MenuName + "</a>";
                         }
@@ -527,7 +524,7 @@ namespace SolvoVel.TagAnaly
             if (_LmId != 0)
             {
                 WebLm_ent WL = IxriZa.DAL.WebLM.Get_WebLMInfo(_LmId, new string[] { "LmName", "uPageFile" });
-                if (WebExeute == 1)
+                if (WebExecute == 1)
                 {
                     Result += " / <a href=\"" + SiteMenuUrl + WL.uPageFile + HtmlExt + "\">" + WL.LmName + "</a>";
                 }
@@ -550,22 +547,22 @@ namespace SolvoVel.TagAnaly
                     _temp = _ProClassId;
                 }
                 ProLB_Ent ent = IxriZa.DAL.Product.ProLB.Get_ProLbInfo(Convert.ToInt32(_temp), new string[] { "Alias" });
-                if (WebExeute == 1)
+                if (WebExecute == 1)
                 {
                     // Get_LBUrlPATH writes a chain of links, one per class level in the path, into
                     // TempUrl.
-                    IxriZa.DAL.Product.ProLB.Get_LBUrlPATH(_temp, SiteMenuUrl + ent.Alias + "_0" + HtmlExt, WebExeute, ref TempUrl);
+                    IxriZa.DAL.Product.ProLB.Get_LBUrlPATH(_temp, SiteMenuUrl + ent.Alias + "_0" + HtmlExt, WebExecute, ref TempUrl);
                 }
                 else
                 {
-                    IxriZa.DAL.Product.ProLB.Get_LBUrlPATH(_temp, SiteMenuUrl + "ShowList" + HtmlExt + "?SiteId=" + _SiteId + "&MenuId=" + _MenuId, WebExeute, ref TempUrl);
+                    IxriZa.DAL.Product.ProLB.Get_LBUrlPATH(_temp, SiteMenuUrl + "ShowList" + HtmlExt + "?SiteId=" + _SiteId + "&MenuId=" + _MenuId, WebExecute, ref TempUrl);
                 }
                 Result += " / " + TempUrl;
             }
             if (_Wzlbid != 0)
             {
                 WzLB_Ent ent = IxriZa.DAL.Wz.WzLB.Get_WzlbInfo(_Wzlbid, new string[] { "LbName", "FileName" });
-                if (WebExeute == 1)
+                if (WebExecute == 1)
                 {
                     Result += " / <a href=\"" + SiteMenuUrl + ent.FileName + "_0" + HtmlExt + "\">" + ent.LbName + "</a>";
                 }
@@ -585,7 +582,7 @@ namespace SolvoVel.TagAnaly
             // appending.
             string Result = string.Empty;
             string UrlPath = GetSiteMenuUrl(_SiteId, _MenuId);
-            if (!(WebExeute == 1))
+            if (!(WebExecute == 1))
             {
                 UrlPath = SysRootUrl + "/aspx/";
             }
@@ -613,7 +610,7 @@ namespace SolvoVel.TagAnaly
             if (!string.IsNullOrEmpty(Prev))
             {
                 Wz_Ent WZENT = IxriZa.DAL.Wz.Wz.Get_WzInfo(Convert.ToInt32(Prev), new string[] { "LbID", "WzTitle", "FileName" });
-                if (WebExeute == 1)
+                if (WebExecute == 1)
                 {
                     // In static mode an item without a generated file gets no link. Result then
                     // keeps its incoming value.
@@ -636,7 +633,7 @@ namespace SolvoVel.TagAnaly
             if (!string.IsNullOrEmpty(Next))
             {
                 Wz_Ent WZENT = IxriZa.DAL.Wz.Wz.Get_WzInfo(Convert.ToInt32(Next), new string[] { "LbID", "WzTitle", "FileName" });
-                if (WebExeute == 1)
+                if (WebExecute == 1)
                 {
                     if (!string.IsNullOrEmpty(WZENT.FileName) && WZENT.FileName != "")
                     {
@@ -668,7 +665,7 @@ namespace SolvoVel.TagAnaly
             if (!string.IsNullOrEmpty(Prev))
             {
                 Product_Ent ent = IxriZa.DAL.Product.Product.GetProductInfo(Convert.ToInt32(Prev), new string[] { "ProID", "LbID", "ProName", "FileName" });
-                if (WebExeute == 1)
+                if (WebExecute == 1)
                 {
                     if (!string.IsNullOrEmpty(ent.FileName) && ent.FileName != "")
                     {
@@ -691,7 +688,7 @@ namespace SolvoVel.TagAnaly
             {
                 Product_Ent ent = IxriZa.DAL.Product.Product.GetProductInfo(Convert.ToInt32(Next), new string[] { "ProID", "LbID", "ProName", "FileName" });
 
-                if (WebExeute == 1)
+                if (WebExecute == 1)
                 {
                     if (!string.IsNullOrEmpty(ent.FileName) && ent.FileName != "")
                     {
@@ -728,11 +725,10 @@ namespace SolvoVel.TagAnaly
         private string Get_HomeSiteMap()
         {
             // Site map: one <li> per menu, each followed by a <ul> of its columns or categories.
-            string Result = string.Empty;
             string SiteRootUrl = GetSiteRoot(_SiteId);
             WebMenuCollection WMC = IxriZa.DAL.WebMenu.Get_MenuList(_SiteId);
             StringBuilder ResSBD = new StringBuilder();
-            foreach (WebMenu_ent MEnt in (ArrayList)WMC)
+            foreach (WebMenu_ent MEnt in WMC)
             {
                 if (MEnt.IsOutUrl != 1)
                 {
@@ -741,12 +737,12 @@ namespace SolvoVel.TagAnaly
                         switch (MEnt.AttRib)
                         {
                             case 0:  //jscode
-                                WebLm_ent Mienty = IxriZa.DAL.WebLM.Get_WebLMInfo(MEnt.GoLmID, new string[] { "LmName", "uPageFile" });
-                                if (WebExeute == 1)
+                                WebLm_ent LmEnt = IxriZa.DAL.WebLM.Get_WebLMInfo(MEnt.GoLmID, new string[] { "LmName", "uPageFile" });
+                                if (WebExecute == 1)
                                 {
                                     // Static links are site root + menu folder (MenuDiy) + file +
                                     // extension.
-                                    ResSBD.Append("<li><a href=\"" + SiteRootUrl + MEnt.MenuDiy + "/" + Mienty.uPageFile + HtmlExt + "\">" + MEnt.MenuName + "</a></li>");
+                                    ResSBD.Append("<li><a href=\"" + SiteRootUrl + MEnt.MenuDiy + "/" + LmEnt.uPageFile + HtmlExt + "\">" + MEnt.MenuName + "</a></li>");
                                 }
                                 else
                                 {
@@ -755,7 +751,7 @@ namespace SolvoVel.TagAnaly
                                 break;
                             case 1: //产品列表
                                 ProLB_Ent ProENT = IxriZa.DAL.Product.ProLB.Get_ProLbInfo(MEnt.GoLmID, new string[] { "Alias" });
-                                if (WebExeute == 1)
+                                if (WebExecute == 1)
                                 {
                                     ResSBD.Append("<li><a href=\"" + SiteRootUrl + MEnt.MenuDiy + "/" + ProENT.Alias + "_0" + HtmlExt + "\">" + MEnt.MenuName + "</a></li>");
                                 }
@@ -768,7 +764,7 @@ namespace SolvoVel.TagAnaly
                                 break;
                             case 2: //文章列表
                                 WzLB_Ent WzEnt = IxriZa.DAL.Wz.WzLB.Get_WzlbInfo(MEnt.GoLmID, new string[] { "FileName" });
-                                if (WebExeute == 1)
+                                if (WebExecute == 1)
                                 {
                                     ResSBD.Append("<li><a href=\"" + SiteRootUrl + MEnt.MenuDiy + "/" + WzEnt.FileName + "_0" + HtmlExt + "\">" + MEnt.MenuName + "</a></li>");
                                 }
@@ -787,7 +783,7 @@ namespace SolvoVel.TagAnaly
                     }
                     else
                     {
-                        if (WebExeute == 1)
+                        if (WebExecute == 1)
                         {
                             ResSBD.Append("<li><a href=\"" + SiteRootUrl + MEnt.MenuDiy + "/" + MEnt.GoUrl + HtmlExt + "\">" + MEnt.MenuName + "</a></li>");
                         }
@@ -808,9 +804,9 @@ namespace SolvoVel.TagAnaly
                         SubMenu = "";
                         WebLmCollection LmList = IxriZa.DAL.WebLM.Get_LMList(MEnt.MenuID, new string[] { "LmID", "LmName", "uPageFile" });
 
-                        foreach (WebLm_ent lent in (ArrayList)LmList)
+                        foreach (WebLm_ent lent in LmList)
                         {
-                            if (WebExeute == 1)
+                            if (WebExecute == 1)
                             {
                                 SubMenu += "<li><a href=\"" + SiteRootUrl + MEnt.MenuDiy + "/" + lent.uPageFile + HtmlExt + "\">" + lent.LmName + "</a></li>";
                             }
@@ -825,9 +821,9 @@ namespace SolvoVel.TagAnaly
                     case 1:
                         SubMenu = "";
                         ProLBCollection ProList = IxriZa.DAL.Product.ProLB.Get_ProLBList(MEnt.SiteID, MEnt.MenuID, 0, new string[] { "LbID", "LbName", "Alias" });
-                        foreach (ProLB_Ent lent in (ArrayList)ProList)
+                        foreach (ProLB_Ent lent in ProList)
                         {
-                            if (WebExeute == 1)
+                            if (WebExecute == 1)
                             {
                                 SubMenu += "<li><a href=\"" + SiteRootUrl + MEnt.MenuDiy + "/" + lent.Alias + "_0" + HtmlExt + "\">" + lent.LbName + "</a></li>";
                             }
@@ -841,9 +837,9 @@ namespace SolvoVel.TagAnaly
                     case 2:
                         SubMenu = "";
                         WzLBCollection WzList = IxriZa.DAL.Wz.WzLB.Get_WzLbCollection(MEnt.SiteID, MEnt.MenuID, new string[] { "LbID", "LbName", "FileName" });
-                        foreach (WzLB_Ent lent in (ArrayList)WzList)
+                        foreach (WzLB_Ent lent in WzList)
                         {
-                            if (WebExeute == 1)
+                            if (WebExecute == 1)
                             {
                                 SubMenu += "<li><a href=\"" + SiteRootUrl + MEnt.MenuDiy + "/" + lent.FileName + "_0" + HtmlExt + "\">" + lent.LbName + "</a></li>";
                             }
@@ -865,25 +861,23 @@ namespace SolvoVel.TagAnaly
 
                 ResSBD.Append(SubMenu);
             }
-            Result = ResSBD.ToString();
-            return Result;
+            return ResSBD.ToString();
         }
 
         //获取链接 varLinkPage
         private string Get_Link()
         {
-            string Result = string.Empty;
             // One heading per link category, each followed by the site's enabled links of that category;
             // the links are read once and picked per category.
             LinkLBCollection LC = IxriZa.DAL.Link.FLink.Get_LinkLB_Items();
             StringBuilder MLStr = new StringBuilder();
             LinkCollection LinkListC = IxriZa.DAL.Link.FLink.Get_Link_Items(_SiteId, 0, IxriZa.DAL.Link.FLink.LinkType.ActLink);
-            foreach (LinkLB Enty in (ArrayList)LC)
+            foreach (LinkLB Enty in LC)
             {
                 MLStr.Append("<li>" + Enty.LbName + "</li>");
                 string LogCode = string.Empty;
                 string TextCode = string.Empty;
-                foreach (LinkEnt LEnty in (ArrayList)LinkListC)
+                foreach (LinkEnt LEnty in LinkListC)
                 {
                     if (LEnty.LbID != Enty.LbID) continue;
                     // Links with a logo go into a <dl> as images. The others go into a <ul> as
@@ -903,8 +897,7 @@ namespace SolvoVel.TagAnaly
                 if (!string.IsNullOrEmpty(TextCode)) TextCode = "<ul>" + TextCode + "</ul>";
                 MLStr.Append(LogCode + TextCode);
             }
-            Result = MLStr.ToString();
-            return Result;
+            return MLStr.ToString();
         }
         #endregion
 
@@ -919,7 +912,7 @@ namespace SolvoVel.TagAnaly
             string SiteRootUrl = GetSiteRoot(_SiteId);
             //获取菜单列表
             WebMenuCollection MIS = IxriZa.DAL.WebMenu.Get_MenuList(_SiteId, true, "MenuID", "MenuName", "MenuDiy", "GoUrl", "IsOutUrl", "GoLmID", "AttRib");
-            foreach (WebMenu_ent Menu in (ArrayList)MIS)
+            foreach (WebMenu_ent Menu in MIS)
             {
                 // Each branch opens <li><a> and leaves it open. It is closed either below or in
                 // ShowSubMenu.
@@ -932,7 +925,7 @@ namespace SolvoVel.TagAnaly
                 {
                     if (Menu.GoLmID == 0)
                     {
-                        if (WebExeute == 1)
+                        if (WebExecute == 1)
                         {
                             Result += "<li><a href=\"" + SiteRootUrl + Menu.MenuDiy + "/" + Menu.GoUrl + HtmlExt + "\">" + Menu.MenuName;
                         }
@@ -946,10 +939,10 @@ namespace SolvoVel.TagAnaly
                         switch (Menu.AttRib)
                         {
                             case 0:  //JsCode
-                                WebLm_ent Mienty = IxriZa.DAL.WebLM.Get_WebLMInfo(Menu.GoLmID, new string[] { "uPageFile" });
-                                if (WebExeute == 1)
+                                WebLm_ent LmEnt = IxriZa.DAL.WebLM.Get_WebLMInfo(Menu.GoLmID, new string[] { "uPageFile" });
+                                if (WebExecute == 1)
                                 {
-                                    Result += "<li><a href=\"" + SiteRootUrl + Menu.MenuDiy + "/" + Mienty.uPageFile + HtmlExt + "\">" + Menu.MenuName;
+                                    Result += "<li><a href=\"" + SiteRootUrl + Menu.MenuDiy + "/" + LmEnt.uPageFile + HtmlExt + "\">" + Menu.MenuName;
                                 }
                                 else
                                 {
@@ -958,7 +951,7 @@ namespace SolvoVel.TagAnaly
                                 break;
                             case 1: //产品列表
                                 ProLB_Ent Proent = IxriZa.DAL.Product.ProLB.Get_ProLbInfo(Menu.GoLmID, new string[] { "Alias" });
-                                if (WebExeute == 1)
+                                if (WebExecute == 1)
                                 {
                                     Result += "<li><a href=\"" + SiteRootUrl + Menu.MenuDiy + "/" + Proent.Alias + "_0" + HtmlExt + "\">" + Menu.MenuName;
                                 }
@@ -971,7 +964,7 @@ namespace SolvoVel.TagAnaly
                                 break;
                             case 2: //文章列表
                                 WzLB_Ent Wzent = IxriZa.DAL.Wz.WzLB.Get_WzlbInfo(Menu.GoLmID, new string[] { "FileName" });
-                                if (WebExeute == 1)
+                                if (WebExecute == 1)
                                 {
                                     Result += "<li><a href=\"" + SiteRootUrl + Menu.MenuDiy + "/" + Wzent.FileName + "_0" + HtmlExt + "\">" + Menu.MenuName;
                                 }
@@ -1018,9 +1011,9 @@ namespace SolvoVel.TagAnaly
                 case 0:
                     SubMenu = string.Empty;
                     WebLmCollection LmList = IxriZa.DAL.WebLM.Get_LMList(_SiteId, Menu.MenuID, 1, new string[] { "LmID", "LmName", "uPageFile" });
-                    foreach (WebLm_ent lent in (ArrayList)LmList)
+                    foreach (WebLm_ent lent in LmList)
                     {
-                        if (WebExeute == 1)
+                        if (WebExecute == 1)
                         {
                             SubMenu += "<li><a href=\"" + SiteRootUrl + Menu.MenuDiy + "/" + lent.uPageFile + HtmlExt + "\">" + lent.LmName + "</a></li>\r\n";
                         }
@@ -1041,13 +1034,13 @@ namespace SolvoVel.TagAnaly
                 case 1:
                     SubMenu = string.Empty;
                     ProLBCollection ProList = IxriZa.DAL.Product.ProLB.Get_ProLBList(_SiteId, Menu.MenuID, 0, new string[] { "LbID", "LbName", "Alias" });
-                    foreach (ProLB_Ent lent in (ArrayList)ProList)
+                    foreach (ProLB_Ent lent in ProList)
                     {
                         // Each top class is asked for its children, giving a third menu level.
                         ProLBCollection SonProlist = IxriZa.DAL.Product.ProLB.Get_ProLBList(lent.LbID, new string[] { "LbID", "LbName", "Alias" });
-                        if (((ArrayList)SonProlist).Count == 0)
+                        if (SonProlist.Count == 0)
                         {
-                            if (WebExeute == 1)
+                            if (WebExecute == 1)
                             {
                                 // Static items close their anchor here, while dynamic items get
                                 // the IE conditional sequence instead.
@@ -1060,7 +1053,7 @@ namespace SolvoVel.TagAnaly
                         }
                         else
                         {
-                            if (WebExeute == 1)
+                            if (WebExecute == 1)
                             {
                                 SubMenu += "<li><a href=\"" + SiteRootUrl + Menu.MenuDiy + "/" + lent.Alias + "_0" + HtmlExt + "\">" + lent.LbName + "</a>\r\n";
                             }
@@ -1070,9 +1063,9 @@ namespace SolvoVel.TagAnaly
                             }
                         }
                         string _tempSubMenu = string.Empty;
-                        foreach (ProLB_Ent lent_son in (ArrayList)SonProlist)
+                        foreach (ProLB_Ent lent_son in SonProlist)
                         {
-                            if (WebExeute == 1)
+                            if (WebExecute == 1)
                             {
                                 _tempSubMenu += "<li><a href=\"" + SiteRootUrl + Menu.MenuDiy + "/" + lent_son.Alias + "_0" + HtmlExt + "\">" + lent_son.LbName + "</a></li>\r\n";
                             }
@@ -1102,9 +1095,9 @@ namespace SolvoVel.TagAnaly
                 case 2:
                     SubMenu = string.Empty;
                     WzLBCollection WzList = IxriZa.DAL.Wz.WzLB.Get_WzLbCollection(_SiteId, Menu.MenuID, new string[] { "LbID", "LbName", "FileName" });
-                    foreach (WzLB_Ent lent in (ArrayList)WzList)
+                    foreach (WzLB_Ent lent in WzList)
                     {
-                        if (WebExeute == 1)
+                        if (WebExecute == 1)
                         {
                             SubMenu += "<li><a href=\"" + SiteRootUrl + Menu.MenuDiy + "/" + lent.FileName + "_0" + HtmlExt + "\">" + lent.LbName + "</a></li>\r\n";
                         }
@@ -1125,19 +1118,19 @@ namespace SolvoVel.TagAnaly
         }
 
         //获取栏目标题和详细介绍 Lm(uPage)
-        private string Get_uPage(int LmId, int Lenght)
+        private string Get_uPage(int LmId, int Length)
         {
             // Returns the column's content. A non-zero LmId replaces the current column for later
             // tags.
             if (LmId != 0) _LmId = LmId;
             string Result = string.Empty;
             Result = IxriZa.DAL.WebLM.Get_WebLMInfo(_LmId, new string[] { "Content" }).Content;
-            // Lenght 0 returns the raw HTML content. Otherwise the tags are stripped and the text
+            // Length 0 returns the raw HTML content. Otherwise the tags are stripped and the text
             // is cut, e.g. 100 gives the first 100 characters plus "...".
-            if (Lenght != 0)
+            if (Length != 0)
             {
                 Result = IxriZa.Common.Fucs.NoHTML(Result);
-                if ( Result.Length> Lenght) Result = Result.Substring(0, Lenght) + "...";
+                if ( Result.Length> Length) Result = Result.Substring(0, Length) + "...";
             }
             return Result;
         }
@@ -1146,9 +1139,7 @@ namespace SolvoVel.TagAnaly
         private string Get_MenuTitle(int MenuId)
         {
             if (MenuId != 0) _MenuId = MenuId;
-            string Result = string.Empty;
-            Result = IxriZa.DAL.WebMenu.Get_WebMenuInfo(_MenuId, new string[] { "MenuName" }).MenuName;
-            return Result;
+            return IxriZa.DAL.WebMenu.Get_WebMenuInfo(_MenuId, new string[] { "MenuName" }).MenuName;
         }
 
         //获取列表标题和详细介绍 Lm(Pro_Wz_List)
@@ -1172,12 +1163,11 @@ namespace SolvoVel.TagAnaly
                     {
                         _temp = _ProClassId;
                     }
-                    IxriZa.DAL.Product.ProLB.Get_LBPATH(_temp.ToString(), ref ResMsg);
+                    IxriZa.DAL.Product.ProLB.Get_LBPATH(_temp, ref ResMsg);
                 }
                 if (_Wzlbid != 0)
                 {
-                    int WzlbId = Convert.ToInt32(_Wzlbid);
-                    ResMsg = IxriZa.DAL.Wz.WzLB.Get_WzlbInfo(WzlbId, new string[] { "LbName" }).LbName;
+                    ResMsg = IxriZa.DAL.Wz.WzLB.Get_WzlbInfo(_Wzlbid, new string[] { "LbName" }).LbName;
                 }
             }
             return ResMsg;
@@ -1193,7 +1183,7 @@ namespace SolvoVel.TagAnaly
             if (SiteId != 0) _SiteId = SiteId;
             if (MenuId != 0) _MenuId = MenuId;
             string SitemenuUrl = GetSiteMenuUrl(_SiteId, _MenuId);
-            if (!(WebExeute == 1))
+            if (!(WebExecute == 1))
             {
                 SitemenuUrl = SysRootUrl + "/aspx/";
             }
@@ -1211,9 +1201,9 @@ namespace SolvoVel.TagAnaly
             }
             ProLBCollection Lbresult = IxriZa.DAL.Product.ProLB.Get_ProLBList(_SiteId, _MenuId, 0, new string[] { "LbID", "LbName", "Alias" });
             bool Iscurrent = false;
-            foreach (ProLB_Ent Enty in (ArrayList)Lbresult)
+            foreach (ProLB_Ent Enty in Lbresult)
             {
-                if (WebExeute == 1)
+                if (WebExecute == 1)
                 {
                     if (classstr == Enty.LbID.ToString())
                     {
@@ -1244,9 +1234,9 @@ namespace SolvoVel.TagAnaly
                 }
                 ProLBCollection Sonlist = IxriZa.DAL.Product.ProLB.Get_ProLBList(Enty.LbID, new string[] { "LbID", "ParentID", "LbName", "Alias" });
                 string ResString = string.Empty;
-                foreach (ProLB_Ent ent in (ArrayList)Sonlist)
+                foreach (ProLB_Ent ent in Sonlist)
                 {
-                    if (WebExeute == 1)
+                    if (WebExecute == 1)
                     {
                         if (ent.LbID.ToString() == classstr)
                         {
@@ -1301,14 +1291,14 @@ namespace SolvoVel.TagAnaly
             if (SiteId != 0) _SiteId = SiteId;
             if (MenuId != 0) _MenuId = MenuId;
             string SitemenuUrl = GetSiteMenuUrl(_SiteId, _MenuId);
-            if (!(WebExeute == 1))
+            if (!(WebExecute == 1))
             {
                 SitemenuUrl = SysRootUrl + "/aspx/";
             }
             WzLBCollection Wzlist = IxriZa.DAL.Wz.WzLB.Get_WzLbCollection(_SiteId, _MenuId, new string[] { "LbID", "LbName", "FileName" });
-            foreach (WzLB_Ent Enty in (ArrayList)Wzlist)
+            foreach (WzLB_Ent Enty in Wzlist)
             {
-                if (WebExeute == 1)
+                if (WebExecute == 1)
                 {
                     Result += "<li><a href=\"" + SitemenuUrl + Enty.FileName + "_0" + HtmlExt + "\">" + Enty.LbName + "</a></li>";
                 }
@@ -1325,21 +1315,18 @@ namespace SolvoVel.TagAnaly
         {
             // Column list rendered through list template TagId. A non-zero MenuId replaces the
             // current menu for later tags.
-            string Result = string.Empty;
             if (MenuId != 0) _MenuId = MenuId;
             WebLmCollection LmList = IxriZa.DAL.WebLM.Get_LMList(_SiteId, _MenuId, 1, new string[] { "LmID", "SiteID", "MenuID", "LmName", "uPageFile" });
             ListTAG ListTagClass = new ListTAG(TagId, _SiteId, _MenuId);
             // These list tags always render one page; the page counter is local and thrown away.
             int Currentpage = 1;
             ListTagClass.Handling_TagTemp(LmList, ref Currentpage);
-            Result = ListTagClass.HtmlCode;
-            return Result;
+            return ListTagClass.HtmlCode;
         }
 
         //获取产品栏目列表 varProList
         private string Get_Prolist(int SiteId, int MenuId, string ClassIds, int ProNum, int Attrib, int TagId)
         {
-            string Result = string.Empty;
             if (SiteId != 0) _SiteId = SiteId;
             if (MenuId != 0) _MenuId = MenuId;
             ProductCollection pc = null;
@@ -1357,14 +1344,12 @@ namespace SolvoVel.TagAnaly
             ListTAG ListTagClass = new ListTAG(TagId, _SiteId, _MenuId);
             int Currentpage = 1;
             ListTagClass.Handling_TagTemp(pc, ref Currentpage);
-            Result = ListTagClass.HtmlCode;
-            return Result;
+            return ListTagClass.HtmlCode;
         }
 
         //获取文章栏目列表 varWzList
         private string Get_WzList(int SiteId, int MenuId, int LbID, int WzNum, int Attrib, int HasPic, int TagId)
         {
-            string Result = string.Empty;
             if (SiteId != 0) _SiteId = SiteId;
             if (MenuId != 0) _MenuId = MenuId;
             // Only 1 means "with picture only"; any other value is false.
@@ -1382,15 +1367,12 @@ namespace SolvoVel.TagAnaly
             ListTAG ListTagClass = new ListTAG(TagId, _SiteId, _MenuId);
             int Currentpage = 1;
             ListTagClass.Handling_TagTemp(WC, ref Currentpage);
-            Result = ListTagClass.HtmlCode;
-            return Result;
+            return ListTagClass.HtmlCode;
         }
 
         //获取链接列表 varLink
         private string Get_Link(int SiteId, int MenuId, int LinkType, int LinkCount, int isHome, int TagId)
         {
-            string Result = string.Empty;
-
             if (SiteId != 0) _SiteId = SiteId;
             if (MenuId != 0) _MenuId = MenuId;
             LinkCollection LinkList = null;
@@ -1404,8 +1386,7 @@ namespace SolvoVel.TagAnaly
             ListTAG ListTagClass = new ListTAG(TagId, _SiteId, _MenuId);
             int Currentpage = 1;
             ListTagClass.Handling_TagTemp(LinkList, ref Currentpage);
-            Result = ListTagClass.HtmlCode;
-            return Result;
+            return ListTagClass.HtmlCode;
         }
 
         //获取留言表单 varFrmLy
@@ -1445,24 +1426,24 @@ namespace SolvoVel.TagAnaly
                 pc = IxriZa.DAL.Product.Product.GetProductList(null, _SiteId, _MenuId, Attrib, new string[] { "ProID", "LbID", "ProNo", "ProName", "Pic1", "Pic2", "Pic3", "ProDoc", "uTime", "FileName" });
             }
             // The collection's type name tells ListTAG how to render the plain ArrayList slice.
-            string _tempType = pc.GetType().Name;
-            System.Collections.ArrayList paint = null;
+            string collectionTypeName = pc.GetType().Name;
+            System.Collections.ArrayList pageItems = null;
             // When the page ends before the last item a full page is taken. Otherwise the
             // remainder is taken. An empty collection gives GetRange(0,0) and one empty page.
             if (_CurrentPage * _PageSize < pc.Count)
             {
-                paint = pc.GetRange(_PageSize * (_CurrentPage - 1), _PageSize);
+                pageItems = pc.GetRange(_PageSize * (_CurrentPage - 1), _PageSize);
             }
             else
             {
                 // If _CurrentPage starts past the last page, _Size is negative and GetRange
                 // throws.
                 int _Size = pc.Count - (_CurrentPage - 1) * _PageSize;
-                paint = pc.GetRange(_PageSize * (_CurrentPage - 1), _Size);
+                pageItems = pc.GetRange(_PageSize * (_CurrentPage - 1), _Size);
             }
             ListTAG ListTagClass = new ListTAG(TagId, _SiteId, _MenuId);
             int currentpage = 1;
-            ListTagClass.Handling_TagTemp(paint, ref currentpage, _tempType);
+            ListTagClass.Handling_TagTemp(pageItems, ref currentpage, collectionTypeName);
             _HtmlCode = _HtmlCode + ListTagClass.HtmlCode + "#page#";
             Result = "#showlist#";
             // Recursion continues while items remain after this page. The ref argument is the
@@ -1495,22 +1476,22 @@ namespace SolvoVel.TagAnaly
             bool _HasPic = HasPic == 1 ? true : false;
             WzCollection WC = null;
             WC = IxriZa.DAL.Wz.Wz.Get_WzList(_SiteId, _MenuId, this._Wzlbid, Attrib, _HasPic, new string[] { "WzID", "LbID", "WzTitle", "WzPic", "WzPic1", "WzDoc", "uTime", "FileName" });
-            string _tempType = WC.GetType().Name;
-            System.Collections.ArrayList paint = null;
+            string collectionTypeName = WC.GetType().Name;
+            System.Collections.ArrayList pageItems = null;
             // Same page arithmetic as the product list: full pages while items remain, then the
             // remainder.
             if (_CurrentPage * _PageSize < WC.Count)
             {
-                paint = WC.GetRange(_PageSize * (_CurrentPage - 1), _PageSize);
+                pageItems = WC.GetRange(_PageSize * (_CurrentPage - 1), _PageSize);
             }
             else
             {
                 int _Size = WC.Count - (_CurrentPage - 1) * _PageSize;
-                paint = WC.GetRange(_PageSize * (_CurrentPage - 1), _Size);
+                pageItems = WC.GetRange(_PageSize * (_CurrentPage - 1), _Size);
             }
             ListTAG ListTagClass = new ListTAG(TagId, _SiteId, _MenuId);
             int currentpage = 1;
-            ListTagClass.Handling_TagTemp(paint, ref currentpage, _tempType);
+            ListTagClass.Handling_TagTemp(pageItems, ref currentpage, collectionTypeName);
             _HtmlCode = _HtmlCode + ListTagClass.HtmlCode + "#page#";
             Result = "#showlist#";
             if (this._CurrentPage * this._PageSize < WC.Count)
@@ -1532,22 +1513,18 @@ namespace SolvoVel.TagAnaly
         {
             // Renders the current product's detail through template TagId. lytitle and FrmId are
             // passed on to ContentTAG.
-            string Result = string.Empty;
-            ContentTAG ListTagClass = new ContentTAG(_SiteId, _MenuId, TagId);
-            ListTagClass.Handling_ProContent(this._ProId, lytitle, FrmId);
-            Result = ListTagClass.HtmlCode;
-            return Result;
+            ContentTAG ContentTagClass = new ContentTAG(_SiteId, _MenuId, TagId);
+            ContentTagClass.Handling_ProContent(this._ProId, lytitle, FrmId);
+            return ContentTagClass.HtmlCode;
         }
 
         //获取文章内容 varWzContent
         private string Get_WzContent(int TagId)
         {
             // Renders the current article's detail through template TagId.
-            string Result = string.Empty;
-            ContentTAG ListTagClass = new ContentTAG(_SiteId, _MenuId, TagId);
-            ListTagClass.Handling_WzContent(this._WzId);
-            Result = ListTagClass.HtmlCode;
-            return Result;
+            ContentTAG ContentTagClass = new ContentTAG(_SiteId, _MenuId, TagId);
+            ContentTagClass.Handling_WzContent(this._WzId);
+            return ContentTagClass.HtmlCode;
         }
         #endregion
     }
