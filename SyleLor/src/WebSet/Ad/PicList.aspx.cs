@@ -62,7 +62,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Ad
         private void RepMain_ItemCommand(object source, RepeaterCommandEventArgs e)
         {
             int num = Convert.ToInt32(e.CommandArgument.ToString());
-            int picId = Convert.ToInt32(e.CommandName.ToString());
+            int picId = Convert.ToInt32(e.CommandName);
             switch (num)
             {
                 case 0:

@@ -32,7 +32,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Ad
         void RepMain_ItemCommand(object source, RepeaterCommandEventArgs e)
         {
             int iOperate = Convert.ToInt32(e.CommandArgument.ToString());
-            int ItemID = Convert.ToInt32(e.CommandName.ToString());
+            int ItemID = Convert.ToInt32(e.CommandName);
             switch (iOperate)
             {
               case 0:

@@ -43,7 +43,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Site
             int.TryParse(e.CommandName, out siteId);
             string SiteVer = SysDataAccess.getFieldValue(string.Format("select SiteVer from WebSite where SiteID={0}", siteId));
             SysDataAccess.Dispose();
-            WebSite.Delete(e.CommandName.ToString());
+            WebSite.Delete(e.CommandName);
             if (!string.IsNullOrEmpty(SiteVer))
             {
                 Fucs.DeleteDir(Server.MapPath("~/" + SiteVer));

@@ -221,7 +221,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.WebMenu
                     {
                         ListItem mItem = new ListItem();
                         mItem.Value = _WebLmCollection[i].LmID.ToString();
-                        mItem.Text = _WebLmCollection[i].LmName.ToString();
+                        mItem.Text = _WebLmCollection[i].LmName;
                         drp_GoLmID.Items.Add(mItem);
                     }
                     break;
@@ -237,7 +237,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.WebMenu
                         //加载本级分类
                         ListItem _item = new ListItem();
                         _item.Value = _ent.LbID.ToString();
-                        _item.Text = _ent.LbName.ToString();
+                        _item.Text = _ent.LbName;
                         drp_GoLmID.Items.Add(_item);
                     }
                     break;

@@ -38,13 +38,13 @@ namespace SyleLor.SyleLor_Manager.WebSet.WebMenu
         {
             // The repeater's CommandName carries the menu ID; a non-numeric value makes
             // Convert.ToInt32 throw before anything is deleted.
-            int Menuid = Convert.ToInt32(e.CommandName.ToString());
+            int Menuid = Convert.ToInt32(e.CommandName);
             // The menu row is read before Delete because its folder and site are needed afterwards
             // and are gone once the row is removed.
             WebMenu_ent WM_Info = IxriZa.DAL.WebMenu.Get_WebMenuInfo(Menuid, "SiteID", "MenuDiy", "IsOutUrl");
             int SiteId = WM_Info.SiteID;
             WebSite_ent WS_Info = WebSite.Get_WebSite_Info(SiteId, "SiteVer");
-            IxriZa.DAL.WebMenu.Delete(e.CommandName.ToString());
+            IxriZa.DAL.WebMenu.Delete(e.CommandName);
             //删除文件夹
             if (WM_Info.IsOutUrl != 1)
             {

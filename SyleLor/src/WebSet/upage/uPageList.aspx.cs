@@ -43,7 +43,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.upage
             string _ext = IxriZa.Common.Fucs.GetConfigValue("htmlext");
             // The command name holds the page id as a number. Convert.ToInt32 throws if it is not
             // numeric.
-            int _lmid=Convert.ToInt32(e.CommandName.ToString());
+            int _lmid=Convert.ToInt32(e.CommandName);
             string _upage;
             // Reads uPageFile, SiteID and MenuID before the record is deleted below, because they
             // are needed to build the path.
@@ -64,7 +64,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.upage
             // The file is removed first and the record second. If the file delete throws, the
             // record stays and the delete can be retried.
             IxriZa.Common.Fucs.DeleteFile(Server.MapPath(_path));
-            WebLM.Delete(e.CommandName.ToString());
+            WebLM.Delete(e.CommandName);
             // Rebinding makes the list drop the deleted row.
             repMain_bind();
         }
@@ -118,7 +118,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.upage
             {
                 System.Web.UI.WebControls.ListItem item = new System.Web.UI.WebControls.ListItem();
                 item.Value = (Custom[i].MenuID).ToString();
-                item.Text = (Custom[i]).MenuName.ToString();
+                item.Text = (Custom[i]).MenuName;
                 this.drp_MenuId.Items.Add(item);
             }
             this.drp_MenuId.Items.Insert(0, new System.Web.UI.WebControls.ListItem("请选择导航", "0"));

@@ -44,7 +44,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.mytag
         {
             // The repeater puts the tag id in CommandName, so any command on a row deletes that
             // tag and then rebinds.
-            TagTEMP.VarTAG_Delete(Convert.ToInt32(e.CommandName.ToString()));
+            TagTEMP.VarTAG_Delete(Convert.ToInt32(e.CommandName));
             RepMain_Bind();
         }
 

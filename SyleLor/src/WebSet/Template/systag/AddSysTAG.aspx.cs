@@ -23,7 +23,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.systag
         {
             string[] arrvalue =
             { 
-                drp_Lblist.SelectedValue.ToString(), 
+                drp_Lblist.SelectedValue, 
 
                 txt_TagName.Text.Trim(),
 
@@ -42,7 +42,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.systag
                 "TagDESC"
             };
             SysTAG.SysTAG_Insert(arrvalue, arrfield); 
-            Response.Redirect("SystagList.aspx?lbid=" + drp_Lblist.SelectedValue.ToString());
+            Response.Redirect("SystagList.aspx?lbid=" + drp_Lblist.SelectedValue);
         }
 
         //显示所属分类

@@ -47,7 +47,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.systag
         void RepMain_ItemCommand(object source, RepeaterCommandEventArgs e)
         {
             int commandargs = Convert.ToInt32(e.CommandArgument.ToString());
-            int commandname = Convert.ToInt32(e.CommandName.ToString());
+            int commandname = Convert.ToInt32(e.CommandName);
             switch (commandargs)
             {
                 case 0:

@@ -49,7 +49,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.systag
 		
 		private void RepMain_ItemCommand(object source, System.Web.UI.WebControls.RepeaterCommandEventArgs e)
 		{
-			int TagID = Convert.ToInt32(e.CommandName.ToString());
+			int TagID = Convert.ToInt32(e.CommandName);
 			SysTAG.SysTAG_Delete(TagID);
 			RepMain_Bind();
 		}

@@ -50,7 +50,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tagdoc
         {
             // CommandName carries the description ID to delete, and the current page is rebound
             // afterwards.
-            int DescID =Convert.ToInt32(e.CommandName.ToString());
+            int DescID =Convert.ToInt32(e.CommandName);
             TagTEMP.TagDESC_Delete(DescID);
             RepMain_Bind();
         }

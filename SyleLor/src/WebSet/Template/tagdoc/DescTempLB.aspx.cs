@@ -33,7 +33,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tagdoc
         {
             int commandtypeid = Convert.ToInt32(e.CommandArgument.ToString());
             // CommandName must hold the numeric category ID, or Convert.ToInt32 throws.
-            int editid = Convert.ToInt32(e.CommandName.ToString());
+            int editid = Convert.ToInt32(e.CommandName);
             switch (commandtypeid)
             {
                 case 0: //保存编辑信息(新编辑模式)

@@ -37,7 +37,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tagtmp
             // The argument picks the action (0 renames, 1 deletes) and CommandName must be the
             // numeric category id.
             int num = Convert.ToInt32(e.CommandArgument.ToString());
-            int tagLBID = Convert.ToInt32(e.CommandName.ToString());
+            int tagLBID = Convert.ToInt32(e.CommandName);
             switch (num)
             {
                 case 0:

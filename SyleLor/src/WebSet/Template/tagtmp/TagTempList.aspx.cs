@@ -38,7 +38,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tagtmp
 
         private void RepMain_ItemCommand(object source, RepeaterCommandEventArgs e)
         {
-            var TagID = e.CommandName.ToString();
+            var TagID = e.CommandName;
             TagTEMP.TagTemp_Delete(Convert.ToInt32(TagID));
             RepMain_Bind();
         }

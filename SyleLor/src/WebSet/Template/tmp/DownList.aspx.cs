@@ -48,10 +48,10 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             switch (Convert.ToInt32(TempID))
             {
                 case 0:
-                    Templates.SetTempDefalutAct(e.CommandName.ToString(), Templates.TempType.DownList);
+                    Templates.SetTempDefalutAct(e.CommandName, Templates.TempType.DownList);
                     break;
                 case 1:
-                    Templates.TempDelete(e.CommandName.ToString());
+                    Templates.TempDelete(e.CommandName);
                     break;
             }
             repMain_Bind();

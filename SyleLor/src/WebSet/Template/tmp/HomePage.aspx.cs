@@ -39,10 +39,10 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
 			switch (System.Convert.ToInt32(e.CommandArgument.ToString()))
 			{
 				case 0:
-					Templates.SetTempDefalutAct(e.CommandName.ToString(), Templates.TempType.HomePage);
+					Templates.SetTempDefalutAct(e.CommandName, Templates.TempType.HomePage);
 					break;
 				case 1:
-					Templates.TempDelete(e.CommandName.ToString());
+					Templates.TempDelete(e.CommandName);
 					break;
 			}
 			repMain_Bind();

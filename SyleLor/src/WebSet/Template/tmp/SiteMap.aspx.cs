@@ -56,10 +56,10 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             switch (Convert.ToInt32(e.CommandArgument.ToString()))
             {
                 case 0:
-                    Templates.SetTempDefalutAct(e.CommandName.ToString(), Templates.TempType.SiteMap);
+                    Templates.SetTempDefalutAct(e.CommandName, Templates.TempType.SiteMap);
                     break;
                 case 1:
-                    Templates.TempDelete(e.CommandName.ToString());
+                    Templates.TempDelete(e.CommandName);
                     break;
             }
             // Rebinding after either action makes the list show the new default flag or drop the

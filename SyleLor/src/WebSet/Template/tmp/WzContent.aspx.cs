@@ -57,10 +57,10 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             switch (Convert.ToInt32(e.CommandArgument.ToString()))
             {
                 case 0://设为默认
-                    Templates.SetTempDefalutAct(e.CommandName.ToString(),Templates.TempType.WzContent);
+                    Templates.SetTempDefalutAct(e.CommandName,Templates.TempType.WzContent);
                     break;
                 case 1       ://删除模板
-                    Templates.TempDelete(e.CommandName.ToString());                   
+                    Templates.TempDelete(e.CommandName);                   
                     break;
             }
             // Rebind after either action so the default marker and deleted rows show at once.

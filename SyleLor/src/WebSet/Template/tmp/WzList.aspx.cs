@@ -50,12 +50,12 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             {
                 case 0:
                 {
-                    Templates.SetTempDefalutAct(e.CommandName.ToString(), Templates.TempType.WzList);
+                    Templates.SetTempDefalutAct(e.CommandName, Templates.TempType.WzList);
                     break;
                 }
                 case 1:
                 {
-                    Templates.TempDelete(e.CommandName.ToString());
+                    Templates.TempDelete(e.CommandName);
                     break;
                 }
             }
