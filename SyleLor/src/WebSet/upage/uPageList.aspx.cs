@@ -100,8 +100,8 @@ namespace SyleLor.SyleLor_Manager.WebSet.upage
             for (int i = 0; i < Custom.Count; i++)
             {
                 System.Web.UI.WebControls.ListItem item = new System.Web.UI.WebControls.ListItem();
-                item.Value = (Custom[i].SiteID).ToString();
-                item.Text = (Custom[i]).SiteName;
+                item.Value = Custom[i].SiteID.ToString();
+                item.Text = Custom[i].SiteName;
                 this.drp_SiteId.Items.Add(item);
             }
             this.drp_SiteId.Items.Insert(0, new System.Web.UI.WebControls.ListItem("请选择站点", "0"));
@@ -117,8 +117,8 @@ namespace SyleLor.SyleLor_Manager.WebSet.upage
             for (int i = 0; i < Custom.Count; i++)
             {
                 System.Web.UI.WebControls.ListItem item = new System.Web.UI.WebControls.ListItem();
-                item.Value = (Custom[i].MenuID).ToString();
-                item.Text = (Custom[i]).MenuName;
+                item.Value = Custom[i].MenuID.ToString();
+                item.Text = Custom[i].MenuName;
                 this.drp_MenuId.Items.Add(item);
             }
             this.drp_MenuId.Items.Insert(0, new System.Web.UI.WebControls.ListItem("请选择导航", "0"));

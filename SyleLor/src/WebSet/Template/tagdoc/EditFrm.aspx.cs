@@ -82,8 +82,8 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tagdoc
             foreach (TagDESCLB_ent lb in LB)
             {
                 System.Web.UI.WebControls.ListItem item = new System.Web.UI.WebControls.ListItem();
-                item.Value = (lb).LBID.ToString();
-                item.Text = (lb).LBNAME;
+                item.Value = lb.LBID.ToString();
+                item.Text = lb.LBNAME;
                 drp_TempLB.Items.Add(item);
             }
             drp_TempLB.Items.Insert(0, new System.Web.UI.WebControls.ListItem("请选择所属类别", "0"));

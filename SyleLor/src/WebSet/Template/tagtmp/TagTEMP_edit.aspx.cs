@@ -83,7 +83,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tagtmp
             this.txt_DocLEN.Text = _tpl.DocLEN.ToString();
             this.txt_TitleLen.Text = _tpl.TitleLEN.ToString();
             this.txt_TagContent.Value = _tpl.ContentTAG;
-            this.txt_TagList.Value = (_tpl).ListTAG;
+            this.txt_TagList.Value = _tpl.ListTAG;
             // This throws if the stored format is not one of the UtimeFormat items.
             this.UtimeFormat.SelectedValue = _tpl.UtimeFormat.ToString();
         }
@@ -93,8 +93,8 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tagtmp
             foreach (TagTEMPLB_ent lb in LB)
             {
                 System.Web.UI.WebControls.ListItem item = new System.Web.UI.WebControls.ListItem();
-                item.Value = (lb).TagLBID.ToString();
-                item.Text = (lb).TagLBNAME;
+                item.Value = lb.TagLBID.ToString();
+                item.Text = lb.TagLBNAME;
                 drp_TempLB.Items.Add(item);
             }
             // The placeholder goes at index 0 with the value "0".

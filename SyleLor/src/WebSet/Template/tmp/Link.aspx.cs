@@ -72,28 +72,28 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             // This is true for header, footer and separator rows, which carry no DataItem. Only
             // Item and AlternatingItem rows get past the check below.
             bool isItem = (e.Item.ItemType != System.Web.UI.WebControls.ListItemType.Item && e.Item.ItemType != System.Web.UI.WebControls.ListItemType.AlternatingItem);
-            if ((!isItem))
+            if (!isItem)
             {
-                int _siteId = ((Template_Ent)(e.Item.DataItem)).SiteID;
+                int _siteId = ((Template_Ent)e.Item.DataItem).SiteID;
                 string _SiteName;
                 string[] strfield={"SiteName"};
                 // Each data row costs one site lookup, so a list of n templates makes n extra
                 // queries.
                 _SiteName = WebSite.Get_WebSite_Info(_siteId,strfield).SiteName;
                 ((System.Web.UI.WebControls.Literal)e.Item.FindControl("lit_SiteName")).Text = _SiteName;
-                int _status = ((Template_Ent)(e.Item.DataItem)).DefaultAct;
+                int _status = ((Template_Ent)e.Item.DataItem).DefaultAct;
                 // A DefaultAct of 1 marks the default template. Its Button1 is disabled so it
                 // cannot be set as default again.
-                isItem = _status == (int)(1);
-                if ((isItem))
+                isItem = _status == 1;
+                if (isItem)
                 {
-                    ((System.Web.UI.WebControls.ImageButton)(e.Item.FindControl("ImageButton1"))).ImageUrl = SysRootUrl+"/SyleLor_Manager/images/enable.gif";
-                    ((System.Web.UI.WebControls.Button)(e.Item.FindControl("Button1"))).Enabled = false;
+                    ((System.Web.UI.WebControls.ImageButton)e.Item.FindControl("ImageButton1")).ImageUrl = SysRootUrl+"/SyleLor_Manager/images/enable.gif";
+                    ((System.Web.UI.WebControls.Button)e.Item.FindControl("Button1")).Enabled = false;
                 }
                 else
                 {
-                    ((System.Web.UI.WebControls.Button)(e.Item.FindControl("Button1"))).Enabled = true;
-                    ((System.Web.UI.WebControls.ImageButton)(e.Item.FindControl("ImageButton1"))).ImageUrl = SysRootUrl + "/SyleLor_Manager/images/disable.gif"; 
+                    ((System.Web.UI.WebControls.Button)e.Item.FindControl("Button1")).Enabled = true;
+                    ((System.Web.UI.WebControls.ImageButton)e.Item.FindControl("ImageButton1")).ImageUrl = SysRootUrl + "/SyleLor_Manager/images/disable.gif"; 
                 }
             }
         }
@@ -114,8 +114,8 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             for (int i = 0; i < Custom.Count; i++)
             {
                 System.Web.UI.WebControls.ListItem item = new System.Web.UI.WebControls.ListItem();
-                item.Value = (Custom[i].SiteID).ToString();
-                item.Text = (Custom[i]).SiteName;
+                item.Value = Custom[i].SiteID.ToString();
+                item.Text = Custom[i].SiteName;
                 this.drp_SiteList.Items.Add(item);
             }
             // The placeholder is inserted after the loop so it always sits at index 0.

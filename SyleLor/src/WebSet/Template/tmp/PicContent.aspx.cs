@@ -91,8 +91,8 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             for (int i = 0; i < collection.Count; i++)
             {
                 ListItem items = new ListItem();
-                items.Value = ((WebSite_ent)collection[i]).SiteID.ToString();
-                items.Text = ((WebSite_ent)collection[i]).SiteName;
+                items.Value = collection[i].SiteID.ToString();
+                items.Text = collection[i].SiteName;
                 drp_SiteList.Items.Add(items);
             }
             drp_SiteList.Items.Insert(0, new ListItem("请选择站点", "0"));

@@ -103,8 +103,8 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             for (int i = 0; i < collection.Count; i++)
             {
                 ListItem item = new ListItem();
-                item.Value = ((IxriZa.Entities.WebSite_ent)collection[i]).SiteID.ToString();
-                item.Text = ((IxriZa.Entities.WebSite_ent)collection[i]).SiteName;
+                item.Value = collection[i].SiteID.ToString();
+                item.Text = collection[i].SiteName;
                 drp_SiteList.Items.Add(item);
             }
             drp_SiteList.Items.Insert(0, new ListItem("请选择站点", "0"));
