@@ -66,8 +66,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.mytag
 
         private void RepMain_Bind()
         {
-            IxriZa.Collection.Tag.VarLBTAGCollection lBTAGCollection = TagTEMP.GetVarLBTAGCollection();
-            RepMain.DataSource = lBTAGCollection;
+            RepMain.DataSource = TagTEMP.GetVarLBTAGCollection();
             RepMain.DataBind();
         }
     }

@@ -58,9 +58,8 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tagdoc
             // template edit form does not trim its content.
             string[] _value = { this.drp_TempLB.SelectedValue, this.txt_TagName.Text.Trim(), this.txt_TagDesc.Value.Trim(), this.UtimeFormat.SelectedValue};
             int _id = Convert.ToInt32(this.TagId);
-            string[] _str = _value;
             string[] _field = { "LBID", "TagName", "DescTAG", "uTimeFormat" };
-            TagTEMP.TagDESC_Update(_id,_str,_field);
+            TagTEMP.TagDESC_Update(_id,_value,_field);
             // The redirect goes back to the description list of the category just saved.
             this.ShowMsgModle("修改成功！", "location.href='DescList.aspx?lbid=" + drp_TempLB.SelectedValue + "';");
         }
@@ -92,9 +91,8 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tagdoc
         {
             // Each entry is a label, then "~", then a rule, and pairs by position with _obj.
             string[] _setValue = { "所属分类~!", "标签名称~!" };
-            string[] _setControl = _setValue;
             object[] _obj = { this.drp_TempLB, this.txt_TagName };
-            this.Set_Control(_setControl, _obj);
+            this.Set_Control(_setValue, _obj);
         }
     }
 }

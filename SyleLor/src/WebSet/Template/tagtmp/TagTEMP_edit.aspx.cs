@@ -64,9 +64,8 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tagtmp
             // Convert.ToInt32 returns 0 when TagID is missing, and throws when TagID is not
             // numeric.
             int _id = Convert.ToInt32(_TagID);
-            string[] _str = _value;
             string[] _field = { "TagLbID", "TagName", "ContentTAG", "ListTAG", "TitleLEN", "DocLEN", "UtimeFormat" };
-            TagTEMP.TagTemp_Update(_id, _str, _field);
+            TagTEMP.TagTemp_Update(_id, _value, _field);
             // The redirect goes back to the list of the category just saved, not of the category
             // the template had before.
             this.ShowMsgModle("修改成功！", "location.href='TagTempList.aspx?lbid=" + drp_TempLB.SelectedValue + "';");
@@ -105,9 +104,8 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tagtmp
             // Each entry is a label, then "~", then a rule, and pairs by position with _obj. The
             // "int" entries mark the two length boxes.
             string[] _setValue = {  "所属分类~!", "标签名称~!", "标题长度~int!", "简介长度~int!" };
-            string[] _setControl = _setValue;
             object[] _obj = { drp_TempLB, txt_TagName, txt_TitleLen, txt_DocLEN };
-            this.Set_Control(_setControl, _obj);
+            this.Set_Control(_setValue, _obj);
         }
     }
 }

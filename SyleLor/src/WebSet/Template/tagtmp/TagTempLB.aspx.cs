@@ -66,8 +66,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tagtmp
 
         private void RepMain_Bind()
         {
-            IxriZa.Collection.Tag.TagTempLBCollection ps = TagTEMP.TagTempLBItems();
-            RepMain.DataSource = ps;
+            RepMain.DataSource = TagTEMP.TagTempLBItems();
             RepMain.DataBind();
         }
     }

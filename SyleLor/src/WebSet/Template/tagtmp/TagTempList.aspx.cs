@@ -38,8 +38,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tagtmp
 
         private void RepMain_ItemCommand(object source, RepeaterCommandEventArgs e)
         {
-            var TagID = e.CommandName;
-            TagTEMP.TagTemp_Delete(Convert.ToInt32(TagID));
+            TagTEMP.TagTemp_Delete(Convert.ToInt32(e.CommandName));
             RepMain_Bind();
         }
 

@@ -44,8 +44,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
         /// <param name="e"></param>
         private void RepMain_ItemCommand(object source, RepeaterCommandEventArgs e)
         {
-            var TempID = e.CommandArgument.ToString();
-            switch (Convert.ToInt32(TempID))
+            switch (Convert.ToInt32(e.CommandArgument.ToString()))
             {
                 case 0:
                     Templates.SetTempDefalutAct(e.CommandName, Templates.TempType.DownList);

@@ -102,8 +102,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
         {
             // The selected value is "0" when the placeholder is chosen. Convert.ToInt32 throws if
             // the value is not numeric.
-            TempCollection cola = Templates.GetTemplatesItems(Templates.TempType.SiteMap, Convert.ToInt32(drp_SiteList.SelectedValue));
-            RepMain.DataSource = cola;
+            RepMain.DataSource = Templates.GetTemplatesItems(Templates.TempType.SiteMap, Convert.ToInt32(drp_SiteList.SelectedValue));
             RepMain.DataBind();
         }
         private void ShowSiteDrp()

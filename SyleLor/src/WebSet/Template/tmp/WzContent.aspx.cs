@@ -99,8 +99,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
         private void repMain_Bind()
         {
             // SelectedValue is parsed as an integer; the placeholder item gives 0.
-            TempCollection tempicol = Templates.GetTemplatesItems(Templates.TempType.WzContent, Convert.ToInt32(drp_SiteList.SelectedValue));
-            this.RepMain.DataSource =  tempicol;             
+            this.RepMain.DataSource = Templates.GetTemplatesItems(Templates.TempType.WzContent, Convert.ToInt32(drp_SiteList.SelectedValue));
             this.RepMain.DataBind();
         }
         private void ShowSiteDrp()

@@ -45,8 +45,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
         {
             // CommandArgument picks the action (0 sets the default, 1 deletes) and CommandName
             // carries the template key. Any other number only rebinds.
-            int num = Convert.ToInt32(e.CommandArgument.ToString());
-            switch (num)
+            switch (Convert.ToInt32(e.CommandArgument.ToString()))
             {
                 case 0:
                 {
@@ -91,8 +90,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
         protected string TypeId = HttpContext.Current.Request.QueryString.Get("TypeId");
         private void repMain_Bind()
         {
-            IxriZa.Collection.TempCollection templatesItems = Templates.GetTemplatesItems(Templates.TempType.WzList, Convert.ToInt32(drp_SiteList.SelectedValue));
-            RepMain.DataSource = templatesItems;
+            RepMain.DataSource = Templates.GetTemplatesItems(Templates.TempType.WzList, Convert.ToInt32(drp_SiteList.SelectedValue));
             RepMain.DataBind();
         }
 
