@@ -79,8 +79,8 @@ namespace SyleLor.SyleLor_Manager.WebSet.WebMenu
 
         private void ShowSiteDrp()
         {
-            int OrderId=1;
-            WebSite_Collection wsc = WebSite.Get_WebSiteList(OrderId, "SiteID", "SiteName");
+            int siteAct=1;
+            WebSite_Collection wsc = WebSite.Get_WebSiteList(siteAct, "SiteID", "SiteName");
             for (int i = 0; i < wsc.Count; i++)
             {
                 ListItem li = new ListItem();

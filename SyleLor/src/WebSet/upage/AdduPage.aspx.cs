@@ -70,8 +70,8 @@ namespace SyleLor.SyleLor_Manager.WebSet.upage
 
         private void ShowSiteDrp()
         {
-            int flag = 1;
-            WebSite_Collection WebSite_Collection = WebSite.Get_WebSiteList(flag, new string[] { "SiteID", "SiteName" });
+            int siteAct = 1;
+            WebSite_Collection WebSite_Collection = WebSite.Get_WebSiteList(siteAct, new string[] { "SiteID", "SiteName" });
             for (int i = 0; i < WebSite_Collection.Count; i++)
             {
                 ListItem li = new ListItem();
@@ -88,10 +88,10 @@ namespace SyleLor.SyleLor_Manager.WebSet.upage
         {
             drp_MenuList.Items.Clear();
             int SiteID = Convert.ToInt32(SiteId);
-            int flag = 1;
-            int ParentID = 0;
+            int act = 1;
+            int attrib = 0;
 
-            WebMenuCollection WebMenuCollection = IxriZa.DAL.WebMenu.Get_MenuList(SiteID, flag, ParentID, new string[] { "MenuID", "MenuName" });
+            WebMenuCollection WebMenuCollection = IxriZa.DAL.WebMenu.Get_MenuList(SiteID, act, attrib, new string[] { "MenuID", "MenuName" });
             for (int i = 0; i < WebMenuCollection.Count; i++)
             {
                 ListItem li = new ListItem();

@@ -94,8 +94,8 @@ namespace SyleLor.SyleLor_Manager.WebSet.upage
 		#region 显示站点下拉菜单
 		private void ShowSiteDrp()
 		{
-			int roleId = 1;
-			WebSite_Collection webSiteList = WebSite.Get_WebSiteList(roleId, new string[] {"SiteID","SiteName"});
+			int siteAct = 1;
+			WebSite_Collection webSiteList = WebSite.Get_WebSiteList(siteAct, new string[] {"SiteID","SiteName"});
 			for (int i=0; i<webSiteList.Count; i++)
 			{
 				System.Web.UI.WebControls.ListItem newListItem = new System.Web.UI.WebControls.ListItem();
@@ -113,10 +113,10 @@ namespace SyleLor.SyleLor_Manager.WebSet.upage
 			drp_MenuList.Items.Clear();
 			
 			int siteId = System.Convert.ToInt32(SiteId);
-			int roleId = 1;
-			int act = 0;
+			int act = 1;
+			int attrib = 0;
 			
-			WebMenuCollection menuList = IxriZa.DAL.WebMenu.Get_MenuList(siteId,roleId, act, new string[] {"MenuID", "MenuName"});
+			WebMenuCollection menuList = IxriZa.DAL.WebMenu.Get_MenuList(siteId,act, attrib, new string[] {"MenuID", "MenuName"});
 
 			for (int i=0; i<menuList.Count; i++)
 			{

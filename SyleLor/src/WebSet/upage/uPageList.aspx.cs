@@ -94,9 +94,9 @@ namespace SyleLor.SyleLor_Manager.WebSet.upage
         }
         private void ShowSiteDrp()
         {
-            int _pageType = 1;
+            int siteAct = 1;
             string[] colInfo = { "SiteID", "SiteName" };
-            WebSite_Collection Custom = WebSite.Get_WebSiteList(_pageType, colInfo);
+            WebSite_Collection Custom = WebSite.Get_WebSiteList(siteAct, colInfo);
             for (int i = 0; i < Custom.Count; i++)
             {
                 System.Web.UI.WebControls.ListItem item = new System.Web.UI.WebControls.ListItem();
@@ -111,9 +111,9 @@ namespace SyleLor.SyleLor_Manager.WebSet.upage
             // The list is cleared first so the old site's menus do not pile up across changes.
             this.drp_MenuId.Items.Clear();
             int _siteid = Convert.ToInt32(SiteID);
-            int _pageType = 1;
-            int _MenuGroupId = 0;
-            WebMenuCollection Custom = IxriZa.DAL.WebMenu.Get_MenuList(_siteid,_pageType, _MenuGroupId, new string[] { "MenuID", "MenuName" });
+            int _act = 1;
+            int _attrib = 0;
+            WebMenuCollection Custom = IxriZa.DAL.WebMenu.Get_MenuList(_siteid,_act, _attrib, new string[] { "MenuID", "MenuName" });
             for (int i = 0; i < Custom.Count; i++)
             {
                 System.Web.UI.WebControls.ListItem item = new System.Web.UI.WebControls.ListItem();

@@ -79,8 +79,8 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
 		
 		private void ShowSiteDrp()
 		{
-			int roleId = 1;
-			WebSite_Collection webSiteList = WebSite.Get_WebSiteList(roleId, new string[] {"SiteID","SiteName"});
+			int siteAct = 1;
+			WebSite_Collection webSiteList = WebSite.Get_WebSiteList(siteAct, new string[] {"SiteID","SiteName"});
 			for (int i=0; i<webSiteList.Count; i++)
 			{
 				System.Web.UI.WebControls.ListItem newListItem = new System.Web.UI.WebControls.ListItem();

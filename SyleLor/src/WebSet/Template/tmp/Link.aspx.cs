@@ -107,9 +107,9 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
         }
         private void ShowSiteDrp()
         {
-            int _pageType = 1;
+            int siteAct = 1;
             string[] colInfo = { "SiteID", "SiteName" };
-            WebSite_Collection Custom = WebSite.Get_WebSiteList(_pageType, colInfo);
+            WebSite_Collection Custom = WebSite.Get_WebSiteList(siteAct, colInfo);
             for (int i = 0; i < Custom.Count; i++)
             {
                 System.Web.UI.WebControls.ListItem item = new System.Web.UI.WebControls.ListItem();

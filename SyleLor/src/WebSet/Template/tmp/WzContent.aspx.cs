@@ -104,8 +104,8 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
         }
         private void ShowSiteDrp()
         {
-            int flag = 1;
-            WebSite_Collection wesiteCol = WebSite.Get_WebSiteList(flag, new string[2] { "SiteID", "SiteName" });
+            int siteAct = 1;
+            WebSite_Collection wesiteCol = WebSite.Get_WebSiteList(siteAct, new string[2] { "SiteID", "SiteName" });
             for (int i = 0; i < wesiteCol.Count; i++)
             {
                 ListItem item = new ListItem();

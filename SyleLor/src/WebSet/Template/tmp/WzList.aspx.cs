@@ -96,8 +96,8 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
 
         private void ShowSiteDrp()
         {
-            int CurrPage = 1;
-            IxriZa.Collection.WebSite_Collection collection = WebSite.Get_WebSiteList(CurrPage, new string[] { "SiteID", "SiteName" });
+            int siteAct = 1;
+            IxriZa.Collection.WebSite_Collection collection = WebSite.Get_WebSiteList(siteAct, new string[] { "SiteID", "SiteName" });
             for (int i = 0; i < collection.Count; i++)
             {
                 ListItem item = new ListItem();
