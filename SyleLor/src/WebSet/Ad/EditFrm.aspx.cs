@@ -41,11 +41,11 @@ namespace SyleLor.SyleLor_Manager.WebSet.Ad
 
         void OkBtn_Click(object sender, EventArgs e)
         {
-            string [] Plunino ={txt_AdName.Text.Trim(), txt_PicH.Text.Trim(), txt_PicW.Text.Trim(),
+            string [] values ={txt_AdName.Text.Trim(), txt_PicH.Text.Trim(), txt_PicW.Text.Trim(),
                                  drp_ExeFile.SelectedValue };
             int id = Convert.ToInt32(Adid);
             string [] ParameName ={ "AdName","PicH","PicW","ExeFile"};
-            PicPlay.PicPlay_Update(id, Plunino, ParameName);
+            PicPlay.PicPlay_Update(id, values, ParameName);
             Response.Redirect("index.aspx");
         }
 

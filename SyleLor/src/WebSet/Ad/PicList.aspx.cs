@@ -100,9 +100,9 @@ namespace SyleLor.SyleLor_Manager.WebSet.Ad
         {
             // Each entry seems to be label~type!, and the "int" marker goes with the sort box. The
             // order must match the controls array.
-            string[] fileds = new string[] { "标题名称~!", "上传图片~!", "排序~int!" };
+            string[] fields = new string[] { "标题名称~!", "上传图片~!", "排序~int!" };
             object[] controls = new object[] { this.txt_adtitle, this.txt_PicPath, this.txt_SortNo };
-            base.Set_Control(fileds, controls);
+            base.Set_Control(fields, controls);
             // The picture path box is disabled, so its value is expected to be filled on the
             // client.
             this.txt_SortNo.Attributes.Add("onkeydown", "IsDigit();");

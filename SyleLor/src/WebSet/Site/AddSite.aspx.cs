@@ -40,7 +40,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Site
             var model = new SyleLor.BLL.SiteBLL.WebSite();
             int DefaultSite = chx_Default.Checked == true ? 1 : 0;
             int SiteAct = chx_Act.Checked == true ? 1 : 0;
-            string[] Itme_Value = {
+            string[] Item_Value = {
                                       txt_SiteVer.Text.Trim().ToLower(),
                                       txt_VerName.Text.Trim(),
                                       txt_SiteName.Text.Trim(),
@@ -52,8 +52,8 @@ namespace SyleLor.SyleLor_Manager.WebSet.Site
                                       txt_SortNo.Text.Trim(),SiteAct.ToString(),
                                       drp_TempList.SelectedValue
                                   };
-            string[] Itme_Name = { "SiteVer", "VerName", "SiteName", "SiteTitle", "MateKey", "MateDesc", "CopyRight", "DefaultSite", "SortNO", "SiteACT", "TempID" };
-            model.Add(Itme_Value, Itme_Name);
+            string[] Item_Name = { "SiteVer", "VerName", "SiteName", "SiteTitle", "MateKey", "MateDesc", "CopyRight", "DefaultSite", "SortNO", "SiteACT", "TempID" };
+            model.Add(Item_Value, Item_Name);
             if (DefaultSite == 1)
             {
                 //新站点为默认站点时，其它站点不再默认
@@ -90,8 +90,8 @@ namespace SyleLor.SyleLor_Manager.WebSet.Site
             string[] Form_Item = { "网站版本~noChinese!", "版本别名~!", "网站名称~!", "网站标题~!", "Meta关键字~!", "Meta注解~!", "排序~int!" };
             Control[] Form_Control = { txt_SiteVer, txt_VerName, txt_SiteName, txt_SiteTitle, txt_MateKey, txt_MateDesc, txt_SortNo };
             base.Set_Control(Form_Item, Form_Control);
-            string[] GetItme = { "SiteID" };
-            int SortNO = IxriZa.DAL.WebSite.Get_WebSiteList(GetItme).Count + 1;
+            string[] GetItem = { "SiteID" };
+            int SortNO = IxriZa.DAL.WebSite.Get_WebSiteList(GetItem).Count + 1;
             txt_SortNo.Text = SortNO.ToString();
         }
     }

@@ -49,8 +49,8 @@ namespace SyleLor.SyleLor_Manager.WebSet.upage
 								drp_TempList.SelectedValue
 							  };
 			int LmId = System.Convert.ToInt32(Request.QueryString.Get("LmID"));
-			string[] fileds = {"SiteID", "MenuID", "LmName", "uPageFile", "MateKey", "MateDesc", "SortNo", "Act","TempID"};
-			WebLM.Update(values, LmId, fileds);
+			string[] fields = {"SiteID", "MenuID", "LmName", "uPageFile", "MateKey", "MateDesc", "SortNo", "Act","TempID"};
+			WebLM.Update(values, LmId, fields);
 			ShowMsgModle("设置成功！");
 		}
 		#endregion

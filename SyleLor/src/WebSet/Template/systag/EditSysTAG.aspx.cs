@@ -37,14 +37,14 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.systag
 
         private void OkBtn_Click(object sender, EventArgs e)
         {
-            string[] Itme_Value = {
+            string[] Item_Value = {
                                       drp_Lblist.SelectedValue,
                                       txt_TagName.Text.Trim(),
                                       txt_SysTAG.Text.Trim(),
                                       txt_TagContent.Value
                                   };
-            string[] Itme_Name = { "TagLBID", "TagName", "SysTAG", "TagDESC" };
-            IxriZa.DAL.Tag.SysTAG.SysTAG_Update(System.Convert.ToInt32(TagID), Itme_Value, Itme_Name);
+            string[] Item_Name = { "TagLBID", "TagName", "SysTAG", "TagDESC" };
+            IxriZa.DAL.Tag.SysTAG.SysTAG_Update(System.Convert.ToInt32(TagID), Item_Value, Item_Name);
 
             Response.Redirect("SystagList.aspx?lbid=" + drp_Lblist.SelectedValue);
         }

@@ -38,11 +38,11 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tagdoc
 
         private void OkBtn_Click(object sender, EventArgs e)
         {
-            // Values line up by position with the keys in PramsKey, so both arrays must keep the
+            // Values line up by position with the keys in ParamsKey, so both arrays must keep the
             // same order and length.
-            string[] PramsValue = new string[] { this.drp_TempLB.SelectedValue, this.txt_TagName.Text.Trim(), this.txt_TagDesc.Value.Trim(), UtimeFormat.SelectedValue };
-            string[] PramsKey = new string[] { "LBID", "TagName", "DescTAG", "uTimeFormat" };
-            TagTEMP.TagDESC_Insert(PramsValue, PramsKey);
+            string[] ParamsValue = new string[] { this.drp_TempLB.SelectedValue, this.txt_TagName.Text.Trim(), this.txt_TagDesc.Value.Trim(), UtimeFormat.SelectedValue };
+            string[] ParamsKey = new string[] { "LBID", "TagName", "DescTAG", "uTimeFormat" };
+            TagTEMP.TagDESC_Insert(ParamsValue, ParamsKey);
             // After inserting, the page returns to the description list filtered by the category
             // that was just used.
             ShowMsgModle("增加成功！", "location.href='DescList.aspx?lbid=" + this.drp_TempLB.SelectedValue + "';");
@@ -69,10 +69,10 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tagdoc
 
         private void SetControl()
         {
-            // Each message is paired by position with the control at the same index in Cotroslist.
+            // Each message is paired by position with the control at the same index in ControlList.
             string[] CustomMsg = { "所属分类~!", "标签名称~!" };
-            object[] Cotroslist = { this.drp_TempLB, this.txt_TagName };
-            Set_Control(CustomMsg, Cotroslist);
+            object[] ControlList = { this.drp_TempLB, this.txt_TagName };
+            Set_Control(CustomMsg, ControlList);
         }
     }
 }

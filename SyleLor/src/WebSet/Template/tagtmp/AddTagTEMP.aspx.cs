@@ -60,7 +60,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tagtmp
 
         void OkBtn_Click(object sender, EventArgs e)
         {
-            string [] Tagconten = {
+            string [] TagValue = {
                                   drp_TempLB.SelectedValue,
                                   txt_TagName.Text.Trim(),
                                   txt_TagContent.Value,
@@ -78,7 +78,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tagtmp
                                     "DocLEN",
                                     "UtimeFormat"                                
                                  };
-             TagTEMP.TagTemp_Insert(Tagconten, ParameName);
+             TagTEMP.TagTemp_Insert(TagValue, ParameName);
 
              ShowMsgModle("增加成功！", "location.href='TagTempList.aspx?lbid=" + this.drp_TempLB.SelectedValue + "';");
         }
@@ -87,8 +87,8 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tagtmp
         /// </summary>
         private void ShowdrpList()
         {
-            TagTempLBCollection Colllist = TagTEMP.TagTempLBItems();
-            foreach (TagTEMPLB_ent Solmerex in Colllist)
+            TagTempLBCollection LBList = TagTEMP.TagTempLBItems();
+            foreach (TagTEMPLB_ent Solmerex in LBList)
             {
                 ListItem Item = new ListItem();
                 Item.Value = Solmerex.TagLBID.ToString();

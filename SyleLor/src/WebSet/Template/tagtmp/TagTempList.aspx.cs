@@ -54,21 +54,21 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tagtmp
         {
             if (string.IsNullOrEmpty(drp_Lblist.SelectedValue) == false)
             {
-                var itmeList = TagTEMP.GetTagTempItems(System.Convert.ToInt32(drp_Lblist.SelectedValue));
+                var itemList = TagTEMP.GetTagTempItems(System.Convert.ToInt32(drp_Lblist.SelectedValue));
 
                 IList iList = null;
-                AspNetPager1.RecordCount = itmeList.Count; //记录总数
+                AspNetPager1.RecordCount = itemList.Count; //记录总数
                 if (AspNetPager1.RecordCount == 0) AspNetPager1.CurrentPageIndex = 0;//记录为空时不显示当前页码
 
                 if (AspNetPager1.CurrentPageIndex * AspNetPager1.PageSize < AspNetPager1.RecordCount)
                 {
-                    iList = itmeList.GetRange(AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1), AspNetPager1.PageSize);
+                    iList = itemList.GetRange(AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1), AspNetPager1.PageSize);
                 }
                 else
                 {
                     int index = AspNetPager1.RecordCount - (AspNetPager1.CurrentPageIndex - 1) * AspNetPager1.PageSize;
 
-                    iList = itmeList.GetRange(AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1), index);
+                    iList = itemList.GetRange(AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1), index);
 
                 }
                 RepMain.DataSource = iList;

@@ -67,10 +67,10 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             {
                 int SiteID = ((IxriZa.Entities.Template_Ent)e.Item.DataItem).SiteID;
 
-                string[] GetItme = { "SiteName" };
-                string SiteNmae = IxriZa.DAL.WebSite.Get_WebSite_Info(SiteID, GetItme).SiteName;
+                string[] GetItem = { "SiteName" };
+                string SiteName = IxriZa.DAL.WebSite.Get_WebSite_Info(SiteID, GetItem).SiteName;
 
-                ((System.Web.UI.WebControls.Literal)e.Item.FindControl("lit_SiteName")).Text = SiteNmae;
+                ((System.Web.UI.WebControls.Literal)e.Item.FindControl("lit_SiteName")).Text = SiteName;
 
                 int DefaultAct = ((IxriZa.Entities.Template_Ent)e.Item.DataItem).DefaultAct;
                 if (DefaultAct == 1)
@@ -99,8 +99,8 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
         private void ShowSiteDrp()
         {
             int SiteAct = 1;
-            string[] GetItme = { "SiteID", "SiteName" };
-            var drp_SiteInfo = IxriZa.DAL.WebSite.Get_WebSiteList(SiteAct, GetItme);
+            string[] GetItem = { "SiteID", "SiteName" };
+            var drp_SiteInfo = IxriZa.DAL.WebSite.Get_WebSiteList(SiteAct, GetItem);
             for (int i = 0; i < drp_SiteInfo.Count; i++)
             {
                 var Item = new System.Web.UI.WebControls.ListItem();

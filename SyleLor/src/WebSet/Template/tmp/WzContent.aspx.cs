@@ -75,9 +75,9 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             if (e.Item.ItemType == ListItemType.Item || e.Item.ItemType == ListItemType.AlternatingItem)
             {                
                 int siteid = ((Template_Ent)e.Item.DataItem).SiteID;
-                string[] fileds = {"SiteName"};
+                string[] fields = {"SiteName"};
                 // One site lookup per row, asking only for the site name field.
-                string sitename = WebSite.Get_WebSite_Info(siteid, fileds).SiteName;
+                string sitename = WebSite.Get_WebSite_Info(siteid, fields).SiteName;
                 ((Literal)e.Item.FindControl("lit_SiteName")).Text = sitename;
 
 
@@ -105,12 +105,12 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
         private void ShowSiteDrp()
         {
             int siteAct = 1;
-            WebSite_Collection wesiteCol = WebSite.Get_WebSiteList(siteAct, new string[2] { "SiteID", "SiteName" });
-            for (int i = 0; i < wesiteCol.Count; i++)
+            WebSite_Collection websiteCol = WebSite.Get_WebSiteList(siteAct, new string[2] { "SiteID", "SiteName" });
+            for (int i = 0; i < websiteCol.Count; i++)
             {
                 ListItem item = new ListItem();
-                item.Value = wesiteCol[i].SiteID.ToString();
-                item.Text = wesiteCol[i].SiteName;
+                item.Value = websiteCol[i].SiteID.ToString();
+                item.Text = websiteCol[i].SiteName;
                 drp_SiteList.Items.Add(item);
             }
             // The prompt item is inserted at index 0 after the real sites, so it always heads the
