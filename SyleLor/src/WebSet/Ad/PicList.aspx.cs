@@ -49,21 +49,21 @@ namespace SyleLor.SyleLor_Manager.WebSet.Ad
         {
             // If no box is ticked, "chxbox" is missing and nothing is updated. Each ticked id
             // updates its own posted title and sort inputs.
-            foreach (string str in (base.Request.Form.Get("chxbox") ?? "").Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries))
+            foreach (string id in (base.Request.Form.Get("chxbox") ?? "").Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries))
             {
-                string str2 = base.Request.Form.Get("txt_AdTitle_" + str);
-                string str3 = base.Request.Form.Get("txt_SortNo_" + str);
-                string[] txts = new string[] { str2, str3 };
-                PicPlay.Pic_Update(Convert.ToInt32(str), txts, new string[] { "AdTitle", "SortNo" });
+                string title = base.Request.Form.Get("txt_AdTitle_" + id);
+                string sortNo = base.Request.Form.Get("txt_SortNo_" + id);
+                string[] txts = new string[] { title, sortNo };
+                PicPlay.Pic_Update(Convert.ToInt32(id), txts, new string[] { "AdTitle", "SortNo" });
             }
             this.RepMain_Bind();
         }
 
         private void RepMain_ItemCommand(object source, RepeaterCommandEventArgs e)
         {
-            int num = Convert.ToInt32(e.CommandArgument.ToString());
+            int operate = Convert.ToInt32(e.CommandArgument.ToString());
             int picId = Convert.ToInt32(e.CommandName);
-            switch (num)
+            switch (operate)
             {
                 case 0:
                     PicPlay.PicPlayList_Delete(picId);
@@ -81,10 +81,10 @@ namespace SyleLor.SyleLor_Manager.WebSet.Ad
             {
                 throw new Exception("图片播放最多6张图片,不能增加了！");
             }
-            string str = this.txt_PicPath.Text.Trim();
+            string picPath = this.txt_PicPath.Text.Trim();
             // The values line up by position with the field names on the next line. The sort
             // number is still a string here.
-            string[] txts = new string[] { this.txt_adtitle.Text.Trim(), str, this.txt_LinkUrl.Text.Trim(), this.txt_SortNo.Text.Trim(), this.Adid };
+            string[] txts = new string[] { this.txt_adtitle.Text.Trim(), picPath, this.txt_LinkUrl.Text.Trim(), this.txt_SortNo.Text.Trim(), this.Adid };
             PicPlay.Pic_Insert(txts, new string[] { "AdTitle", "PicPath", "LinkUrl", "SortNo", "AdID" });
             this.RepMain_Bind();
         }

@@ -34,8 +34,8 @@ namespace SyleLor.SyleLor_Manager.WebSet.WebMenu
         private void OkBtn_Click(object sender, EventArgs e)
         {
             string MenuDiy = txt_MenuDiy.Text.Trim().ToLower();
-            int siteid1 = Convert.ToInt32(drp_SiteList.SelectedValue);
-            string SiteVer = WebSite.Get_WebSite_Info(siteid1, "SiteVer").SiteVer;
+            int siteId = Convert.ToInt32(drp_SiteList.SelectedValue);
+            string SiteVer = WebSite.Get_WebSite_Info(siteId, "SiteVer").SiteVer;
             if (chx_IsOutUrl.Checked)
             {
                 if (!txt_GoUrl.Text.StartsWith("/") && (txt_GoUrl.Text.ToLower().IndexOf("http://") == -1))
@@ -50,8 +50,8 @@ namespace SyleLor.SyleLor_Manager.WebSet.WebMenu
                 {
                     throw (new ExecutionEngineException("文件目录不正确！"));
                 }
-                Access outmsg = new Access();
-                if (Convert.ToInt32(outmsg.getFieldValue(string.Format("select count(*) as row from WebMenu where SiteID={0} and MenuDiy='{1}'", siteid1, MenuDiy.Replace("'", "''")))) > 0)
+                Access acc = new Access();
+                if (Convert.ToInt32(acc.getFieldValue(string.Format("select count(*) as row from WebMenu where SiteID={0} and MenuDiy='{1}'", siteId, MenuDiy.Replace("'", "''")))) > 0)
                 {
                     throw (new ExecutionEngineException("文件目录已存在！"));
                 }

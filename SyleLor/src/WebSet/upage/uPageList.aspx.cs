@@ -96,12 +96,12 @@ namespace SyleLor.SyleLor_Manager.WebSet.upage
         {
             int siteAct = 1;
             string[] colInfo = { "SiteID", "SiteName" };
-            WebSite_Collection Custom = WebSite.Get_WebSiteList(siteAct, colInfo);
-            for (int i = 0; i < Custom.Count; i++)
+            WebSite_Collection siteList = WebSite.Get_WebSiteList(siteAct, colInfo);
+            for (int i = 0; i < siteList.Count; i++)
             {
                 System.Web.UI.WebControls.ListItem item = new System.Web.UI.WebControls.ListItem();
-                item.Value = Custom[i].SiteID.ToString();
-                item.Text = Custom[i].SiteName;
+                item.Value = siteList[i].SiteID.ToString();
+                item.Text = siteList[i].SiteName;
                 this.drp_SiteId.Items.Add(item);
             }
             this.drp_SiteId.Items.Insert(0, new System.Web.UI.WebControls.ListItem("请选择站点", "0"));
@@ -113,12 +113,12 @@ namespace SyleLor.SyleLor_Manager.WebSet.upage
             int _siteid = Convert.ToInt32(SiteID);
             int _act = 1;
             int _attrib = 0;
-            WebMenuCollection Custom = IxriZa.DAL.WebMenu.Get_MenuList(_siteid,_act, _attrib, new string[] { "MenuID", "MenuName" });
-            for (int i = 0; i < Custom.Count; i++)
+            WebMenuCollection menuList = IxriZa.DAL.WebMenu.Get_MenuList(_siteid,_act, _attrib, new string[] { "MenuID", "MenuName" });
+            for (int i = 0; i < menuList.Count; i++)
             {
                 System.Web.UI.WebControls.ListItem item = new System.Web.UI.WebControls.ListItem();
-                item.Value = Custom[i].MenuID.ToString();
-                item.Text = Custom[i].MenuName;
+                item.Value = menuList[i].MenuID.ToString();
+                item.Text = menuList[i].MenuName;
                 this.drp_MenuId.Items.Add(item);
             }
             this.drp_MenuId.Items.Insert(0, new System.Web.UI.WebControls.ListItem("请选择导航", "0"));

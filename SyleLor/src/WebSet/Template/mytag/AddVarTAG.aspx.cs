@@ -38,11 +38,11 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.mytag
         private void ShowdrpVarlblist()
         {
         VarLBTAGCollection vltag=IxriZa.DAL.Tag.TagTEMP.GetVarLBTAGCollection();
-            foreach (VarLBTAG var in vltag)
+            foreach (VarLBTAG lb in vltag)
         {
             ListItem ltm = new ListItem();
-            ltm.Value = var.VarLBID.ToString();
-            ltm.Text = var.VarNAME;
+            ltm.Value = lb.VarLBID.ToString();
+            ltm.Text = lb.VarNAME;
             this.drp_Lblist.Items.Add(ltm);
         }
           drp_Lblist.Items.Insert(0, new ListItem("请选择所属类别！", "0"));

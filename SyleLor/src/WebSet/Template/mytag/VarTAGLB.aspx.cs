@@ -37,9 +37,9 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.mytag
         {
             // The argument picks the action (0 renames, 1 deletes) and CommandName must be the
             // numeric id.
-            int num = Convert.ToInt32(e.CommandArgument.ToString());
+            int operate = Convert.ToInt32(e.CommandArgument.ToString());
             int tagLBID = Convert.ToInt32(e.CommandName);
-            switch (num)
+            switch (operate)
             {
                 case 0:
                     {

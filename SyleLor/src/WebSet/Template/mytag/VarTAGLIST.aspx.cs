@@ -72,8 +72,8 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.mytag
                 {
                     // On page 3, 30 is not < 25, so only the remaining 25 - 20 = 5 records are
                     // taken, starting at index 20.
-                    int NotShowNum = AspNetPager1.RecordCount - (AspNetPager1.CurrentPageIndex - 1) * AspNetPager1.PageSize;
-                    TagList = Lists.GetRange(AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1), NotShowNum);
+                    int RemainNum = AspNetPager1.RecordCount - (AspNetPager1.CurrentPageIndex - 1) * AspNetPager1.PageSize;
+                    TagList = Lists.GetRange(AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1), RemainNum);
 
                 }
                 RepMain.DataSource = TagList;

@@ -70,8 +70,8 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.systag
 				}
 				else
 				{
-					int pageCount = AspNetPager1.RecordCount - (AspNetPager1.CurrentPageIndex - 1)*AspNetPager1.PageSize;
-					sysTagList_Pager = sysTagList.GetRange(AspNetPager1.PageSize*(AspNetPager1.CurrentPageIndex - 1), pageCount);
+					int remainCount = AspNetPager1.RecordCount - (AspNetPager1.CurrentPageIndex - 1)*AspNetPager1.PageSize;
+					sysTagList_Pager = sysTagList.GetRange(AspNetPager1.PageSize*(AspNetPager1.CurrentPageIndex - 1), remainCount);
 				}
 
 				RepMain.DataSource = sysTagList_Pager;

@@ -66,9 +66,9 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tagtmp
                 }
                 else
                 {
-                    int index = AspNetPager1.RecordCount - (AspNetPager1.CurrentPageIndex - 1) * AspNetPager1.PageSize;
+                    int remainCount = AspNetPager1.RecordCount - (AspNetPager1.CurrentPageIndex - 1) * AspNetPager1.PageSize;
 
-                    iList = itemList.GetRange(AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1), index);
+                    iList = itemList.GetRange(AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1), remainCount);
 
                 }
                 RepMain.DataSource = iList;
@@ -81,8 +81,8 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tagtmp
         /// </summary>
         private void ShowdrpList()
         {
-            var drp_PublishTypelist = TagTEMP.TagTempLBItems();
-            foreach (TagTEMPLB_ent item in drp_PublishTypelist)
+            var lbList = TagTEMP.TagTempLBItems();
+            foreach (TagTEMPLB_ent item in lbList)
             {
                 var Item = new System.Web.UI.WebControls.ListItem();
                 Item.Value = item.TagLBID.ToString();

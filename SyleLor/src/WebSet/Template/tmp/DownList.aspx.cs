@@ -100,12 +100,12 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
         {
             int SiteAct = 1;
             string[] GetItem = { "SiteID", "SiteName" };
-            var drp_SiteInfo = IxriZa.DAL.WebSite.Get_WebSiteList(SiteAct, GetItem);
-            for (int i = 0; i < drp_SiteInfo.Count; i++)
+            var siteList = IxriZa.DAL.WebSite.Get_WebSiteList(SiteAct, GetItem);
+            for (int i = 0; i < siteList.Count; i++)
             {
                 var Item = new System.Web.UI.WebControls.ListItem();
-                Item.Value = drp_SiteInfo[i].SiteID.ToString();
-                Item.Text = drp_SiteInfo[i].SiteName;
+                Item.Value = siteList[i].SiteID.ToString();
+                Item.Text = siteList[i].SiteName;
                 drp_SiteList.Items.Add(Item);
             }
             drp_SiteList.Items.Insert(0, new System.Web.UI.WebControls.ListItem("请选择站点", "0"));

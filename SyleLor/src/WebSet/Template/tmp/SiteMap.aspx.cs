@@ -109,12 +109,12 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
         {
             int siteAct = 1;
             string[] colInfo = { "SiteID", "SiteName" };
-            WebSite_Collection Custom = WebSite.Get_WebSiteList(siteAct, colInfo);
-            for (int i = 0; i < Custom.Count; i++)
+            WebSite_Collection siteList = WebSite.Get_WebSiteList(siteAct, colInfo);
+            for (int i = 0; i < siteList.Count; i++)
             {
                 System.Web.UI.WebControls.ListItem item = new System.Web.UI.WebControls.ListItem();
-                item.Value = Custom[i].SiteID.ToString();
-                item.Text = Custom[i].SiteName;
+                item.Value = siteList[i].SiteID.ToString();
+                item.Text = siteList[i].SiteName;
                 this.drp_SiteList.Items.Add(item);
             }
             // The placeholder is inserted after the loop so it always sits at index 0.

@@ -67,15 +67,15 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             {
                 IxriZa.Entities.Template_Ent dataItem = (IxriZa.Entities.Template_Ent)e.Item.DataItem;
                 int siteId = dataItem.SiteID;
-                string[] rows = new string[1];
-                rows[0] = "SiteName";
+                string[] fields = new string[1];
+                fields[0] = "SiteName";
                 // This runs one site lookup per row to fetch only the site name.
-                string siteName = WebSite.Get_WebSite_Info(siteId, rows).SiteName;
+                string siteName = WebSite.Get_WebSite_Info(siteId, fields).SiteName;
                 ((Literal)e.Item.FindControl("lit_SiteName")).Text = siteName;
-                int num2 = dataItem.DefaultAct;
+                int defaultAct = dataItem.DefaultAct;
                 // The default template shows the enable icon and has its Button1 disabled. Every
                 // other template shows the disable icon and can be chosen.
-                if (num2 == 1)
+                if (defaultAct == 1)
                 {
                     ((ImageButton)e.Item.FindControl("ImageButton1")).ImageUrl = base.SysRootUrl + "/SyleLor_Manager/images/enable.gif";
                     ((Button)e.Item.FindControl("Button1")).Enabled = false;
