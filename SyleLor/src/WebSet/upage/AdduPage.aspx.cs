@@ -71,12 +71,12 @@ namespace SyleLor.SyleLor_Manager.WebSet.upage
         private void ShowSiteDrp()
         {
             int siteAct = 1;
-            WebSite_Collection WebSite_Collection = WebSite.Get_WebSiteList(siteAct, new string[] { "SiteID", "SiteName" });
-            for (int i = 0; i < WebSite_Collection.Count; i++)
+            WebSite_Collection siteList = WebSite.Get_WebSiteList(siteAct, new string[] { "SiteID", "SiteName" });
+            for (int i = 0; i < siteList.Count; i++)
             {
                 ListItem li = new ListItem();
-                li.Value = WebSite_Collection[i].SiteID.ToString();
-                li.Text = WebSite_Collection[i].SiteName;
+                li.Value = siteList[i].SiteID.ToString();
+                li.Text = siteList[i].SiteName;
                 drp_SiteList.Items.Add(li);
             }
             drp_SiteList.Items.Insert(0, new ListItem("请选择站点", "0"));
@@ -91,12 +91,12 @@ namespace SyleLor.SyleLor_Manager.WebSet.upage
             int act = 1;
             int attrib = 0;
 
-            WebMenuCollection WebMenuCollection = IxriZa.DAL.WebMenu.Get_MenuList(SiteID, act, attrib, new string[] { "MenuID", "MenuName" });
-            for (int i = 0; i < WebMenuCollection.Count; i++)
+            WebMenuCollection menuList = IxriZa.DAL.WebMenu.Get_MenuList(SiteID, act, attrib, new string[] { "MenuID", "MenuName" });
+            for (int i = 0; i < menuList.Count; i++)
             {
                 ListItem li = new ListItem();
-                li.Value = WebMenuCollection[i].MenuID.ToString();
-                li.Text = WebMenuCollection[i].MenuName;
+                li.Value = menuList[i].MenuID.ToString();
+                li.Text = menuList[i].MenuName;
                 drp_MenuList.Items.Add(li);
             }
             drp_MenuList.Items.Insert(0, new ListItem("请选择导航栏", "0"));
