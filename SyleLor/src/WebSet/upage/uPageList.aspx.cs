@@ -43,7 +43,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.upage
             string _ext = IxriZa.Common.Fucs.GetConfigValue("htmlext");
             // The command name holds the page id as a number. Convert.ToInt32 throws if it is not
             // numeric.
-            int _lmid=Convert.ToInt32(e.CommandName.ToString());
+            int _lmid=Convert.ToInt32(e.CommandName);
             string _upage;
             // Reads uPageFile, SiteID and MenuID before the record is deleted below, because they
             // are needed to build the path.
@@ -64,7 +64,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.upage
             // The file is removed first and the record second. If the file delete throws, the
             // record stays and the delete can be retried.
             IxriZa.Common.Fucs.DeleteFile(Server.MapPath(_path));
-            WebLM.Delete(e.CommandName.ToString());
+            WebLM.Delete(e.CommandName);
             // Rebinding makes the list drop the deleted row.
             repMain_bind();
         }
@@ -94,14 +94,14 @@ namespace SyleLor.SyleLor_Manager.WebSet.upage
         }
         private void ShowSiteDrp()
         {
-            int _pageType = 1;
+            int siteAct = 1;
             string[] colInfo = { "SiteID", "SiteName" };
-            WebSite_Collection Custom = WebSite.Get_WebSiteList(_pageType, colInfo);
-            for (int i = 0; i < Custom.Count; i++)
+            WebSite_Collection siteList = WebSite.Get_WebSiteList(siteAct, colInfo);
+            for (int i = 0; i < siteList.Count; i++)
             {
                 System.Web.UI.WebControls.ListItem item = new System.Web.UI.WebControls.ListItem();
-                item.Value = (Custom[i].SiteID).ToString();
-                item.Text = (Custom[i]).SiteName;
+                item.Value = siteList[i].SiteID.ToString();
+                item.Text = siteList[i].SiteName;
                 this.drp_SiteId.Items.Add(item);
             }
             this.drp_SiteId.Items.Insert(0, new System.Web.UI.WebControls.ListItem("请选择站点", "0"));
@@ -111,14 +111,14 @@ namespace SyleLor.SyleLor_Manager.WebSet.upage
             // The list is cleared first so the old site's menus do not pile up across changes.
             this.drp_MenuId.Items.Clear();
             int _siteid = Convert.ToInt32(SiteID);
-            int _pageType = 1;
-            int _MenuGroupId = 0;
-            WebMenuCollection Custom = IxriZa.DAL.WebMenu.Get_MenuList(_siteid,_pageType, _MenuGroupId, new string[] { "MenuID", "MenuName" });
-            for (int i = 0; i < Custom.Count; i++)
+            int _act = 1;
+            int _attrib = 0;
+            WebMenuCollection menuList = IxriZa.DAL.WebMenu.Get_MenuList(_siteid,_act, _attrib, new string[] { "MenuID", "MenuName" });
+            for (int i = 0; i < menuList.Count; i++)
             {
                 System.Web.UI.WebControls.ListItem item = new System.Web.UI.WebControls.ListItem();
-                item.Value = (Custom[i].MenuID).ToString();
-                item.Text = (Custom[i]).MenuName.ToString();
+                item.Value = menuList[i].MenuID.ToString();
+                item.Text = menuList[i].MenuName;
                 this.drp_MenuId.Items.Add(item);
             }
             this.drp_MenuId.Items.Insert(0, new System.Web.UI.WebControls.ListItem("请选择导航", "0"));

@@ -36,9 +36,9 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tagtmp
         {
             // The argument picks the action (0 renames, 1 deletes) and CommandName must be the
             // numeric category id.
-            int num = Convert.ToInt32(e.CommandArgument.ToString());
-            int tagLBID = Convert.ToInt32(e.CommandName.ToString());
-            switch (num)
+            int operate = Convert.ToInt32(e.CommandArgument.ToString());
+            int tagLBID = Convert.ToInt32(e.CommandName);
+            switch (operate)
             {
                 case 0:
                     {
@@ -66,8 +66,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tagtmp
 
         private void RepMain_Bind()
         {
-            IxriZa.Collection.Tag.TagTempLBCollection ps = TagTEMP.TagTempLBItems();
-            RepMain.DataSource = ps;
+            RepMain.DataSource = TagTEMP.TagTempLBItems();
             RepMain.DataBind();
         }
     }

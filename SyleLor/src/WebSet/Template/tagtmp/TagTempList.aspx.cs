@@ -38,8 +38,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tagtmp
 
         private void RepMain_ItemCommand(object source, RepeaterCommandEventArgs e)
         {
-            var TagID = e.CommandName.ToString();
-            TagTEMP.TagTemp_Delete(Convert.ToInt32(TagID));
+            TagTEMP.TagTemp_Delete(Convert.ToInt32(e.CommandName));
             RepMain_Bind();
         }
 
@@ -55,21 +54,21 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tagtmp
         {
             if (string.IsNullOrEmpty(drp_Lblist.SelectedValue) == false)
             {
-                var itmeList = TagTEMP.GetTagTempItems(System.Convert.ToInt32(drp_Lblist.SelectedValue));
+                var itemList = TagTEMP.GetTagTempItems(System.Convert.ToInt32(drp_Lblist.SelectedValue));
 
                 IList iList = null;
-                AspNetPager1.RecordCount = itmeList.Count; //记录总数
+                AspNetPager1.RecordCount = itemList.Count; //记录总数
                 if (AspNetPager1.RecordCount == 0) AspNetPager1.CurrentPageIndex = 0;//记录为空时不显示当前页码
 
                 if (AspNetPager1.CurrentPageIndex * AspNetPager1.PageSize < AspNetPager1.RecordCount)
                 {
-                    iList = itmeList.GetRange(AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1), AspNetPager1.PageSize);
+                    iList = itemList.GetRange(AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1), AspNetPager1.PageSize);
                 }
                 else
                 {
-                    int index = AspNetPager1.RecordCount - (AspNetPager1.CurrentPageIndex - 1) * AspNetPager1.PageSize;
+                    int remainCount = AspNetPager1.RecordCount - (AspNetPager1.CurrentPageIndex - 1) * AspNetPager1.PageSize;
 
-                    iList = itmeList.GetRange(AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1), index);
+                    iList = itemList.GetRange(AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1), remainCount);
 
                 }
                 RepMain.DataSource = iList;
@@ -82,8 +81,8 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tagtmp
         /// </summary>
         private void ShowdrpList()
         {
-            var drp_PublishTypelist = TagTEMP.TagTempLBItems();
-            foreach (TagTEMPLB_ent item in drp_PublishTypelist)
+            var lbList = TagTEMP.TagTempLBItems();
+            foreach (TagTEMPLB_ent item in lbList)
             {
                 var Item = new System.Web.UI.WebControls.ListItem();
                 Item.Value = item.TagLBID.ToString();

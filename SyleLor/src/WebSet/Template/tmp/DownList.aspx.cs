@@ -44,14 +44,13 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
         /// <param name="e"></param>
         private void RepMain_ItemCommand(object source, RepeaterCommandEventArgs e)
         {
-            var TempID = e.CommandArgument.ToString();
-            switch (Convert.ToInt32(TempID))
+            switch (Convert.ToInt32(e.CommandArgument.ToString()))
             {
                 case 0:
-                    Templates.SetTempDefalutAct(e.CommandName.ToString(), Templates.TempType.DownList);
+                    Templates.SetTempDefalutAct(e.CommandName, Templates.TempType.DownList);
                     break;
                 case 1:
-                    Templates.TempDelete(e.CommandName.ToString());
+                    Templates.TempDelete(e.CommandName);
                     break;
             }
             repMain_Bind();
@@ -68,10 +67,10 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             {
                 int SiteID = ((IxriZa.Entities.Template_Ent)e.Item.DataItem).SiteID;
 
-                string[] GetItme = { "SiteName" };
-                string SiteNmae = IxriZa.DAL.WebSite.Get_WebSite_Info(SiteID, GetItme).SiteName;
+                string[] GetItem = { "SiteName" };
+                string SiteName = IxriZa.DAL.WebSite.Get_WebSite_Info(SiteID, GetItem).SiteName;
 
-                ((System.Web.UI.WebControls.Literal)e.Item.FindControl("lit_SiteName")).Text = SiteNmae;
+                ((System.Web.UI.WebControls.Literal)e.Item.FindControl("lit_SiteName")).Text = SiteName;
 
                 int DefaultAct = ((IxriZa.Entities.Template_Ent)e.Item.DataItem).DefaultAct;
                 if (DefaultAct == 1)
@@ -100,13 +99,13 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
         private void ShowSiteDrp()
         {
             int SiteAct = 1;
-            string[] GetItme = { "SiteID", "SiteName" };
-            var drp_SiteInfo = IxriZa.DAL.WebSite.Get_WebSiteList(SiteAct, GetItme);
-            for (int i = 0; i < drp_SiteInfo.Count; i++)
+            string[] GetItem = { "SiteID", "SiteName" };
+            var siteList = IxriZa.DAL.WebSite.Get_WebSiteList(SiteAct, GetItem);
+            for (int i = 0; i < siteList.Count; i++)
             {
                 var Item = new System.Web.UI.WebControls.ListItem();
-                Item.Value = ((IxriZa.Entities.WebSite_ent)drp_SiteInfo[i]).SiteID.ToString();
-                Item.Text = ((IxriZa.Entities.WebSite_ent)drp_SiteInfo[i]).SiteName;
+                Item.Value = siteList[i].SiteID.ToString();
+                Item.Text = siteList[i].SiteName;
                 drp_SiteList.Items.Add(Item);
             }
             drp_SiteList.Items.Insert(0, new System.Web.UI.WebControls.ListItem("请选择站点", "0"));

@@ -39,10 +39,10 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
 			switch (System.Convert.ToInt32(e.CommandArgument.ToString()))
 			{
 				case 0:
-					Templates.SetTempDefalutAct(e.CommandName.ToString(), Templates.TempType.HomePage);
+					Templates.SetTempDefalutAct(e.CommandName, Templates.TempType.HomePage);
 					break;
 				case 1:
-					Templates.TempDelete(e.CommandName.ToString());
+					Templates.TempDelete(e.CommandName);
 					break;
 			}
 			repMain_Bind();
@@ -79,8 +79,8 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
 		
 		private void ShowSiteDrp()
 		{
-			int roleId = 1;
-			WebSite_Collection webSiteList = WebSite.Get_WebSiteList(roleId, new string[] {"SiteID","SiteName"});
+			int siteAct = 1;
+			WebSite_Collection webSiteList = WebSite.Get_WebSiteList(siteAct, new string[] {"SiteID","SiteName"});
 			for (int i=0; i<webSiteList.Count; i++)
 			{
 				System.Web.UI.WebControls.ListItem newListItem = new System.Web.UI.WebControls.ListItem();

@@ -56,10 +56,10 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             switch (Convert.ToInt32(e.CommandArgument.ToString()))
             {
                 case 0:
-                    Templates.SetTempDefalutAct(e.CommandName.ToString(), Templates.TempType.Link);
+                    Templates.SetTempDefalutAct(e.CommandName, Templates.TempType.Link);
                     break;
                 case 1:
-                    Templates.TempDelete(e.CommandName.ToString());
+                    Templates.TempDelete(e.CommandName);
                     break;
             }
             // Rebinding after either action makes the list show the new default flag or drop the
@@ -72,28 +72,28 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             // This is true for header, footer and separator rows, which carry no DataItem. Only
             // Item and AlternatingItem rows get past the check below.
             bool isItem = (e.Item.ItemType != System.Web.UI.WebControls.ListItemType.Item && e.Item.ItemType != System.Web.UI.WebControls.ListItemType.AlternatingItem);
-            if ((!isItem))
+            if (!isItem)
             {
-                int _siteId = ((Template_Ent)(e.Item.DataItem)).SiteID;
+                int _siteId = ((Template_Ent)e.Item.DataItem).SiteID;
                 string _SiteName;
                 string[] strfield={"SiteName"};
                 // Each data row costs one site lookup, so a list of n templates makes n extra
                 // queries.
                 _SiteName = WebSite.Get_WebSite_Info(_siteId,strfield).SiteName;
                 ((System.Web.UI.WebControls.Literal)e.Item.FindControl("lit_SiteName")).Text = _SiteName;
-                int _status = ((Template_Ent)(e.Item.DataItem)).DefaultAct;
+                int _status = ((Template_Ent)e.Item.DataItem).DefaultAct;
                 // A DefaultAct of 1 marks the default template. Its Button1 is disabled so it
                 // cannot be set as default again.
-                isItem = _status == (int)(1);
-                if ((isItem))
+                isItem = _status == 1;
+                if (isItem)
                 {
-                    ((System.Web.UI.WebControls.ImageButton)(e.Item.FindControl("ImageButton1"))).ImageUrl = SysRootUrl+"/SyleLor_Manager/images/enable.gif";
-                    ((System.Web.UI.WebControls.Button)(e.Item.FindControl("Button1"))).Enabled = false;
+                    ((System.Web.UI.WebControls.ImageButton)e.Item.FindControl("ImageButton1")).ImageUrl = SysRootUrl+"/SyleLor_Manager/images/enable.gif";
+                    ((System.Web.UI.WebControls.Button)e.Item.FindControl("Button1")).Enabled = false;
                 }
                 else
                 {
-                    ((System.Web.UI.WebControls.Button)(e.Item.FindControl("Button1"))).Enabled = true;
-                    ((System.Web.UI.WebControls.ImageButton)(e.Item.FindControl("ImageButton1"))).ImageUrl = SysRootUrl + "/SyleLor_Manager/images/disable.gif"; 
+                    ((System.Web.UI.WebControls.Button)e.Item.FindControl("Button1")).Enabled = true;
+                    ((System.Web.UI.WebControls.ImageButton)e.Item.FindControl("ImageButton1")).ImageUrl = SysRootUrl + "/SyleLor_Manager/images/disable.gif"; 
                 }
             }
         }
@@ -102,20 +102,19 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
         {
             // The selected value is "0" when the placeholder is chosen. Convert.ToInt32 throws if
             // the value is not numeric.
-            TempCollection cola = Templates.GetTemplatesItems(Templates.TempType.Link, Convert.ToInt32(drp_SiteList.SelectedValue));
-            RepMain.DataSource = cola;
+            RepMain.DataSource = Templates.GetTemplatesItems(Templates.TempType.Link, Convert.ToInt32(drp_SiteList.SelectedValue));
             RepMain.DataBind();
         }
         private void ShowSiteDrp()
         {
-            int _pageType = 1;
+            int siteAct = 1;
             string[] colInfo = { "SiteID", "SiteName" };
-            WebSite_Collection Custom = WebSite.Get_WebSiteList(_pageType, colInfo);
-            for (int i = 0; i < Custom.Count; i++)
+            WebSite_Collection siteList = WebSite.Get_WebSiteList(siteAct, colInfo);
+            for (int i = 0; i < siteList.Count; i++)
             {
                 System.Web.UI.WebControls.ListItem item = new System.Web.UI.WebControls.ListItem();
-                item.Value = (Custom[i].SiteID).ToString();
-                item.Text = (Custom[i]).SiteName;
+                item.Value = siteList[i].SiteID.ToString();
+                item.Text = siteList[i].SiteName;
                 this.drp_SiteList.Items.Add(item);
             }
             // The placeholder is inserted after the loop so it always sits at index 0.

@@ -47,10 +47,10 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             switch (Convert.ToInt32(e.CommandArgument.ToString()))
             {
                 case 0:
-                    Templates.SetTempDefalutAct(e.CommandName.ToString(),IxriZa.DAL.Templates.TempType.PicContent);
+                    Templates.SetTempDefalutAct(e.CommandName,IxriZa.DAL.Templates.TempType.PicContent);
                     break;
                 case 1:
-                    Templates.TempDelete(e.CommandName.ToString());
+                    Templates.TempDelete(e.CommandName);
                     break;
 
             }
@@ -91,8 +91,8 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             for (int i = 0; i < collection.Count; i++)
             {
                 ListItem items = new ListItem();
-                items.Value = ((WebSite_ent)collection[i]).SiteID.ToString();
-                items.Text = ((WebSite_ent)collection[i]).SiteName;
+                items.Value = collection[i].SiteID.ToString();
+                items.Text = collection[i].SiteName;
                 drp_SiteList.Items.Add(items);
             }
             drp_SiteList.Items.Insert(0, new ListItem("请选择站点", "0"));

@@ -57,10 +57,10 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             switch (Convert.ToInt32(e.CommandArgument.ToString()))
             {
                 case 0://设为默认
-                    Templates.SetTempDefalutAct(e.CommandName.ToString(),Templates.TempType.WzContent);
+                    Templates.SetTempDefalutAct(e.CommandName,Templates.TempType.WzContent);
                     break;
                 case 1       ://删除模板
-                    Templates.TempDelete(e.CommandName.ToString());                   
+                    Templates.TempDelete(e.CommandName);                   
                     break;
             }
             // Rebind after either action so the default marker and deleted rows show at once.
@@ -75,9 +75,9 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             if (e.Item.ItemType == ListItemType.Item || e.Item.ItemType == ListItemType.AlternatingItem)
             {                
                 int siteid = ((Template_Ent)e.Item.DataItem).SiteID;
-                string[] fileds = {"SiteName"};
+                string[] fields = {"SiteName"};
                 // One site lookup per row, asking only for the site name field.
-                string sitename = WebSite.Get_WebSite_Info(siteid, fileds).SiteName;
+                string sitename = WebSite.Get_WebSite_Info(siteid, fields).SiteName;
                 ((Literal)e.Item.FindControl("lit_SiteName")).Text = sitename;
 
 
@@ -99,19 +99,18 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
         private void repMain_Bind()
         {
             // SelectedValue is parsed as an integer; the placeholder item gives 0.
-            TempCollection tempicol = Templates.GetTemplatesItems(Templates.TempType.WzContent, Convert.ToInt32(drp_SiteList.SelectedValue));
-            this.RepMain.DataSource =  tempicol;             
+            this.RepMain.DataSource = Templates.GetTemplatesItems(Templates.TempType.WzContent, Convert.ToInt32(drp_SiteList.SelectedValue));
             this.RepMain.DataBind();
         }
         private void ShowSiteDrp()
         {
-            int flag = 1;
-            WebSite_Collection wesiteCol = WebSite.Get_WebSiteList(flag, new string[2] { "SiteID", "SiteName" });
-            for (int i = 0; i < wesiteCol.Count; i++)
+            int siteAct = 1;
+            WebSite_Collection websiteCol = WebSite.Get_WebSiteList(siteAct, new string[2] { "SiteID", "SiteName" });
+            for (int i = 0; i < websiteCol.Count; i++)
             {
                 ListItem item = new ListItem();
-                item.Value = wesiteCol[i].SiteID.ToString();
-                item.Text = wesiteCol[i].SiteName;
+                item.Value = websiteCol[i].SiteID.ToString();
+                item.Text = websiteCol[i].SiteName;
                 drp_SiteList.Items.Add(item);
             }
             // The prompt item is inserted at index 0 after the real sites, so it always heads the

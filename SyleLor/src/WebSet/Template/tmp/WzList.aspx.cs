@@ -45,17 +45,16 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
         {
             // CommandArgument picks the action (0 sets the default, 1 deletes) and CommandName
             // carries the template key. Any other number only rebinds.
-            int num = Convert.ToInt32(e.CommandArgument.ToString());
-            switch (num)
+            switch (Convert.ToInt32(e.CommandArgument.ToString()))
             {
                 case 0:
                 {
-                    Templates.SetTempDefalutAct(e.CommandName.ToString(), Templates.TempType.WzList);
+                    Templates.SetTempDefalutAct(e.CommandName, Templates.TempType.WzList);
                     break;
                 }
                 case 1:
                 {
-                    Templates.TempDelete(e.CommandName.ToString());
+                    Templates.TempDelete(e.CommandName);
                     break;
                 }
             }
@@ -68,15 +67,15 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             {
                 IxriZa.Entities.Template_Ent dataItem = (IxriZa.Entities.Template_Ent)e.Item.DataItem;
                 int siteId = dataItem.SiteID;
-                string[] rows = new string[1];
-                rows[0] = "SiteName";
+                string[] fields = new string[1];
+                fields[0] = "SiteName";
                 // This runs one site lookup per row to fetch only the site name.
-                string siteName = WebSite.Get_WebSite_Info(siteId, rows).SiteName;
+                string siteName = WebSite.Get_WebSite_Info(siteId, fields).SiteName;
                 ((Literal)e.Item.FindControl("lit_SiteName")).Text = siteName;
-                int num2 = dataItem.DefaultAct;
+                int defaultAct = dataItem.DefaultAct;
                 // The default template shows the enable icon and has its Button1 disabled. Every
                 // other template shows the disable icon and can be chosen.
-                if (num2 == 1)
+                if (defaultAct == 1)
                 {
                     ((ImageButton)e.Item.FindControl("ImageButton1")).ImageUrl = base.SysRootUrl + "/SyleLor_Manager/images/enable.gif";
                     ((Button)e.Item.FindControl("Button1")).Enabled = false;
@@ -91,20 +90,19 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
         protected string TypeId = HttpContext.Current.Request.QueryString.Get("TypeId");
         private void repMain_Bind()
         {
-            IxriZa.Collection.TempCollection templatesItems = Templates.GetTemplatesItems(Templates.TempType.WzList, Convert.ToInt32(drp_SiteList.SelectedValue));
-            RepMain.DataSource = templatesItems;
+            RepMain.DataSource = Templates.GetTemplatesItems(Templates.TempType.WzList, Convert.ToInt32(drp_SiteList.SelectedValue));
             RepMain.DataBind();
         }
 
         private void ShowSiteDrp()
         {
-            int CurrPage = 1;
-            IxriZa.Collection.WebSite_Collection collection = WebSite.Get_WebSiteList(CurrPage, new string[] { "SiteID", "SiteName" });
+            int siteAct = 1;
+            IxriZa.Collection.WebSite_Collection collection = WebSite.Get_WebSiteList(siteAct, new string[] { "SiteID", "SiteName" });
             for (int i = 0; i < collection.Count; i++)
             {
                 ListItem item = new ListItem();
-                item.Value = ((IxriZa.Entities.WebSite_ent)collection[i]).SiteID.ToString();
-                item.Text = ((IxriZa.Entities.WebSite_ent)collection[i]).SiteName;
+                item.Value = collection[i].SiteID.ToString();
+                item.Text = collection[i].SiteName;
                 drp_SiteList.Items.Add(item);
             }
             drp_SiteList.Items.Insert(0, new ListItem("请选择站点", "0"));

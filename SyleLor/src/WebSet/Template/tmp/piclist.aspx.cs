@@ -48,10 +48,10 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             switch (Convert.ToInt32(e.CommandArgument.ToString()))
             {
                 case 0:
-                    Templates.SetTempDefalutAct(e.CommandName.ToString(), Templates.TempType.PicList);
+                    Templates.SetTempDefalutAct(e.CommandName, Templates.TempType.PicList);
                     break;
                 case 1:
-                    Templates.TempDelete(e.CommandName.ToString());
+                    Templates.TempDelete(e.CommandName);
                     break;
             }
             repMain_Bind();
@@ -106,8 +106,8 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             for (int i = 0; i < obj.Count; i++)
             {
                 ListItem item = new ListItem();
-                item.Value = ((WebSite_ent)(obj[i])).SiteID.ToString();
-                item.Text = ((WebSite_ent)(obj[i])).SiteName;
+                item.Value = obj[i].SiteID.ToString();
+                item.Text = obj[i].SiteName;
                 drp_SiteList.Items.Add(item);
             }
             drp_SiteList.Items.Insert(0, new ListItem("请选择站点", "0"));
