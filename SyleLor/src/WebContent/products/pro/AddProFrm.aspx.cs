@@ -394,7 +394,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
             drp_ProLBList.Items.Clear();
             // Cache key joins the list's client id with site and section, so each site/section
             // pair has its own cached category list.
-            string key = this.drp_ProLBList.ClientID + SiteId.ToString() + Menuid.ToString() + "addpro";
+            string key = this.drp_ProLBList.ClientID + SiteId + Menuid + "addpro";
             if (Read_Cache(key) != null)
             {
                 // The cached items are copied into this page's list instead of rebuilding the

@@ -527,7 +527,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         private void ShowtoProLb(string SiteId, string Menuid)
         {
             drp_ProLBList.Items.Clear();
-            string cacheName = drp_ProLBList.ClientID + SiteId.ToString() + Menuid.ToString() + "editpro";
+            string cacheName = drp_ProLBList.ClientID + SiteId + Menuid + "editpro";
             if (Read_Cache(cacheName) != null)
             {
                 foreach (ListItem pitem in (ListItem[])this.Read_Cache(cacheName))

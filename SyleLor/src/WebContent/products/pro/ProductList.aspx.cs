@@ -87,7 +87,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         private void RepMain_ItemCommand(object source, RepeaterCommandEventArgs e)
         {
             int Command = Convert.ToInt32(e.CommandArgument.ToString());
-            int ProId = Convert.ToInt32(e.CommandName.ToString());
+            int ProId = Convert.ToInt32(e.CommandName);
             Product_Ent ent = Product.GetProductInfo(ProId, new string[] { "IsNew", "IsTj", "IsHot" });
             string[] temp = null;
             string doit = string.Empty;
@@ -384,7 +384,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         private void ShowtoProLb(string SiteId, string Menuid)
         {
             this.toProlb_drp.Items.Clear();
-            string key = this.toProlb_drp.ClientID + SiteId.ToString() + Menuid.ToString();
+            string key = this.toProlb_drp.ClientID + SiteId + Menuid;
             if (Read_Cache(key) != null)
             {
                 foreach (ListItem item in (ListItem[])Read_Cache(key))

@@ -206,7 +206,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         void RepMain_ItemCommand(object source, RepeaterCommandEventArgs e)
         {
             int func = Convert.ToInt32(e.CommandArgument.ToString());
-            int proid = Convert.ToInt32(e.CommandName.ToString());
+            int proid = Convert.ToInt32(e.CommandName);
             // Each flag is read fresh from storage and written back as its opposite, so a stale
             // page still toggles the stored value rather than setting it.
             Product_Ent pEnt = Product.GetProductInfo(proid, "IsNew", "IsTj", "IsHot");
@@ -437,7 +437,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         void ShowtoProLb(string SiteId, string Menuid)
         {
             toProlb_drp.Items.Clear();
-            ProLB_HtmlControls P_HtmlControls = new ProLB_HtmlControls(SiteId.ToString(), Menuid.ToString());
+            ProLB_HtmlControls P_HtmlControls = new ProLB_HtmlControls(SiteId, Menuid);
 
             P_HtmlControls.ShowDrpProductLbID(0, ref toProlb_drp);
 

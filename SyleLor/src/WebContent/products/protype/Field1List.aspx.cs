@@ -67,7 +67,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.protype
             // CommandArgument picks the action (0 update, 1 delete). CommandName holds the field
             // key.
             int Flag = Convert.ToInt32(e.CommandArgument.ToString());
-            string keys = e.CommandName.ToString();
+            string keys = e.CommandName;
             switch (Flag)
             {
                 case 0:

@@ -46,7 +46,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.protype
 
         private void RepMain_ItemCommand(object source, RepeaterCommandEventArgs e)
         {
-            string Name = e.CommandName.ToString();
+            string Name = e.CommandName;
             switch (Convert.ToInt32(e.CommandArgument.ToString()))
             {
                 case 0:

@@ -85,7 +85,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.protype
         {
 
 
-            string ProTypeID = e.CommandName.ToString();
+            string ProTypeID = e.CommandName;
             string TypeName = Request.Form["TypeName_" + ProTypeID];
             switch (Convert.ToInt32(e.CommandArgument.ToString()))
             {

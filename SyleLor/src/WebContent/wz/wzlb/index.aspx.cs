@@ -59,7 +59,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlb
 
         private void RepMain_ItemCommand(object source, RepeaterCommandEventArgs e)
         {
-            string logid = e.CommandName.ToString();
+            string logid = e.CommandName;
             int Lbid = Convert.ToInt32(logid);
             WzLB_Ent wzlbEnt = WzLB.Get_WzlbInfo(Lbid, "SiteID", "MenuID", "FileName");
           //删除相对应的文章列表

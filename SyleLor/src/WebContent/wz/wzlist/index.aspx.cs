@@ -95,7 +95,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
         private void RepMain_ItemCommand(object source, RepeaterCommandEventArgs e)
         {
             int commandArgument = Convert.ToInt32(e.CommandArgument.ToString());
-            int commandName = Convert.ToInt32(e.CommandName.ToString());
+            int commandName = Convert.ToInt32(e.CommandName);
 
             int WzID = commandName;
             Wz_Ent wzInfo = Wz.Get_WzInfo(WzID, new string[] { "IsNew", "IsTj", "IsHot" });
