@@ -91,8 +91,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.uPage
             drp_MenuList.Items.Clear();
             int siteid = Convert.ToInt32(SiteId);
             int IsAct = 1;  //是否启用
-            int GoLmId = 0; //直接跳转栏目id
-            WebMenuCollection list = WebMenu.Get_MenuList(siteid, IsAct, GoLmId, "MenuID", "MenuName");
+            int AttRib = 0; //栏目属性: 0 单页
+            WebMenuCollection list = WebMenu.Get_MenuList(siteid, IsAct, AttRib, "MenuID", "MenuName");
             for (int i = 0; i < list.Count; i++)
             {
                 ListItem item = new ListItem();

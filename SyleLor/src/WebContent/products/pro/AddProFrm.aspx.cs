@@ -371,10 +371,10 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         private void ShowMenuDrp(string SiteId)
         {
             this.drp_MenuList.Items.Clear();
-            int SiteState = Convert.ToInt32(SiteId);
-            int Deep = 1;
-            int SupClass = 1;
-            WebMenuCollection MenuCollection = IxriZa.DAL.WebMenu.Get_MenuList(SiteState, Deep, SupClass, "MenuID", "MenuName");
+            int siteid = Convert.ToInt32(SiteId);
+            int IsAct = 1;
+            int AttRib = 1;
+            WebMenuCollection MenuCollection = IxriZa.DAL.WebMenu.Get_MenuList(siteid, IsAct, AttRib, "MenuID", "MenuName");
             for (int i = 0; i < MenuCollection.Count; i++)
             {
                 ListItem item = new ListItem();

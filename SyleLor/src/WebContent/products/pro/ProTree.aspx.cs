@@ -77,9 +77,9 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         {
             this.drp_MenuList.Items.Clear();
             int iSiteID = Convert.ToInt32(SiteId);
-            int iDisplay = 1; int iLogin = 1;
-            string[] _Fileds = { "MenuID", "MenuName" };
-            WebMenuCollection coll = WebMenu.Get_MenuList(iSiteID, iDisplay, iLogin, _Fileds);
+            int iDisplay = 1; int iAttRib = 1;
+            string[] _Fields = { "MenuID", "MenuName" };
+            WebMenuCollection coll = WebMenu.Get_MenuList(iSiteID, iDisplay, iAttRib, _Fields);
             for (int i = 0; i < coll.Count; i++)
             {
                 System.Web.UI.WebControls.ListItem TmpList = new System.Web.UI.WebControls.ListItem();

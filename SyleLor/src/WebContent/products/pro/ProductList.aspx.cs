@@ -313,8 +313,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         private void ShowSiteDrp()
         {
             //根据用户标识信息获取该用户有权管理的站点
-            int id = 1;
-            WebSite_Collection list = WebSite.Get_WebSiteList(id, new string[] { "SiteID", "SiteName" });
+            int IsAct = 1;
+            WebSite_Collection list = WebSite.Get_WebSiteList(IsAct, new string[] { "SiteID", "SiteName" });
             for (int i = 0; i < list.Count; i++)
             {
                 ListItem item = new ListItem();
@@ -338,11 +338,11 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         private void ShowMenuDrp(string SiteId)
         {
             drp_MenuList.Items.Clear();
-            int MenuType = Convert.ToInt32(SiteId);
+            int siteid = Convert.ToInt32(SiteId);
 
             int isEnabled = 1; //在前台是否启用，默认为启用使用。
-            int AdminId = 1;
-            WebMenuCollection list = WebMenu.Get_MenuList(MenuType, isEnabled, AdminId, new string[] { "MenuID", "MenuName" });
+            int AttRib = 1;
+            WebMenuCollection list = WebMenu.Get_MenuList(siteid, isEnabled, AttRib, new string[] { "MenuID", "MenuName" });
             int i = 0;
             while (i < list.Count)
             {
@@ -364,11 +364,11 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         private void ShowCopytoMenu(string SiteId)
         {
             drp_toMenu.Items.Clear();
-            int MenuType = Convert.ToInt32(SiteId);
+            int siteid = Convert.ToInt32(SiteId);
 
             int isEnabled = 1; //在前台是否启用，默认为启用使用。
-            int AdminId = 1;
-            WebMenuCollection list = WebMenu.Get_MenuList(MenuType, isEnabled, AdminId, new string[] { "MenuID", "MenuName" });
+            int AttRib = 1;
+            WebMenuCollection list = WebMenu.Get_MenuList(siteid, isEnabled, AttRib, new string[] { "MenuID", "MenuName" });
             for (int i = 0; i < list.Count; i++)
             {
                 ListItem item = new ListItem();

@@ -152,9 +152,9 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.prolb
         {
             drp_MenuList.Items.Clear();
             int siteid = Convert.ToInt32(SiteId);
-            int pid = 1;
-            int UseState = 1;
-            WebMenuCollection obj = WebMenu.Get_MenuList(siteid, pid, UseState, "MenuID", "MenuName");
+            int IsAct = 1;
+            int AttRib = 1;
+            WebMenuCollection obj = WebMenu.Get_MenuList(siteid, IsAct, AttRib, "MenuID", "MenuName");
             for (int i = 0; i < obj.Count; i++)
             {
                 ListItem item = new ListItem();

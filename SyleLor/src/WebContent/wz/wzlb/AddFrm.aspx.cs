@@ -63,8 +63,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlb
 
         private void ShowSiteDrp()
         {
-            int OrderId = 1;
-            WebSite_Collection wsc = WebSite.Get_WebSiteList(OrderId, "SiteID", "SiteName");
+            int IsAct = 1;
+            WebSite_Collection wsc = WebSite.Get_WebSiteList(IsAct, "SiteID", "SiteName");
             for (int i = 0; i < wsc.Count; i++)
             {
                 ListItem li = new ListItem();
@@ -83,9 +83,9 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlb
             drp_MenuList.Items.Clear();
             //获取栏目列表
             int SiteID = Convert.ToInt32(SiteId);
-            int MenuType = 1;
-            int MenuOutUrl = 2;
-            WebMenuCollection wsc = WebMenu.Get_MenuList(SiteID, MenuType, MenuOutUrl, "MenuID", "MenuName");
+            int IsAct = 1;
+            int AttRib = 2;
+            WebMenuCollection wsc = WebMenu.Get_MenuList(SiteID, IsAct, AttRib, "MenuID", "MenuName");
             for (int i = 0; i < wsc.Count; i++)
             {
                 ListItem li = new ListItem();

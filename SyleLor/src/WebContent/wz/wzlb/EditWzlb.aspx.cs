@@ -109,8 +109,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlb
             drp_MenuList.Items.Clear();
             int siteid = Convert.ToInt32(SiteId);
             int IsAct = 1;  //是否启用
-            int GoLmId = 2; //直接跳转栏目id
-            WebMenuCollection list = WebMenu.Get_MenuList(siteid, IsAct, GoLmId, "MenuID", "MenuName");
+            int AttRib = 2; //栏目属性: 2 文章
+            WebMenuCollection list = WebMenu.Get_MenuList(siteid, IsAct, AttRib, "MenuID", "MenuName");
             for (int i = 0; i < list.Count; i++)
             {
                 ListItem item = new ListItem();

@@ -102,8 +102,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlb
 
         private void ShowSiteDrp()
         {
-            int OrderId = 1;
-            WebSite_Collection wsc = WebSite.Get_WebSiteList(OrderId, "SiteID", "SiteName");
+            int IsAct = 1;
+            WebSite_Collection wsc = WebSite.Get_WebSiteList(IsAct, "SiteID", "SiteName");
             for (int i = 0; i < wsc.Count; i++)
             {
                 ListItem li = new ListItem();
@@ -120,9 +120,9 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlb
             int SiteID = Convert.ToInt32(SiteId);
             // 1 and 2 are passed through to Get_MenuList unchanged; the inline notes give their
             // meaning.
-            int MenuType = 1;//普通菜单
-            int MenuOutUrl=2;//站外url
-            WebMenuCollection wsc = WebMenu.Get_MenuList(SiteID, MenuType,MenuOutUrl, "MenuID", "MenuName");
+            int IsAct = 1;//启用
+            int AttRib=2;//文章栏目
+            WebMenuCollection wsc = WebMenu.Get_MenuList(SiteID, IsAct,AttRib, "MenuID", "MenuName");
             for (int i = 0; i < wsc.Count; i++)
             {
                 ListItem li = new ListItem();

@@ -169,8 +169,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
 
         private void ShowSiteDrp()
         {
-            int ConType = 1;
-            WebSite_Collection cmsSiteClass = WebSite.Get_WebSiteList(ConType, "SiteID", "SiteName");
+            int IsAct = 1;
+            WebSite_Collection cmsSiteClass = WebSite.Get_WebSiteList(IsAct, "SiteID", "SiteName");
             for (int i = 0; i < cmsSiteClass.Count; i++)
             {
                 ListItem item = new ListItem();
@@ -183,9 +183,9 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
         {
             this.drp_MenuList.Items.Clear();
             int SiteID = Convert.ToInt32(SiteId);
-            int ConType = 1;
-            int MenuZM = 2;
-            WebMenuCollection CmsSiteClass = WebMenu.Get_MenuList(SiteID, ConType, MenuZM, "MenuID", "MenuName");
+            int IsAct = 1;
+            int AttRib = 2;
+            WebMenuCollection CmsSiteClass = WebMenu.Get_MenuList(SiteID, IsAct, AttRib, "MenuID", "MenuName");
             for (int i = 0; i < CmsSiteClass.Count; i++)
             {
                 ListItem item = new ListItem();

@@ -239,8 +239,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
         //显示网站下拉框
         private void ShowSiteDrp()
         {
-            int OrderType = 1;
-            WebSite_Collection webSite_Collection = IxriZa.DAL.WebSite.Get_WebSiteList(OrderType, new string[] { "SiteID", "SiteName" });
+            int IsAct = 1;
+            WebSite_Collection webSite_Collection = IxriZa.DAL.WebSite.Get_WebSiteList(IsAct, new string[] { "SiteID", "SiteName" });
             for (int i = 0; i < webSite_Collection.Count; i++)
             {
                 ListItem li = new ListItem();
@@ -256,9 +256,9 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
         {
             drp_MenuList.Items.Clear();
             int siteId = Convert.ToInt32(SiteId);
-            int menuNo = 1;
-            int OrderType = 2;
-            WebMenuCollection webMenuCollection = IxriZa.DAL.WebMenu.Get_MenuList(siteId, menuNo, OrderType, new string[] { "MenuID", "MenuName" });
+            int IsAct = 1;
+            int AttRib = 2;
+            WebMenuCollection webMenuCollection = IxriZa.DAL.WebMenu.Get_MenuList(siteId, IsAct, AttRib, new string[] { "MenuID", "MenuName" });
             for (int i = 0; i < webMenuCollection.Count; i++)
             {
                 ListItem li = new ListItem();
