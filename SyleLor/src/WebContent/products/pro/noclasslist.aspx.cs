@@ -239,8 +239,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         /// </summary>
         void RepMain_ItemDataBound(object sender, RepeaterItemEventArgs e)
         {
-            bool flag = !(e.Item.ItemType == ListItemType.Item || (e.Item.ItemType == ListItemType.AlternatingItem));
-            if (!flag)
+            if (e.Item.ItemType == ListItemType.Item || (e.Item.ItemType == ListItemType.AlternatingItem))
             {
                 string enableIMG = SysRootUrl + "/SyleLor_Manager/images/enable.gif";
                 string disableIMG = SysRootUrl + "/SyleLor_Manager/images/disable.gif";
@@ -255,23 +254,20 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                 string lbid_str = ((Product_Ent)e.Item.DataItem).LbID;
                 string Menu_Name = string.Empty;
                 // An empty LbID leaves Menu_Name empty, which shows the unknown-category text.
-                flag = string.IsNullOrEmpty(lbid_str) || lbid_str == "";
-                if (!flag)
+                if (!(string.IsNullOrEmpty(lbid_str) || lbid_str == ""))
                 {
                     // LbID is a comma-separated path that ends with a comma. For "3,7,12," the
                     // trailing comma is dropped, giving "3,7,12", and the last segment "12" is
                     // taken as the deepest category. A value with no comma gives no name and falls
                     // back to the unknown label.
-                    flag = lbid_str.IndexOf(",") == -1;
-                    if (!flag)
+                    if (lbid_str.IndexOf(",") != -1)
                     {
                         lbid_str = lbid_str.Substring(0, lbid_str.Length - 1);
                         lbid_str = lbid_str.Substring(lbid_str.LastIndexOf(",") + 1);
                         ProLB.Get_LBPATH(lbid_str, ref Menu_Name);
                     }
                 }
-                flag = string.IsNullOrEmpty(Menu_Name);
-                if (!flag)
+                if (!string.IsNullOrEmpty(Menu_Name))
                     ((Literal)e.Item.FindControl("lit_lbstr")).Text = Menu_Name;
                 else
                     ((Literal)e.Item.FindControl("lit_lbstr")).Text = "未知分类";
@@ -285,8 +281,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                 // When WebExeute is 1, the link points to the generated static file. Otherwise it
                 // points to the dynamic list page, passing LbID without its trailing comma as
                 // ClassId.
-                flag = !(WebExeute == 1);
-                if (!flag)//静态访问
+                if (WebExeute == 1)//静态访问
                 {
                     pagehref = GetSiteMenuUrl(siteid, menuid) + ((Product_Ent)e.Item.DataItem).FileName + HtmlExt;
                 }
@@ -317,8 +312,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         {
             string[] fieldsAR = new string[] { "ProID", "SiteID", "MenuID", "LbID", "ProNo", "ProName", "Pic1", "Pic2", "Pic3", "uTime", "IsNew", "IsTj", "IsHot", "SortNo", "FileName" };
             ProductCollection Procollection = null;
-            bool flag = string.IsNullOrEmpty(KeyWork) || KeyWork == "";
-            if (!flag)
+            if (!(string.IsNullOrEmpty(KeyWork) || KeyWork == ""))
             {
                 Procollection = Product.GetProductList(SiteID, KeyWork, 0, fieldsAR);
             }
@@ -331,8 +325,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
             // IsDOWN true sorts with false passed and IsDOWN false sorts with true, so the flag
             // and the argument are opposite.
             ProductCollection.SortFields sf = (ProductCollection.SortFields)this.ViewState["Sort"];
-            flag = !((bool)this.ViewState["IsDOWN"]);
-            if (!flag)
+            if ((bool)this.ViewState["IsDOWN"])
                 Procollection.Sort(sf, false);
             else
                 Procollection.Sort(sf, true);
@@ -342,15 +335,13 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
             AspNetPager1.RecordCount = Procollection.Count;
 
             ArrayList pageList = null;
-            flag = !(AspNetPager1.RecordCount == 0);
             // An empty result resets the index so the range math below starts from zero.
-            if (!flag) AspNetPager1.CurrentPageIndex = 0;
+            if (AspNetPager1.RecordCount == 0) AspNetPager1.CurrentPageIndex = 0;
 
             // This branch is taken when the current page may be the last one. For 25 records, page
             // size 10 and index 3, 30 >= 25 holds, so the range starts at 20 and takes 25 - 20 = 5
             // items. For index 2, 20 < 25, so a full page of 10 is taken from offset 10.
-            flag = AspNetPager1.CurrentPageIndex * AspNetPager1.PageSize >= AspNetPager1.RecordCount;
-            if (!flag)
+            if (AspNetPager1.CurrentPageIndex * AspNetPager1.PageSize < AspNetPager1.RecordCount)
             {
                 pageList = Procollection.GetRange(AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1), AspNetPager1.PageSize);
             }
