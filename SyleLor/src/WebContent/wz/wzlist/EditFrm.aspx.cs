@@ -137,12 +137,9 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
                 FileName,
                 this.drp_TempList.SelectedValue
             };
-            int id = Convert.ToInt32(WzID);
-            string[] value = data;
             string[] field = new string[] { "SiteID", "MenuID", "LbID", "WzTitle", "WzPic", "WzPic1", "WzDoc", "WzContent", "IsNew", "IsTj", "IsHot", "SortNo", "uTime", "MateKey", "MateDesc", "FileName", "TempID" };
-            IxriZa.DAL.Wz.Wz.Wz_Update(id, value, field);
-            string msg = "修改成功！";
-            ShowMsgModle(msg, "location.href=\"index.aspx?SiteId=" + this.drp_SiteList.SelectedValue + "&MenuId=" + this.drp_MenuList.SelectedValue + "&LbId=" + this.drp_lblist.SelectedValue + "\";");
+            IxriZa.DAL.Wz.Wz.Wz_Update(Convert.ToInt32(WzID), data, field);
+            ShowMsgModle("修改成功！", "location.href=\"index.aspx?SiteId=" + this.drp_SiteList.SelectedValue + "&MenuId=" + this.drp_MenuList.SelectedValue + "&LbId=" + this.drp_lblist.SelectedValue + "\";");
         }
         private void drp_lblist_SelectedIndexChanged(object sender, EventArgs e)
         {

@@ -95,9 +95,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
         private void RepMain_ItemCommand(object source, RepeaterCommandEventArgs e)
         {
             int commandArgument = Convert.ToInt32(e.CommandArgument.ToString());
-            int commandName = Convert.ToInt32(e.CommandName);
 
-            int WzID = commandName;
+            int WzID = Convert.ToInt32(e.CommandName);
             Wz_Ent wzInfo = Wz.Get_WzInfo(WzID, new string[] { "IsNew", "IsTj", "IsHot" });
             string[] arrvalue = null;
             string IsCz = string.Empty;
