@@ -355,8 +355,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
             for (int i = 0; i < SiteCollection.Count; i++)
             {
                 ListItem item = new ListItem();
-                item.Value = ((WebSite_ent)SiteCollection[i]).SiteID.ToString();
-                item.Text = ((WebSite_ent)SiteCollection[i]).SiteName;
+                item.Value = SiteCollection[i].SiteID.ToString();
+                item.Text = SiteCollection[i].SiteName;
                 this.drp_SiteList.Items.Add(item);
             }
             this.drp_SiteList.Items.Insert(0, new ListItem("请选择站点", "0"));
@@ -378,8 +378,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
             for (int i = 0; i < MenuCollection.Count; i++)
             {
                 ListItem item = new ListItem();
-                item.Value = ((WebMenu_ent)MenuCollection[i]).MenuID.ToString();
-                item.Text = ((WebMenu_ent)MenuCollection[i]).MenuName;
+                item.Value = MenuCollection[i].MenuID.ToString();
+                item.Text = MenuCollection[i].MenuName;
                 this.drp_MenuList.Items.Add(item);
             }
             this.drp_MenuList.Items.Insert(0, new ListItem("请选所属栏目", "0"));

@@ -502,8 +502,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
             for (int i = 0; i < _administratorCollection.Count; i++)
             {
                 ListItem _ListItem = new ListItem();
-                _ListItem.Value = ((IxriZa.Entities.WebSite_ent)_administratorCollection[i]).SiteID.ToString();
-                _ListItem.Text = ((IxriZa.Entities.WebSite_ent)_administratorCollection[i]).SiteName;
+                _ListItem.Value = _administratorCollection[i].SiteID.ToString();
+                _ListItem.Text = _administratorCollection[i].SiteName;
                 drp_SiteList.Items.Add(_ListItem);
             }
             drp_SiteList.Items.Insert(0, new ListItem("请选择站点", "0"));
@@ -517,8 +517,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
             for (int i = 0; i < _WebMenuCollection.Count; i++)
             {
                 ListItem _ListItem = new ListItem();
-                _ListItem.Value = ((IxriZa.Entities.WebMenu_ent)_WebMenuCollection[i]).MenuID.ToString();
-                _ListItem.Text = ((IxriZa.Entities.WebMenu_ent)_WebMenuCollection[i]).MenuName;
+                _ListItem.Value = _WebMenuCollection[i].MenuID.ToString();
+                _ListItem.Text = _WebMenuCollection[i].MenuName;
                 drp_MenuList.Items.Add(_ListItem);
             }
             drp_MenuList.Items.Insert(0, new ListItem("请选所属栏目", "0"));

@@ -318,8 +318,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
             for (int i = 0; i < list.Count; i++)
             {
                 ListItem item = new ListItem();
-                item.Value = ((WebSite_ent)list[i]).SiteID.ToString();
-                item.Text = ((WebSite_ent)list[i]).SiteName;
+                item.Value = list[i].SiteID.ToString();
+                item.Text = list[i].SiteName;
 
                 this.drp_SiteList.Items.Add(item);
                 this.toSite_drp.Items.Add(item);
@@ -347,8 +347,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
             while (i < list.Count)
             {
                 ListItem item = new ListItem();
-                item.Value = ((WebMenu_ent)list[i]).MenuID.ToString();
-                item.Text = ((WebMenu_ent)list[i]).MenuName;
+                item.Value = list[i].MenuID.ToString();
+                item.Text = list[i].MenuName;
                 this.drp_MenuList.Items.Add(item);
                 i++;
             }
@@ -372,8 +372,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
             for (int i = 0; i < list.Count; i++)
             {
                 ListItem item = new ListItem();
-                item.Value = ((WebMenu_ent)list[i]).MenuID.ToString();
-                item.Text = ((WebMenu_ent)list[i]).MenuName;
+                item.Value = list[i].MenuID.ToString();
+                item.Text = list[i].MenuName;
 
                 this.drp_toMenu.Items.Add(item);
             }

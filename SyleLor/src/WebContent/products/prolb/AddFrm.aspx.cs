@@ -95,8 +95,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.prolb
             for (int i = 0; i < info.Count; i++)
             {
                 li = new ListItem();
-                li.Value = ((WebSite_ent)info[i]).SiteID.ToString();
-                li.Text = ((WebSite_ent)info[i]).SiteName;
+                li.Value = info[i].SiteID.ToString();
+                li.Text = info[i].SiteName;
                 this.drp_SiteList.Items.Add(li);
             }
             this.drp_SiteList.Items.Insert(0, new ListItem("请选择站点", "0"));
@@ -115,8 +115,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.prolb
             for (int i = 0; i < info.Count; i++)
             {
                 li = new ListItem();
-                li.Value = ((WebMenu_ent)info[i]).MenuID.ToString();
-                li.Text = ((WebMenu_ent)info[i]).MenuName;
+                li.Value = info[i].MenuID.ToString();
+                li.Text = info[i].MenuName;
                 this.drp_MenuList.Items.Add(li);
             }
             this.drp_MenuList.Items.Insert(0, new ListItem("请选择导航栏", "0"));

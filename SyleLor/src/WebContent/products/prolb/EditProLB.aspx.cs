@@ -125,8 +125,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.prolb
             for (int i = 0; i < Items.Count; i++)
             {
                 ListItem item = new ListItem();
-                item.Value = ((WebSite_ent)Items[i]).SiteID.ToString();
-                item.Text = ((WebSite_ent)Items[i]).SiteName;
+                item.Value = Items[i].SiteID.ToString();
+                item.Text = Items[i].SiteName;
                 this.drp_SiteList.Items.Add(item);
             }
             drp_SiteList.Items.Insert(0, new ListItem("请选择站点", "0"));
@@ -140,8 +140,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.prolb
             for (int i = 0; i < Items.Count; i++)
             {
                 ListItem item = new ListItem();
-                item.Value = ((WebMenu_ent)Items[i]).MenuID.ToString();
-                item.Text = ((WebMenu_ent)Items[i]).MenuName;
+                item.Value = Items[i].MenuID.ToString();
+                item.Text = Items[i].MenuName;
                 this.drp_MenuList.Items.Add(item);
             }
             drp_MenuList.Items.Insert(0, new ListItem("请选择导航栏", "0"));

@@ -126,8 +126,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.prolb
             for (int i = 0; i < obj.Count; i++)
             {
                 ListItem item = new ListItem();
-                item.Value = ((WebSite_ent)(obj[i])).SiteID.ToString();
-                item.Text = ((WebSite_ent)(obj[i])).SiteName;
+                item.Value = obj[i].SiteID.ToString();
+                item.Text = obj[i].SiteName;
                 drp_SiteList.Items.Add(item);
             }
             drp_SiteList.Items.Insert(0, new ListItem("请选择站点", "0"));
@@ -158,8 +158,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.prolb
             for (int i = 0; i < obj.Count; i++)
             {
                 ListItem item = new ListItem();
-                item.Value = ((WebMenu_ent)(obj[i])).MenuID.ToString();
-                item.Text = ((WebMenu_ent)(obj[i])).MenuName;
+                item.Value = obj[i].MenuID.ToString();
+                item.Text = obj[i].MenuName;
                 drp_MenuList.Items.Add(item);
             }
             drp_MenuList.Items.Insert(0, new ListItem("请选导航", "0"));

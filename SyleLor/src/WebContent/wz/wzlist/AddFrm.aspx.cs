@@ -207,8 +207,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
             for (int i = 0; i < coll.Count; i++)
             {
                 ListItem li = new ListItem();
-                li.Value = ((WebSite_ent)coll[i]).SiteID.ToString();
-                li.Text = ((WebSite_ent)coll[i]).SiteName;
+                li.Value = coll[i].SiteID.ToString();
+                li.Text = coll[i].SiteName;
                 drp_SiteList.Items.Add(li);
             }
             drp_SiteList.SelectedValue = DefaultSite.SiteID.ToString();
@@ -227,8 +227,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
             for (int i = 0; i < coll.Count; i++)
             {
                 ListItem li = new ListItem();
-                li.Value = ((WebMenu_ent)coll[i]).MenuID.ToString();
-                li.Text = ((WebMenu_ent)coll[i]).MenuName;
+                li.Value = coll[i].MenuID.ToString();
+                li.Text = coll[i].MenuName;
                 drp_MenuList.Items.Add(li);
             }
             drp_MenuList.Items.Insert(0, new System.Web.UI.WebControls.ListItem("请选择所属导航", "0"));

@@ -171,8 +171,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
             for (int i = 0; i < cmsSiteClass.Count; i++)
             {
                 ListItem item = new ListItem();
-                item.Value = ((WebSite_ent)cmsSiteClass[i]).SiteID.ToString();
-                item.Text = ((WebSite_ent)cmsSiteClass[i]).SiteName;
+                item.Value = cmsSiteClass[i].SiteID.ToString();
+                item.Text = cmsSiteClass[i].SiteName;
                 this.drp_SiteList.Items.Add(item);
             }
         }
@@ -186,8 +186,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
             for (int i = 0; i < CmsSiteClass.Count; i++)
             {
                 ListItem item = new ListItem();
-                item.Value = ((WebMenu_ent)CmsSiteClass[i]).MenuID.ToString();
-                item.Text = ((WebMenu_ent)CmsSiteClass[i]).MenuName;
+                item.Value = CmsSiteClass[i].MenuID.ToString();
+                item.Text = CmsSiteClass[i].MenuName;
                 this.drp_MenuList.Items.Add(item);
             }
             this.drp_MenuList.Items.Insert(0, new ListItem("请选择所属导航", "0"));

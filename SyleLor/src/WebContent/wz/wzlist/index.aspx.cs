@@ -243,8 +243,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
             for (int i = 0; i < webSite_Collection.Count; i++)
             {
                 ListItem li = new ListItem();
-                li.Value = ((WebSite_ent)webSite_Collection[i]).SiteID.ToString();
-                li.Text = ((WebSite_ent)webSite_Collection[i]).SiteName;
+                li.Value = webSite_Collection[i].SiteID.ToString();
+                li.Text = webSite_Collection[i].SiteName;
                 drp_SiteList.Items.Add(li);
             }
             drp_SiteList.SelectedValue = DefaultSite.SiteID.ToString();
@@ -261,8 +261,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
             for (int i = 0; i < webMenuCollection.Count; i++)
             {
                 ListItem li = new ListItem();
-                li.Value = ((WebMenu_ent)webMenuCollection[i]).MenuID.ToString();
-                li.Text = ((WebMenu_ent)webMenuCollection[i]).MenuName;
+                li.Value = webMenuCollection[i].MenuID.ToString();
+                li.Text = webMenuCollection[i].MenuName;
                 drp_MenuList.Items.Add(li);
             }
             drp_MenuList.Items.Insert(0, new ListItem("请选导航", "0"));
