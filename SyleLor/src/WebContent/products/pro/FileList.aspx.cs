@@ -123,18 +123,18 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         /// </summary>
         private void RepMain_bind()
         {
-            ProductFileCollection videoArr = Product.GetProductFiles(ProID);//
+            ProductFileCollection fileArr = Product.GetProductFiles(ProID);//
 
-            AspNetPager1.RecordCount = videoArr.Count;
+            AspNetPager1.RecordCount = fileArr.Count;
             int startIndex = AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1);
             ArrayList pageList;
             if ((AspNetPager1.CurrentPageIndex * AspNetPager1.PageSize) < AspNetPager1.RecordCount)
             {
-                pageList = videoArr.GetRange(startIndex, AspNetPager1.PageSize);//越界指正
+                pageList = fileArr.GetRange(startIndex, AspNetPager1.PageSize);//越界指正
             }
             else
             {
-                pageList = videoArr.GetRange(startIndex, AspNetPager1.RecordCount - startIndex);//越界指正
+                pageList = fileArr.GetRange(startIndex, AspNetPager1.RecordCount - startIndex);//越界指正
             }
 
             PageInfo.Text = "<span style=\"color:red\">" + AspNetPager1.RecordCount.ToString() + "</span> ," + AspNetPager1.CurrentPageIndex.ToString() + "/" + AspNetPager1.PageCount.ToString();
