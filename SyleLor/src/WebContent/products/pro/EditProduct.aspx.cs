@@ -135,16 +135,16 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
             if (!string.IsNullOrEmpty(FieldNameCount))
             {
                 string FieldName = string.Empty;
-                string arrFieldName = string.Empty;
-                string arrField = string.Empty;
+                string FieldValue = string.Empty;
+                string InputType = string.Empty;
                 for (int i = 0; i < Convert.ToInt32(FieldNameCount); i++)
                 {
                     FieldName = Request.Form.Get("FieldName" + i);
-                    arrFieldName = Request.Form.Get("Field" + i);
+                    FieldValue = Request.Form.Get("Field" + i);
 
-                    arrField = Request.Form.Get("InputType" + i);
-                    if (string.IsNullOrEmpty(arrField)) arrField = "0";
-                    string[] mypostfield = new string[] { this.ProID, FieldName, arrFieldName, arrField };
+                    InputType = Request.Form.Get("InputType" + i);
+                    if (string.IsNullOrEmpty(InputType)) InputType = "0";
+                    string[] mypostfield = new string[] { this.ProID, FieldName, FieldValue, InputType };
                     IxriZa.DAL.Product.Product.PostField_Insert(mypostfield, new string[] { "ProID", "FieldName", "FieldValue", "InputType" });
                 }
             }
@@ -152,14 +152,14 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
             if (!string.IsNullOrEmpty(DescFieldCount))
             {
                 string FieldName = string.Empty;
-                string arrFieldName = string.Empty;
+                string FieldValue = string.Empty;
 
                 for (int i = 0; i < Convert.ToInt32(DescFieldCount); i++)
                 {
                     FieldName = Request.Form.Get("DescFieldName" + i);
-                    arrFieldName = Request.Form.Get("DescFieldValue" + i);
+                    FieldValue = Request.Form.Get("DescFieldValue" + i);
 
-                    string[] mypost = new string[] { this.ProID, FieldName, arrFieldName };
+                    string[] mypost = new string[] { this.ProID, FieldName, FieldValue };
                     IxriZa.DAL.Product.Product.DescField_Insert(mypost, new string[] { "ProID", "FieldName", "FieldValue" });
                 }
             }
@@ -169,10 +169,10 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                 {
                     string classid = drp_ProLBList.SelectedValue;
                     classid = classid.Substring(0, classid.Length - 1);
-                    string upiest = classid;
+                    string classpath = classid;
                     if (classid.IndexOf(",") != -1) classid = classid.Substring(classid.LastIndexOf(",") + 1);
 
-                    SolvoVel.SiteWeb.CreateProduct(Convert.ToInt32(drp_SiteList.SelectedValue), Convert.ToInt32(drp_MenuList.SelectedValue), Convert.ToInt32(classid), upiest, Convert.ToInt32(ProID));
+                    SolvoVel.SiteWeb.CreateProduct(Convert.ToInt32(drp_SiteList.SelectedValue), Convert.ToInt32(drp_MenuList.SelectedValue), Convert.ToInt32(classid), classpath, Convert.ToInt32(ProID));
 
                 }
             }
@@ -498,12 +498,12 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         //站点列表
         private void ShowSiteDrp()
         {
-            IxriZa.Collection.WebSite_Collection _administratorCollection = IxriZa.DAL.WebSite.Get_WebSiteList(1, new string[] { "SiteID", "SiteName" });
-            for (int i = 0; i < _administratorCollection.Count; i++)
+            IxriZa.Collection.WebSite_Collection _WebSiteCollection = IxriZa.DAL.WebSite.Get_WebSiteList(1, new string[] { "SiteID", "SiteName" });
+            for (int i = 0; i < _WebSiteCollection.Count; i++)
             {
                 ListItem _ListItem = new ListItem();
-                _ListItem.Value = _administratorCollection[i].SiteID.ToString();
-                _ListItem.Text = _administratorCollection[i].SiteName;
+                _ListItem.Value = _WebSiteCollection[i].SiteID.ToString();
+                _ListItem.Text = _WebSiteCollection[i].SiteName;
                 drp_SiteList.Items.Add(_ListItem);
             }
             drp_SiteList.Items.Insert(0, new ListItem("请选择站点", "0"));
