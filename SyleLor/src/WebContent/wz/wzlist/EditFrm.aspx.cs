@@ -167,12 +167,12 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
         private void ShowSiteDrp()
         {
             int IsAct = 1;
-            WebSite_Collection cmsSiteClass = WebSite.Get_WebSiteList(IsAct, "SiteID", "SiteName");
-            for (int i = 0; i < cmsSiteClass.Count; i++)
+            WebSite_Collection siteList = WebSite.Get_WebSiteList(IsAct, "SiteID", "SiteName");
+            for (int i = 0; i < siteList.Count; i++)
             {
                 ListItem item = new ListItem();
-                item.Value = cmsSiteClass[i].SiteID.ToString();
-                item.Text = cmsSiteClass[i].SiteName;
+                item.Value = siteList[i].SiteID.ToString();
+                item.Text = siteList[i].SiteName;
                 this.drp_SiteList.Items.Add(item);
             }
         }
@@ -182,12 +182,12 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
             int SiteID = Convert.ToInt32(SiteId);
             int IsAct = 1;
             int AttRib = 2;
-            WebMenuCollection CmsSiteClass = WebMenu.Get_MenuList(SiteID, IsAct, AttRib, "MenuID", "MenuName");
-            for (int i = 0; i < CmsSiteClass.Count; i++)
+            WebMenuCollection menuList = WebMenu.Get_MenuList(SiteID, IsAct, AttRib, "MenuID", "MenuName");
+            for (int i = 0; i < menuList.Count; i++)
             {
                 ListItem item = new ListItem();
-                item.Value = CmsSiteClass[i].MenuID.ToString();
-                item.Text = CmsSiteClass[i].MenuName;
+                item.Value = menuList[i].MenuID.ToString();
+                item.Text = menuList[i].MenuName;
                 this.drp_MenuList.Items.Add(item);
             }
             this.drp_MenuList.Items.Insert(0, new ListItem("请选择所属导航", "0"));
@@ -200,12 +200,12 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
             int MenuID = Convert.ToInt32(this.drp_MenuList.SelectedValue);
 
 
-            WzLBCollection CmsSiteClass = WzLB.Get_WzLbCollection(SiteID, MenuID, "LbID", "LbName");
-            foreach (WzLB_Ent tmpSiteClass in CmsSiteClass)
+            WzLBCollection lbList = WzLB.Get_WzLbCollection(SiteID, MenuID, "LbID", "LbName");
+            foreach (WzLB_Ent lbEnt in lbList)
             {
                 ListItem item = new ListItem();
-                item.Value = tmpSiteClass.LbID.ToString();
-                item.Text = tmpSiteClass.LbName;
+                item.Value = lbEnt.LbID.ToString();
+                item.Text = lbEnt.LbName;
                 this.drp_lblist.Items.Add(item);
             }
             this.drp_lblist.Items.Insert(0, new ListItem("请选择所属类别", "0"));
