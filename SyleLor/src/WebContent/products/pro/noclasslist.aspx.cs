@@ -287,9 +287,9 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                 }
                 else
                 {
-                    string wwwroot = ((Product_Ent)e.Item.DataItem).LbID;
-                    if (!string.IsNullOrEmpty(wwwroot)) wwwroot = wwwroot.Substring(0, wwwroot.Length - 1);
-                    pagehref = SysRootUrl + "/aspx/ShowPro.aspx?SiteId=" + siteid + "&MenuId=" + menuid + "&ClassId=" + wwwroot + "&ProId=" + ((Product_Ent)e.Item.DataItem).ProID;
+                    string LbID = ((Product_Ent)e.Item.DataItem).LbID;
+                    if (!string.IsNullOrEmpty(LbID)) LbID = LbID.Substring(0, LbID.Length - 1);
+                    pagehref = SysRootUrl + "/aspx/ShowPro.aspx?SiteId=" + siteid + "&MenuId=" + menuid + "&ClassId=" + LbID + "&ProId=" + ((Product_Ent)e.Item.DataItem).ProID;
                 }
                 ((Literal)e.Item.FindControl("lit_ProName")).Text = "<a href=\"" + HttpUtility.HtmlAttributeEncode(pagehref) + "\" target=\"_blank\">" + HttpUtility.HtmlEncode(ProName) + "</a>";
 
