@@ -58,7 +58,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.prolb
             }
             for (int i = 0; i < CheckedNodes.Length; i++)
             {
-                string MenuID = CheckedNodes[i].Value;
+                string LbID = CheckedNodes[i].Value;
                 #region 判断是否有子节点
                 if (CheckedNodes[i].ChildNodes.Count == 0)
                 {
@@ -74,11 +74,11 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.prolb
 
                 #region 取出站点ID、导航ID、产品LBID、产品栏目别名、栏目的存放路径
                 //取出站点ID、导航ID、产品LBID
-                ProLB_Ent ent = ProLB.Get_ProLbInfo(Convert.ToInt32(MenuID
+                ProLB_Ent ent = ProLB.Get_ProLbInfo(Convert.ToInt32(LbID
                     ), "SiteID", "MenuID", "Alias");
                 //获取栏目存放路径
                 string webmenuUrl = GetSiteMenuUrl(ent.SiteID, ent.MenuID);
-                ProLB.Delete(MenuID, false);
+                ProLB.Delete(LbID, false);
                 string[] files = System.IO.Directory.GetFiles(Server.MapPath(webmenuUrl)
              , ent.Alias + "_*" + htmlext);
                 foreach (string obj in files)
