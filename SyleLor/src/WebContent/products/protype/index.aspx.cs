@@ -67,8 +67,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.protype
                 ProductField2Collection ListField2 = ((ProductType_Ent)e.Item.DataItem).Field2List;
                 foreach (Field2_Ent ent in ListField2)
                 {
-                    Literal lField1Name = (Literal)e.Item.FindControl("Literal2");
-                    lField1Name.Text += ent.FieldName + ",";
+                    Literal lField2Name = (Literal)e.Item.FindControl("Literal2");
+                    lField2Name.Text += ent.FieldName + ",";
                 }
 
 
