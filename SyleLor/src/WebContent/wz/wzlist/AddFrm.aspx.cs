@@ -287,11 +287,11 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
 
             foreach (Template_Ent ent in temp)
             {
-                ListItem iii = new ListItem();
-                iii.Value = ent.TempID.ToString();
-                iii.Text = ent.TempName;
-                if (ent.DefaultAct == 1) iii.Selected = true;
-                drp_TempList.Items.Add(iii);
+                ListItem li = new ListItem();
+                li.Value = ent.TempID.ToString();
+                li.Text = ent.TempName;
+                if (ent.DefaultAct == 1) li.Selected = true;
+                drp_TempList.Items.Add(li);
             }
             drp_TempList.Items.Insert(0, new System.Web.UI.WebControls.ListItem("请选择模板", "0"));
 
