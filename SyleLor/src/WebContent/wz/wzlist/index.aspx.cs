@@ -135,11 +135,11 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
                 int isnew = ((Wz_Ent)e.Item.DataItem).IsNew;
                 int istj = ((Wz_Ent)e.Item.DataItem).IsTj;
                 int ishot = ((Wz_Ent)e.Item.DataItem).IsHot;
-                string f = SysRootUrl + "/SyleLor_Manager/images/enable.gif";
-                string g = SysRootUrl + "/SyleLor_Manager/images/disable.gif";
-                ((ImageButton)e.Item.FindControl("ImageButton_isnew")).ImageUrl = isnew == 1 ? f : g;
-                ((ImageButton)e.Item.FindControl("ImageButton_istj")).ImageUrl = istj == 1 ? f : g;
-                ((ImageButton)e.Item.FindControl("ImageButton_ishot")).ImageUrl = ishot == 1 ? f : g;
+                string enableImgUrl = SysRootUrl + "/SyleLor_Manager/images/enable.gif";
+                string disableImgUrl = SysRootUrl + "/SyleLor_Manager/images/disable.gif";
+                ((ImageButton)e.Item.FindControl("ImageButton_isnew")).ImageUrl = isnew == 1 ? enableImgUrl : disableImgUrl;
+                ((ImageButton)e.Item.FindControl("ImageButton_istj")).ImageUrl = istj == 1 ? enableImgUrl : disableImgUrl;
+                ((ImageButton)e.Item.FindControl("ImageButton_ishot")).ImageUrl = ishot == 1 ? enableImgUrl : disableImgUrl;
             }
         }
         private void btn_Sort_Click(object sender, EventArgs e)
