@@ -269,14 +269,14 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         {
             if (ProLB.Fields2 != null)
             {
-                string stradg = string.Empty;
+                string descFieldName = string.Empty;
 
                 string descStr = string.Empty;
                 for (int i = 0; i < ProLB.Fields2.Count; i++)
                 {
                     IxriZa.Entities.Product.Field2_Ent _Field = (IxriZa.Entities.Product.Field2_Ent)ProLB.Fields2[i];
 
-                    stradg += "<td id=\"btn" + i + "\" align=\"center\" nowrap=\"nowrap\" class=\"ActiveBtn1\" onclick=\"ClickBtn(this," + (ProLB.Fields2.Count + 1) + ");$(pageInit" + i + ");\">" + _Field.FieldName + "<input type=\"hidden\" name=\"DescFieldName" + i + "\" value=\"" + _Field.FieldName + "\" /></td>";
+                    descFieldName += "<td id=\"btn" + i + "\" align=\"center\" nowrap=\"nowrap\" class=\"ActiveBtn1\" onclick=\"ClickBtn(this," + (ProLB.Fields2.Count + 1) + ");$(pageInit" + i + ");\">" + _Field.FieldName + "<input type=\"hidden\" name=\"DescFieldName" + i + "\" value=\"" + _Field.FieldName + "\" /></td>";
 
                     descStr += "<tbody id=\"desc" + i + "\">";
 
@@ -290,7 +290,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
 
 
                 }
-                lit_descFildName.Text = stradg + "<input type=\"hidden\" name=\"DescFieldCount\" value=\"" + ProLB.Fields2.Count + "\" />";
+                lit_descFildName.Text = descFieldName + "<input type=\"hidden\" name=\"DescFieldCount\" value=\"" + ProLB.Fields2.Count + "\" />";
                 btnNum = (ProLB.Fields2.Count + 1).ToString();
                 SeoFieldValue = "desc" + ProLB.Fields2.Count;
                 SeoField = "btn" + ProLB.Fields2.Count;
@@ -371,14 +371,14 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         {
             if (Product.DescFieldItems != null)
             {
-                string stradg = string.Empty;
+                string descFieldName = string.Empty;
 
                 string descStr = string.Empty;
                 for (int i = 0; i < Product.DescFieldItems.Count; i++)
                 {
                     IxriZa.Entities.Product.DescField_Ent _Field = (IxriZa.Entities.Product.DescField_Ent)Product.DescFieldItems[i];
 
-                    stradg += "<td id=\"btn" + i + "\" align=\"center\" nowrap=\"nowrap\" class=\"ActiveBtn1\" onclick=\"ClickBtn(this," + (Product.DescFieldItems.Count + 1) + ");$(pageInit" + i + ");\">" + _Field.FieldName + "<input type=\"hidden\" name=\"DescFieldName" + i + "\" value=\"" + _Field.FieldName + "\" /></td>";
+                    descFieldName += "<td id=\"btn" + i + "\" align=\"center\" nowrap=\"nowrap\" class=\"ActiveBtn1\" onclick=\"ClickBtn(this," + (Product.DescFieldItems.Count + 1) + ");$(pageInit" + i + ");\">" + _Field.FieldName + "<input type=\"hidden\" name=\"DescFieldName" + i + "\" value=\"" + _Field.FieldName + "\" /></td>";
 
                     descStr += "<tbody id=\"desc" + i + "\">";
 
@@ -392,7 +392,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
 
 
                 }
-                lit_descFildName.Text = stradg + "<input type=\"hidden\" name=\"DescFieldCount\" value=\"" + Product.DescFieldItems.Count + "\" />";
+                lit_descFildName.Text = descFieldName + "<input type=\"hidden\" name=\"DescFieldCount\" value=\"" + Product.DescFieldItems.Count + "\" />";
                 btnNum = (Product.DescFieldItems.Count + 1).ToString();
                 SeoFieldValue = "desc" + Product.DescFieldItems.Count;
                 SeoField = "btn" + Product.DescFieldItems.Count;
