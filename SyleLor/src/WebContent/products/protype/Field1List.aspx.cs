@@ -91,8 +91,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.protype
         private void Button1_Click(object sender, EventArgs e)
         {
             // A new field sorts after the existing ones. With 3 fields present it gets SortNo 4.
-            int Versort = ProductType.GetField1List(TypeID).Count + 1;
-            string[] PramsValue = { TypeID, txt_FieldName.Text.Trim(), drp_InputType.SelectedValue, Versort.ToString() }; 
+            int SortNo = ProductType.GetField1List(TypeID).Count + 1;
+            string[] PramsValue = { TypeID, txt_FieldName.Text.Trim(), drp_InputType.SelectedValue, SortNo.ToString() }; 
             string[] PramsKey = { "TypeID", "FieldName", "InputType", "SortNo" };  
             ProductType.Field1_Insert(PramsValue, PramsKey);
             repMain_Bind();
