@@ -59,8 +59,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlb
 
         private void RepMain_ItemCommand(object source, RepeaterCommandEventArgs e)
         {
-            string logid = e.CommandName;
-            int Lbid = Convert.ToInt32(logid);
+            string lbidStr = e.CommandName;
+            int Lbid = Convert.ToInt32(lbidStr);
             WzLB_Ent wzlbEnt = WzLB.Get_WzlbInfo(Lbid, "SiteID", "MenuID", "FileName");
           //删除相对应的文章列表
             string MenuUrl = GetSiteMenuUrl(wzlbEnt.SiteID, wzlbEnt.MenuID);//获取栏目存放路径
@@ -76,7 +76,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlb
                 if (string.Equals(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(fil)), MenuDir, StringComparison.OrdinalIgnoreCase))
                     System.IO.File.Delete(fil);
             }
-            WzLB.Wzlb_Delete(Convert.ToInt32(logid));
+            WzLB.Wzlb_Delete(Convert.ToInt32(lbidStr));
             RepMain_Bind(drp_SiteList.SelectedValue, drp_MenuList.SelectedValue);
         }
 
