@@ -46,9 +46,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.prolb
                 throw new System.Exception("对不起！产品类别别名与其它类别别名重复，请新输入！");
             }
 
-            string[] infoArr;
             string IsTj = this.chx_IsTj.Checked == true ? "1" : "0";
-            infoArr = new string[] { this.drp_ProLBList.SelectedValue, this.txt_LbName.Text.Trim(),
+            string[] infoArr = new string[] { this.drp_ProLBList.SelectedValue, this.txt_LbName.Text.Trim(),
                 this.txt_LbIMG.Text.Trim(), this.drp_TypeList.SelectedValue ,this.drp_SiteList.SelectedValue ,
                 this.drp_MenuList.SelectedValue,this.txt_SortNo.Text.Trim(),IsTj,
             alias,this.txt_MateKey.Text.Trim(),this.txt_MateDesc.Text.Trim(), this.drp_TempList.SelectedValue};
@@ -89,9 +88,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.prolb
         /// </summary>
         private void ShowSiteDrp()
         {
-            WebSite_Collection info;
             ListItem li;
-            info = IxriZa.DAL.WebSite.Get_WebSiteList(1, new string[] { "SiteID", "SiteName" });
+            WebSite_Collection info = IxriZa.DAL.WebSite.Get_WebSiteList(1, new string[] { "SiteID", "SiteName" });
             for (int i = 0; i < info.Count; i++)
             {
                 li = new ListItem();
@@ -109,9 +107,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.prolb
         private void ShowMenuDrp(string SiteId)
         {
             this.drp_MenuList.Items.Clear();
-            WebMenuCollection info;
             ListItem li;
-            info = IxriZa.DAL.WebMenu.Get_MenuList(Convert.ToInt32(SiteId), 1, 1, new string[] { "MenuID", "MenuName" });
+            WebMenuCollection info = IxriZa.DAL.WebMenu.Get_MenuList(Convert.ToInt32(SiteId), 1, 1, new string[] { "MenuID", "MenuName" });
             for (int i = 0; i < info.Count; i++)
             {
                 li = new ListItem();
@@ -128,8 +125,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.prolb
         private void ShowTypeDrp()
         {
             this.drp_TypeList.Items.Clear();
-            ProductTypeCollection info;
-            info = ProductType.GetProductTypeList();
+            ProductTypeCollection info = ProductType.GetProductTypeList();
             for (int i = 0; i < info.Count; i++)
             {
                 ListItem li = new ListItem();
