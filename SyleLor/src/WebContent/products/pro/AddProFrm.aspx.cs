@@ -355,8 +355,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
             for (int i = 0; i < SiteCollection.Count; i++)
             {
                 ListItem item = new ListItem();
-                item.Value = ((WebSite_ent)SiteCollection[i]).SiteID.ToString();
-                item.Text = ((WebSite_ent)SiteCollection[i]).SiteName;
+                item.Value = SiteCollection[i].SiteID.ToString();
+                item.Text = SiteCollection[i].SiteName;
                 this.drp_SiteList.Items.Add(item);
             }
             this.drp_SiteList.Items.Insert(0, new ListItem("请选择站点", "0"));
@@ -371,15 +371,15 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         private void ShowMenuDrp(string SiteId)
         {
             this.drp_MenuList.Items.Clear();
-            int SiteState = Convert.ToInt32(SiteId);
-            int Deep = 1;
-            int SupClass = 1;
-            WebMenuCollection MenuCollection = IxriZa.DAL.WebMenu.Get_MenuList(SiteState, Deep, SupClass, "MenuID", "MenuName");
+            int siteid = Convert.ToInt32(SiteId);
+            int IsAct = 1;
+            int AttRib = 1;
+            WebMenuCollection MenuCollection = IxriZa.DAL.WebMenu.Get_MenuList(siteid, IsAct, AttRib, "MenuID", "MenuName");
             for (int i = 0; i < MenuCollection.Count; i++)
             {
                 ListItem item = new ListItem();
-                item.Value = ((WebMenu_ent)MenuCollection[i]).MenuID.ToString();
-                item.Text = ((WebMenu_ent)MenuCollection[i]).MenuName;
+                item.Value = MenuCollection[i].MenuID.ToString();
+                item.Text = MenuCollection[i].MenuName;
                 this.drp_MenuList.Items.Add(item);
             }
             this.drp_MenuList.Items.Insert(0, new ListItem("请选所属栏目", "0"));
@@ -394,7 +394,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
             drp_ProLBList.Items.Clear();
             // Cache key joins the list's client id with site and section, so each site/section
             // pair has its own cached category list.
-            string key = this.drp_ProLBList.ClientID + SiteId.ToString() + Menuid.ToString() + "addpro";
+            string key = this.drp_ProLBList.ClientID + SiteId + Menuid + "addpro";
             if (Read_Cache(key) != null)
             {
                 // The cached items are copied into this page's list instead of rebuilding the

@@ -135,16 +135,16 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
             if (!string.IsNullOrEmpty(FieldNameCount))
             {
                 string FieldName = string.Empty;
-                string arrFieldName = string.Empty;
-                string arrField = string.Empty;
+                string FieldValue = string.Empty;
+                string InputType = string.Empty;
                 for (int i = 0; i < Convert.ToInt32(FieldNameCount); i++)
                 {
                     FieldName = Request.Form.Get("FieldName" + i);
-                    arrFieldName = Request.Form.Get("Field" + i);
+                    FieldValue = Request.Form.Get("Field" + i);
 
-                    arrField = Request.Form.Get("InputType" + i);
-                    if (string.IsNullOrEmpty(arrField)) arrField = "0";
-                    string[] mypostfield = new string[] { this.ProID, FieldName, arrFieldName, arrField };
+                    InputType = Request.Form.Get("InputType" + i);
+                    if (string.IsNullOrEmpty(InputType)) InputType = "0";
+                    string[] mypostfield = new string[] { this.ProID, FieldName, FieldValue, InputType };
                     IxriZa.DAL.Product.Product.PostField_Insert(mypostfield, new string[] { "ProID", "FieldName", "FieldValue", "InputType" });
                 }
             }
@@ -152,14 +152,14 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
             if (!string.IsNullOrEmpty(DescFieldCount))
             {
                 string FieldName = string.Empty;
-                string arrFieldName = string.Empty;
+                string FieldValue = string.Empty;
 
                 for (int i = 0; i < Convert.ToInt32(DescFieldCount); i++)
                 {
                     FieldName = Request.Form.Get("DescFieldName" + i);
-                    arrFieldName = Request.Form.Get("DescFieldValue" + i);
+                    FieldValue = Request.Form.Get("DescFieldValue" + i);
 
-                    string[] mypost = new string[] { this.ProID, FieldName, arrFieldName };
+                    string[] mypost = new string[] { this.ProID, FieldName, FieldValue };
                     IxriZa.DAL.Product.Product.DescField_Insert(mypost, new string[] { "ProID", "FieldName", "FieldValue" });
                 }
             }
@@ -169,10 +169,10 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                 {
                     string classid = drp_ProLBList.SelectedValue;
                     classid = classid.Substring(0, classid.Length - 1);
-                    string upiest = classid;
+                    string classpath = classid;
                     if (classid.IndexOf(",") != -1) classid = classid.Substring(classid.LastIndexOf(",") + 1);
 
-                    SolvoVel.SiteWeb.CreateProduct(Convert.ToInt32(drp_SiteList.SelectedValue), Convert.ToInt32(drp_MenuList.SelectedValue), Convert.ToInt32(classid), upiest, Convert.ToInt32(ProID));
+                    SolvoVel.SiteWeb.CreateProduct(Convert.ToInt32(drp_SiteList.SelectedValue), Convert.ToInt32(drp_MenuList.SelectedValue), Convert.ToInt32(classid), classpath, Convert.ToInt32(ProID));
 
                 }
             }
@@ -269,14 +269,14 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         {
             if (ProLB.Fields2 != null)
             {
-                string stradg = string.Empty;
+                string descFieldName = string.Empty;
 
                 string descStr = string.Empty;
                 for (int i = 0; i < ProLB.Fields2.Count; i++)
                 {
                     IxriZa.Entities.Product.Field2_Ent _Field = (IxriZa.Entities.Product.Field2_Ent)ProLB.Fields2[i];
 
-                    stradg += "<td id=\"btn" + i + "\" align=\"center\" nowrap=\"nowrap\" class=\"ActiveBtn1\" onclick=\"ClickBtn(this," + (ProLB.Fields2.Count + 1) + ");$(pageInit" + i + ");\">" + _Field.FieldName + "<input type=\"hidden\" name=\"DescFieldName" + i + "\" value=\"" + _Field.FieldName + "\" /></td>";
+                    descFieldName += "<td id=\"btn" + i + "\" align=\"center\" nowrap=\"nowrap\" class=\"ActiveBtn1\" onclick=\"ClickBtn(this," + (ProLB.Fields2.Count + 1) + ");$(pageInit" + i + ");\">" + _Field.FieldName + "<input type=\"hidden\" name=\"DescFieldName" + i + "\" value=\"" + _Field.FieldName + "\" /></td>";
 
                     descStr += "<tbody id=\"desc" + i + "\">";
 
@@ -290,7 +290,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
 
 
                 }
-                lit_descFildName.Text = stradg + "<input type=\"hidden\" name=\"DescFieldCount\" value=\"" + ProLB.Fields2.Count + "\" />";
+                lit_descFildName.Text = descFieldName + "<input type=\"hidden\" name=\"DescFieldCount\" value=\"" + ProLB.Fields2.Count + "\" />";
                 btnNum = (ProLB.Fields2.Count + 1).ToString();
                 SeoFieldValue = "desc" + ProLB.Fields2.Count;
                 SeoField = "btn" + ProLB.Fields2.Count;
@@ -371,14 +371,14 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         {
             if (Product.DescFieldItems != null)
             {
-                string stradg = string.Empty;
+                string descFieldName = string.Empty;
 
                 string descStr = string.Empty;
                 for (int i = 0; i < Product.DescFieldItems.Count; i++)
                 {
                     IxriZa.Entities.Product.DescField_Ent _Field = (IxriZa.Entities.Product.DescField_Ent)Product.DescFieldItems[i];
 
-                    stradg += "<td id=\"btn" + i + "\" align=\"center\" nowrap=\"nowrap\" class=\"ActiveBtn1\" onclick=\"ClickBtn(this," + (Product.DescFieldItems.Count + 1) + ");$(pageInit" + i + ");\">" + _Field.FieldName + "<input type=\"hidden\" name=\"DescFieldName" + i + "\" value=\"" + _Field.FieldName + "\" /></td>";
+                    descFieldName += "<td id=\"btn" + i + "\" align=\"center\" nowrap=\"nowrap\" class=\"ActiveBtn1\" onclick=\"ClickBtn(this," + (Product.DescFieldItems.Count + 1) + ");$(pageInit" + i + ");\">" + _Field.FieldName + "<input type=\"hidden\" name=\"DescFieldName" + i + "\" value=\"" + _Field.FieldName + "\" /></td>";
 
                     descStr += "<tbody id=\"desc" + i + "\">";
 
@@ -392,7 +392,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
 
 
                 }
-                lit_descFildName.Text = stradg + "<input type=\"hidden\" name=\"DescFieldCount\" value=\"" + Product.DescFieldItems.Count + "\" />";
+                lit_descFildName.Text = descFieldName + "<input type=\"hidden\" name=\"DescFieldCount\" value=\"" + Product.DescFieldItems.Count + "\" />";
                 btnNum = (Product.DescFieldItems.Count + 1).ToString();
                 SeoFieldValue = "desc" + Product.DescFieldItems.Count;
                 SeoField = "btn" + Product.DescFieldItems.Count;
@@ -498,12 +498,12 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         //站点列表
         private void ShowSiteDrp()
         {
-            IxriZa.Collection.WebSite_Collection _administratorCollection = IxriZa.DAL.WebSite.Get_WebSiteList(1, new string[] { "SiteID", "SiteName" });
-            for (int i = 0; i < _administratorCollection.Count; i++)
+            IxriZa.Collection.WebSite_Collection _WebSiteCollection = IxriZa.DAL.WebSite.Get_WebSiteList(1, new string[] { "SiteID", "SiteName" });
+            for (int i = 0; i < _WebSiteCollection.Count; i++)
             {
                 ListItem _ListItem = new ListItem();
-                _ListItem.Value = ((IxriZa.Entities.WebSite_ent)_administratorCollection[i]).SiteID.ToString();
-                _ListItem.Text = ((IxriZa.Entities.WebSite_ent)_administratorCollection[i]).SiteName;
+                _ListItem.Value = _WebSiteCollection[i].SiteID.ToString();
+                _ListItem.Text = _WebSiteCollection[i].SiteName;
                 drp_SiteList.Items.Add(_ListItem);
             }
             drp_SiteList.Items.Insert(0, new ListItem("请选择站点", "0"));
@@ -517,8 +517,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
             for (int i = 0; i < _WebMenuCollection.Count; i++)
             {
                 ListItem _ListItem = new ListItem();
-                _ListItem.Value = ((IxriZa.Entities.WebMenu_ent)_WebMenuCollection[i]).MenuID.ToString();
-                _ListItem.Text = ((IxriZa.Entities.WebMenu_ent)_WebMenuCollection[i]).MenuName;
+                _ListItem.Value = _WebMenuCollection[i].MenuID.ToString();
+                _ListItem.Text = _WebMenuCollection[i].MenuName;
                 drp_MenuList.Items.Add(_ListItem);
             }
             drp_MenuList.Items.Insert(0, new ListItem("请选所属栏目", "0"));
@@ -527,7 +527,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         private void ShowtoProLb(string SiteId, string Menuid)
         {
             drp_ProLBList.Items.Clear();
-            string cacheName = drp_ProLBList.ClientID + SiteId.ToString() + Menuid.ToString() + "editpro";
+            string cacheName = drp_ProLBList.ClientID + SiteId + Menuid + "editpro";
             if (Read_Cache(cacheName) != null)
             {
                 foreach (ListItem pitem in (ListItem[])this.Read_Cache(cacheName))

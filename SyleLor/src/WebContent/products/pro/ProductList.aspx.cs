@@ -87,7 +87,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         private void RepMain_ItemCommand(object source, RepeaterCommandEventArgs e)
         {
             int Command = Convert.ToInt32(e.CommandArgument.ToString());
-            int ProId = Convert.ToInt32(e.CommandName.ToString());
+            int ProId = Convert.ToInt32(e.CommandName);
             Product_Ent ent = Product.GetProductInfo(ProId, new string[] { "IsNew", "IsTj", "IsHot" });
             string[] temp = null;
             string doit = string.Empty;
@@ -313,13 +313,13 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         private void ShowSiteDrp()
         {
             //根据用户标识信息获取该用户有权管理的站点
-            int id = 1;
-            WebSite_Collection list = WebSite.Get_WebSiteList(id, new string[] { "SiteID", "SiteName" });
+            int IsAct = 1;
+            WebSite_Collection list = WebSite.Get_WebSiteList(IsAct, new string[] { "SiteID", "SiteName" });
             for (int i = 0; i < list.Count; i++)
             {
                 ListItem item = new ListItem();
-                item.Value = ((WebSite_ent)list[i]).SiteID.ToString();
-                item.Text = ((WebSite_ent)list[i]).SiteName;
+                item.Value = list[i].SiteID.ToString();
+                item.Text = list[i].SiteName;
 
                 this.drp_SiteList.Items.Add(item);
                 this.toSite_drp.Items.Add(item);
@@ -338,17 +338,17 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         private void ShowMenuDrp(string SiteId)
         {
             drp_MenuList.Items.Clear();
-            int MenuType = Convert.ToInt32(SiteId);
+            int siteid = Convert.ToInt32(SiteId);
 
             int isEnabled = 1; //在前台是否启用，默认为启用使用。
-            int AdminId = 1;
-            WebMenuCollection list = WebMenu.Get_MenuList(MenuType, isEnabled, AdminId, new string[] { "MenuID", "MenuName" });
+            int AttRib = 1;
+            WebMenuCollection list = WebMenu.Get_MenuList(siteid, isEnabled, AttRib, new string[] { "MenuID", "MenuName" });
             int i = 0;
             while (i < list.Count)
             {
                 ListItem item = new ListItem();
-                item.Value = ((WebMenu_ent)list[i]).MenuID.ToString();
-                item.Text = ((WebMenu_ent)list[i]).MenuName;
+                item.Value = list[i].MenuID.ToString();
+                item.Text = list[i].MenuName;
                 this.drp_MenuList.Items.Add(item);
                 i++;
             }
@@ -364,16 +364,16 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         private void ShowCopytoMenu(string SiteId)
         {
             drp_toMenu.Items.Clear();
-            int MenuType = Convert.ToInt32(SiteId);
+            int siteid = Convert.ToInt32(SiteId);
 
             int isEnabled = 1; //在前台是否启用，默认为启用使用。
-            int AdminId = 1;
-            WebMenuCollection list = WebMenu.Get_MenuList(MenuType, isEnabled, AdminId, new string[] { "MenuID", "MenuName" });
+            int AttRib = 1;
+            WebMenuCollection list = WebMenu.Get_MenuList(siteid, isEnabled, AttRib, new string[] { "MenuID", "MenuName" });
             for (int i = 0; i < list.Count; i++)
             {
                 ListItem item = new ListItem();
-                item.Value = ((WebMenu_ent)list[i]).MenuID.ToString();
-                item.Text = ((WebMenu_ent)list[i]).MenuName;
+                item.Value = list[i].MenuID.ToString();
+                item.Text = list[i].MenuName;
 
                 this.drp_toMenu.Items.Add(item);
             }
@@ -384,7 +384,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         private void ShowtoProLb(string SiteId, string Menuid)
         {
             this.toProlb_drp.Items.Clear();
-            string key = this.toProlb_drp.ClientID + SiteId.ToString() + Menuid.ToString();
+            string key = this.toProlb_drp.ClientID + SiteId + Menuid;
             if (Read_Cache(key) != null)
             {
                 foreach (ListItem item in (ListItem[])Read_Cache(key))

@@ -206,7 +206,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         void RepMain_ItemCommand(object source, RepeaterCommandEventArgs e)
         {
             int func = Convert.ToInt32(e.CommandArgument.ToString());
-            int proid = Convert.ToInt32(e.CommandName.ToString());
+            int proid = Convert.ToInt32(e.CommandName);
             // Each flag is read fresh from storage and written back as its opposite, so a stale
             // page still toggles the stored value rather than setting it.
             Product_Ent pEnt = Product.GetProductInfo(proid, "IsNew", "IsTj", "IsHot");
@@ -239,8 +239,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         /// </summary>
         void RepMain_ItemDataBound(object sender, RepeaterItemEventArgs e)
         {
-            bool flag = !(e.Item.ItemType == ListItemType.Item || (e.Item.ItemType == ListItemType.AlternatingItem));
-            if (!flag)
+            if (e.Item.ItemType == ListItemType.Item || (e.Item.ItemType == ListItemType.AlternatingItem))
             {
                 string enableIMG = SysRootUrl + "/SyleLor_Manager/images/enable.gif";
                 string disableIMG = SysRootUrl + "/SyleLor_Manager/images/disable.gif";
@@ -255,23 +254,20 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                 string lbid_str = ((Product_Ent)e.Item.DataItem).LbID;
                 string Menu_Name = string.Empty;
                 // An empty LbID leaves Menu_Name empty, which shows the unknown-category text.
-                flag = string.IsNullOrEmpty(lbid_str) || lbid_str == "";
-                if (!flag)
+                if (!(string.IsNullOrEmpty(lbid_str) || lbid_str == ""))
                 {
                     // LbID is a comma-separated path that ends with a comma. For "3,7,12," the
                     // trailing comma is dropped, giving "3,7,12", and the last segment "12" is
                     // taken as the deepest category. A value with no comma gives no name and falls
                     // back to the unknown label.
-                    flag = lbid_str.IndexOf(",") == -1;
-                    if (!flag)
+                    if (lbid_str.IndexOf(",") != -1)
                     {
                         lbid_str = lbid_str.Substring(0, lbid_str.Length - 1);
                         lbid_str = lbid_str.Substring(lbid_str.LastIndexOf(",") + 1);
                         ProLB.Get_LBPATH(lbid_str, ref Menu_Name);
                     }
                 }
-                flag = string.IsNullOrEmpty(Menu_Name);
-                if (!flag)
+                if (!string.IsNullOrEmpty(Menu_Name))
                     ((Literal)e.Item.FindControl("lit_lbstr")).Text = Menu_Name;
                 else
                     ((Literal)e.Item.FindControl("lit_lbstr")).Text = "未知分类";
@@ -285,16 +281,15 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                 // When WebExeute is 1, the link points to the generated static file. Otherwise it
                 // points to the dynamic list page, passing LbID without its trailing comma as
                 // ClassId.
-                flag = !(WebExeute == 1);
-                if (!flag)//静态访问
+                if (WebExeute == 1)//静态访问
                 {
                     pagehref = GetSiteMenuUrl(siteid, menuid) + ((Product_Ent)e.Item.DataItem).FileName + HtmlExt;
                 }
                 else
                 {
-                    string wwwroot = ((Product_Ent)e.Item.DataItem).LbID;
-                    if (!string.IsNullOrEmpty(wwwroot)) wwwroot = wwwroot.Substring(0, wwwroot.Length - 1);
-                    pagehref = SysRootUrl + "/aspx/ShowPro.aspx?SiteId=" + siteid + "&MenuId=" + menuid + "&ClassId=" + wwwroot + "&ProId=" + ((Product_Ent)e.Item.DataItem).ProID;
+                    string LbID = ((Product_Ent)e.Item.DataItem).LbID;
+                    if (!string.IsNullOrEmpty(LbID)) LbID = LbID.Substring(0, LbID.Length - 1);
+                    pagehref = SysRootUrl + "/aspx/ShowPro.aspx?SiteId=" + siteid + "&MenuId=" + menuid + "&ClassId=" + LbID + "&ProId=" + ((Product_Ent)e.Item.DataItem).ProID;
                 }
                 ((Literal)e.Item.FindControl("lit_ProName")).Text = "<a href=\"" + HttpUtility.HtmlAttributeEncode(pagehref) + "\" target=\"_blank\">" + HttpUtility.HtmlEncode(ProName) + "</a>";
 
@@ -317,8 +312,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         {
             string[] fieldsAR = new string[] { "ProID", "SiteID", "MenuID", "LbID", "ProNo", "ProName", "Pic1", "Pic2", "Pic3", "uTime", "IsNew", "IsTj", "IsHot", "SortNo", "FileName" };
             ProductCollection Procollection = null;
-            bool flag = string.IsNullOrEmpty(KeyWork) || KeyWork == "";
-            if (!flag)
+            if (!(string.IsNullOrEmpty(KeyWork) || KeyWork == ""))
             {
                 Procollection = Product.GetProductList(SiteID, KeyWork, 0, fieldsAR);
             }
@@ -331,8 +325,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
             // IsDOWN true sorts with false passed and IsDOWN false sorts with true, so the flag
             // and the argument are opposite.
             ProductCollection.SortFields sf = (ProductCollection.SortFields)this.ViewState["Sort"];
-            flag = !((bool)this.ViewState["IsDOWN"]);
-            if (!flag)
+            if ((bool)this.ViewState["IsDOWN"])
                 Procollection.Sort(sf, false);
             else
                 Procollection.Sort(sf, true);
@@ -342,15 +335,13 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
             AspNetPager1.RecordCount = Procollection.Count;
 
             ArrayList pageList = null;
-            flag = !(AspNetPager1.RecordCount == 0);
             // An empty result resets the index so the range math below starts from zero.
-            if (!flag) AspNetPager1.CurrentPageIndex = 0;
+            if (AspNetPager1.RecordCount == 0) AspNetPager1.CurrentPageIndex = 0;
 
             // This branch is taken when the current page may be the last one. For 25 records, page
             // size 10 and index 3, 30 >= 25 holds, so the range starts at 20 and takes 25 - 20 = 5
             // items. For index 2, 20 < 25, so a full page of 10 is taken from offset 10.
-            flag = AspNetPager1.CurrentPageIndex * AspNetPager1.PageSize >= AspNetPager1.RecordCount;
-            if (!flag)
+            if (AspNetPager1.CurrentPageIndex * AspNetPager1.PageSize < AspNetPager1.RecordCount)
             {
                 pageList = Procollection.GetRange(AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1), AspNetPager1.PageSize);
             }
@@ -437,7 +428,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         void ShowtoProLb(string SiteId, string Menuid)
         {
             toProlb_drp.Items.Clear();
-            ProLB_HtmlControls P_HtmlControls = new ProLB_HtmlControls(SiteId.ToString(), Menuid.ToString());
+            ProLB_HtmlControls P_HtmlControls = new ProLB_HtmlControls(SiteId, Menuid);
 
             P_HtmlControls.ShowDrpProductLbID(0, ref toProlb_drp);
 

@@ -58,7 +58,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.prolb
             }
             for (int i = 0; i < CheckedNodes.Length; i++)
             {
-                string MenuID = CheckedNodes[i].Value;
+                string LbID = CheckedNodes[i].Value;
                 #region 判断是否有子节点
                 if (CheckedNodes[i].ChildNodes.Count == 0)
                 {
@@ -74,11 +74,11 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.prolb
 
                 #region 取出站点ID、导航ID、产品LBID、产品栏目别名、栏目的存放路径
                 //取出站点ID、导航ID、产品LBID
-                ProLB_Ent ent = ProLB.Get_ProLbInfo(Convert.ToInt32(MenuID
+                ProLB_Ent ent = ProLB.Get_ProLbInfo(Convert.ToInt32(LbID
                     ), "SiteID", "MenuID", "Alias");
                 //获取栏目存放路径
                 string webmenuUrl = GetSiteMenuUrl(ent.SiteID, ent.MenuID);
-                ProLB.Delete(MenuID, false);
+                ProLB.Delete(LbID, false);
                 string[] files = System.IO.Directory.GetFiles(Server.MapPath(webmenuUrl)
              , ent.Alias + "_*" + htmlext);
                 foreach (string obj in files)
@@ -126,8 +126,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.prolb
             for (int i = 0; i < obj.Count; i++)
             {
                 ListItem item = new ListItem();
-                item.Value = ((WebSite_ent)(obj[i])).SiteID.ToString();
-                item.Text = ((WebSite_ent)(obj[i])).SiteName;
+                item.Value = obj[i].SiteID.ToString();
+                item.Text = obj[i].SiteName;
                 drp_SiteList.Items.Add(item);
             }
             drp_SiteList.Items.Insert(0, new ListItem("请选择站点", "0"));
@@ -152,14 +152,14 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.prolb
         {
             drp_MenuList.Items.Clear();
             int siteid = Convert.ToInt32(SiteId);
-            int pid = 1;
-            int UseState = 1;
-            WebMenuCollection obj = WebMenu.Get_MenuList(siteid, pid, UseState, "MenuID", "MenuName");
+            int IsAct = 1;
+            int AttRib = 1;
+            WebMenuCollection obj = WebMenu.Get_MenuList(siteid, IsAct, AttRib, "MenuID", "MenuName");
             for (int i = 0; i < obj.Count; i++)
             {
                 ListItem item = new ListItem();
-                item.Value = ((WebMenu_ent)(obj[i])).MenuID.ToString();
-                item.Text = ((WebMenu_ent)(obj[i])).MenuName;
+                item.Value = obj[i].MenuID.ToString();
+                item.Text = obj[i].MenuName;
                 drp_MenuList.Items.Add(item);
             }
             drp_MenuList.Items.Insert(0, new ListItem("请选导航", "0"));

@@ -59,8 +59,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlb
 
         private void RepMain_ItemCommand(object source, RepeaterCommandEventArgs e)
         {
-            string logid = e.CommandName.ToString();
-            int Lbid = Convert.ToInt32(logid);
+            string lbidStr = e.CommandName;
+            int Lbid = Convert.ToInt32(lbidStr);
             WzLB_Ent wzlbEnt = WzLB.Get_WzlbInfo(Lbid, "SiteID", "MenuID", "FileName");
           //删除相对应的文章列表
             string MenuUrl = GetSiteMenuUrl(wzlbEnt.SiteID, wzlbEnt.MenuID);//获取栏目存放路径
@@ -76,7 +76,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlb
                 if (string.Equals(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(fil)), MenuDir, StringComparison.OrdinalIgnoreCase))
                     System.IO.File.Delete(fil);
             }
-            WzLB.Wzlb_Delete(Convert.ToInt32(logid));
+            WzLB.Wzlb_Delete(Convert.ToInt32(lbidStr));
             RepMain_Bind(drp_SiteList.SelectedValue, drp_MenuList.SelectedValue);
         }
 
@@ -102,8 +102,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlb
 
         private void ShowSiteDrp()
         {
-            int OrderId = 1;
-            WebSite_Collection wsc = WebSite.Get_WebSiteList(OrderId, "SiteID", "SiteName");
+            int IsAct = 1;
+            WebSite_Collection wsc = WebSite.Get_WebSiteList(IsAct, "SiteID", "SiteName");
             for (int i = 0; i < wsc.Count; i++)
             {
                 ListItem li = new ListItem();
@@ -120,9 +120,9 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlb
             int SiteID = Convert.ToInt32(SiteId);
             // 1 and 2 are passed through to Get_MenuList unchanged; the inline notes give their
             // meaning.
-            int MenuType = 1;//普通菜单
-            int MenuOutUrl=2;//站外url
-            WebMenuCollection wsc = WebMenu.Get_MenuList(SiteID, MenuType,MenuOutUrl, "MenuID", "MenuName");
+            int IsAct = 1;//启用
+            int AttRib=2;//文章栏目
+            WebMenuCollection wsc = WebMenu.Get_MenuList(SiteID, IsAct,AttRib, "MenuID", "MenuName");
             for (int i = 0; i < wsc.Count; i++)
             {
                 ListItem li = new ListItem();

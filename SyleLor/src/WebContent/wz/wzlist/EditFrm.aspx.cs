@@ -137,12 +137,9 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
                 FileName,
                 this.drp_TempList.SelectedValue
             };
-            int id = Convert.ToInt32(WzID);
-            string[] value = data;
             string[] field = new string[] { "SiteID", "MenuID", "LbID", "WzTitle", "WzPic", "WzPic1", "WzDoc", "WzContent", "IsNew", "IsTj", "IsHot", "SortNo", "uTime", "MateKey", "MateDesc", "FileName", "TempID" };
-            IxriZa.DAL.Wz.Wz.Wz_Update(id, value, field);
-            string msg = "修改成功！";
-            ShowMsgModle(msg, "location.href=\"index.aspx?SiteId=" + this.drp_SiteList.SelectedValue + "&MenuId=" + this.drp_MenuList.SelectedValue + "&LbId=" + this.drp_lblist.SelectedValue + "\";");
+            IxriZa.DAL.Wz.Wz.Wz_Update(Convert.ToInt32(WzID), data, field);
+            ShowMsgModle("修改成功！", "location.href=\"index.aspx?SiteId=" + this.drp_SiteList.SelectedValue + "&MenuId=" + this.drp_MenuList.SelectedValue + "&LbId=" + this.drp_lblist.SelectedValue + "\";");
         }
         private void drp_lblist_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -169,13 +166,13 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
 
         private void ShowSiteDrp()
         {
-            int ConType = 1;
-            WebSite_Collection cmsSiteClass = WebSite.Get_WebSiteList(ConType, "SiteID", "SiteName");
-            for (int i = 0; i < cmsSiteClass.Count; i++)
+            int IsAct = 1;
+            WebSite_Collection siteList = WebSite.Get_WebSiteList(IsAct, "SiteID", "SiteName");
+            for (int i = 0; i < siteList.Count; i++)
             {
                 ListItem item = new ListItem();
-                item.Value = ((WebSite_ent)cmsSiteClass[i]).SiteID.ToString();
-                item.Text = ((WebSite_ent)cmsSiteClass[i]).SiteName;
+                item.Value = siteList[i].SiteID.ToString();
+                item.Text = siteList[i].SiteName;
                 this.drp_SiteList.Items.Add(item);
             }
         }
@@ -183,14 +180,14 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
         {
             this.drp_MenuList.Items.Clear();
             int SiteID = Convert.ToInt32(SiteId);
-            int ConType = 1;
-            int MenuZM = 2;
-            WebMenuCollection CmsSiteClass = WebMenu.Get_MenuList(SiteID, ConType, MenuZM, "MenuID", "MenuName");
-            for (int i = 0; i < CmsSiteClass.Count; i++)
+            int IsAct = 1;
+            int AttRib = 2;
+            WebMenuCollection menuList = WebMenu.Get_MenuList(SiteID, IsAct, AttRib, "MenuID", "MenuName");
+            for (int i = 0; i < menuList.Count; i++)
             {
                 ListItem item = new ListItem();
-                item.Value = ((WebMenu_ent)CmsSiteClass[i]).MenuID.ToString();
-                item.Text = ((WebMenu_ent)CmsSiteClass[i]).MenuName;
+                item.Value = menuList[i].MenuID.ToString();
+                item.Text = menuList[i].MenuName;
                 this.drp_MenuList.Items.Add(item);
             }
             this.drp_MenuList.Items.Insert(0, new ListItem("请选择所属导航", "0"));
@@ -203,12 +200,12 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
             int MenuID = Convert.ToInt32(this.drp_MenuList.SelectedValue);
 
 
-            WzLBCollection CmsSiteClass = WzLB.Get_WzLbCollection(SiteID, MenuID, "LbID", "LbName");
-            foreach (WzLB_Ent tmpSiteClass in CmsSiteClass)
+            WzLBCollection lbList = WzLB.Get_WzLbCollection(SiteID, MenuID, "LbID", "LbName");
+            foreach (WzLB_Ent lbEnt in lbList)
             {
                 ListItem item = new ListItem();
-                item.Value = tmpSiteClass.LbID.ToString();
-                item.Text = tmpSiteClass.LbName;
+                item.Value = lbEnt.LbID.ToString();
+                item.Text = lbEnt.LbName;
                 this.drp_lblist.Items.Add(item);
             }
             this.drp_lblist.Items.Insert(0, new ListItem("请选择所属类别", "0"));

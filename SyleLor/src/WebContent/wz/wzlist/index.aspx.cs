@@ -95,9 +95,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
         private void RepMain_ItemCommand(object source, RepeaterCommandEventArgs e)
         {
             int commandArgument = Convert.ToInt32(e.CommandArgument.ToString());
-            int commandName = Convert.ToInt32(e.CommandName.ToString());
 
-            int WzID = commandName;
+            int WzID = Convert.ToInt32(e.CommandName);
             Wz_Ent wzInfo = Wz.Get_WzInfo(WzID, new string[] { "IsNew", "IsTj", "IsHot" });
             string[] arrvalue = null;
             string IsCz = string.Empty;
@@ -136,11 +135,11 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
                 int isnew = ((Wz_Ent)e.Item.DataItem).IsNew;
                 int istj = ((Wz_Ent)e.Item.DataItem).IsTj;
                 int ishot = ((Wz_Ent)e.Item.DataItem).IsHot;
-                string f = SysRootUrl + "/SyleLor_Manager/images/enable.gif";
-                string g = SysRootUrl + "/SyleLor_Manager/images/disable.gif";
-                ((ImageButton)e.Item.FindControl("ImageButton_isnew")).ImageUrl = isnew == 1 ? f : g;
-                ((ImageButton)e.Item.FindControl("ImageButton_istj")).ImageUrl = istj == 1 ? f : g;
-                ((ImageButton)e.Item.FindControl("ImageButton_ishot")).ImageUrl = ishot == 1 ? f : g;
+                string enableImgUrl = SysRootUrl + "/SyleLor_Manager/images/enable.gif";
+                string disableImgUrl = SysRootUrl + "/SyleLor_Manager/images/disable.gif";
+                ((ImageButton)e.Item.FindControl("ImageButton_isnew")).ImageUrl = isnew == 1 ? enableImgUrl : disableImgUrl;
+                ((ImageButton)e.Item.FindControl("ImageButton_istj")).ImageUrl = istj == 1 ? enableImgUrl : disableImgUrl;
+                ((ImageButton)e.Item.FindControl("ImageButton_ishot")).ImageUrl = ishot == 1 ? enableImgUrl : disableImgUrl;
             }
         }
         private void btn_Sort_Click(object sender, EventArgs e)
@@ -239,13 +238,13 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
         //显示网站下拉框
         private void ShowSiteDrp()
         {
-            int OrderType = 1;
-            WebSite_Collection webSite_Collection = IxriZa.DAL.WebSite.Get_WebSiteList(OrderType, new string[] { "SiteID", "SiteName" });
+            int IsAct = 1;
+            WebSite_Collection webSite_Collection = IxriZa.DAL.WebSite.Get_WebSiteList(IsAct, new string[] { "SiteID", "SiteName" });
             for (int i = 0; i < webSite_Collection.Count; i++)
             {
                 ListItem li = new ListItem();
-                li.Value = ((WebSite_ent)webSite_Collection[i]).SiteID.ToString();
-                li.Text = ((WebSite_ent)webSite_Collection[i]).SiteName;
+                li.Value = webSite_Collection[i].SiteID.ToString();
+                li.Text = webSite_Collection[i].SiteName;
                 drp_SiteList.Items.Add(li);
             }
             drp_SiteList.SelectedValue = DefaultSite.SiteID.ToString();
@@ -256,14 +255,14 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
         {
             drp_MenuList.Items.Clear();
             int siteId = Convert.ToInt32(SiteId);
-            int menuNo = 1;
-            int OrderType = 2;
-            WebMenuCollection webMenuCollection = IxriZa.DAL.WebMenu.Get_MenuList(siteId, menuNo, OrderType, new string[] { "MenuID", "MenuName" });
+            int IsAct = 1;
+            int AttRib = 2;
+            WebMenuCollection webMenuCollection = IxriZa.DAL.WebMenu.Get_MenuList(siteId, IsAct, AttRib, new string[] { "MenuID", "MenuName" });
             for (int i = 0; i < webMenuCollection.Count; i++)
             {
                 ListItem li = new ListItem();
-                li.Value = ((WebMenu_ent)webMenuCollection[i]).MenuID.ToString();
-                li.Text = ((WebMenu_ent)webMenuCollection[i]).MenuName;
+                li.Value = webMenuCollection[i].MenuID.ToString();
+                li.Text = webMenuCollection[i].MenuName;
                 drp_MenuList.Items.Add(li);
             }
             drp_MenuList.Items.Insert(0, new ListItem("请选导航", "0"));
