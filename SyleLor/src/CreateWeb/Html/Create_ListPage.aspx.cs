@@ -167,8 +167,8 @@ namespace SyleLor.SyleLor_Manager.CreateWeb.Html
             for (int i = 0; i < drp_SiteInfo.Count; i++)
             {
                 var Item = new System.Web.UI.WebControls.ListItem();
-                Item.Value = ((IxriZa.Entities.WebSite_ent)drp_SiteInfo[i]).SiteID.ToString();
-                Item.Text = ((IxriZa.Entities.WebSite_ent)drp_SiteInfo[i]).SiteName;
+                Item.Value = drp_SiteInfo[i].SiteID.ToString();
+                Item.Text = drp_SiteInfo[i].SiteName;
                 drp_SiteList.Items.Add(Item);
             }
         }

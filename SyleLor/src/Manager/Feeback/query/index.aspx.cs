@@ -202,8 +202,8 @@ namespace SyleLor.SyleLor_Manager.Manager.Feeback.query
             for (int i = 0; i < collection.Count; i++)
             {
                 ListItem item = new ListItem();
-                item.Value = ((WebSite_ent)collection[i]).SiteID.ToString();
-                item.Text = ((WebSite_ent)collection[i]).SiteName;
+                item.Value = collection[i].SiteID.ToString();
+                item.Text = collection[i].SiteName;
                 drp_SiteList.Items.Add(item);
             }
             // The placeholder with value "0" is inserted after the sites load, so it always sits

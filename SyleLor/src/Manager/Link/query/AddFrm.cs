@@ -97,8 +97,8 @@ namespace SyleLor.SyleLor_Manager.Manager.Link.query
             for (int i = 0; i < arrSiteItem.Count; i++)
             {
                 ListItem item = new ListItem();
-                item.Value = ((WebSite_ent)arrSiteItem[i]).SiteID.ToString();
-                item.Text = ((WebSite_ent)arrSiteItem[i]).SiteName;
+                item.Value = arrSiteItem[i].SiteID.ToString();
+                item.Text = arrSiteItem[i].SiteName;
                 drp_SiteList.Items.Add(item);
             }
             drp_SiteList.Items.Insert(0, new ListItem("请选择站点", "0"));

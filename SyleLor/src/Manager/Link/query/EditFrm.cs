@@ -105,8 +105,8 @@ namespace SyleLor.SyleLor_Manager.Manager.Link.query
             for (int i = 0; i < obj.Count; i++)
             {
                 ListItem item = new ListItem();
-                item.Value = ((WebSite_ent)(obj[i])).SiteID.ToString();
-                item.Text = ((WebSite_ent)(obj[i])).SiteName;
+                item.Value = obj[i].SiteID.ToString();
+                item.Text = obj[i].SiteName;
                 drp_SiteList.Items.Add(item);
             }
             drp_SiteList.Items.Insert(0, new ListItem("请选择站点", "0"));
