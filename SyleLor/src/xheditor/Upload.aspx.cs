@@ -95,7 +95,7 @@ namespace SyleLor.SyleLor_Manager.xheditor
                     }
                     catch (Exception err)
                     {
-                        sErr = err.Message.ToString();
+                        sErr = err.Message;
                     }
                     // Even when saving failed, a URL is still built and returned alongside the
                     // error text.

@@ -34,7 +34,7 @@ namespace SyleLor.SyleLor_Manager.Manager.Feeback.lb
         #region repMain_ItemCommand
         private void repMain_ItemCommand(object source, RepeaterCommandEventArgs e)
         {
-            Ly.Lylb_delete(Convert.ToInt32(e.CommandName.ToString()));
+            Ly.Lylb_delete(Convert.ToInt32(e.CommandName));
             RepMain_Bind();
         }
         #endregion

@@ -46,7 +46,7 @@ namespace SyleLor.SyleLor_Manager.Manager.Link.lb
 		
 		private void repMain_ItemCommand(object source, System.Web.UI.WebControls.RepeaterCommandEventArgs e)
 		{
-			FLink.LinkLB_delete(Convert.ToInt32(e.CommandName.ToString()));
+			FLink.LinkLB_delete(Convert.ToInt32(e.CommandName));
 			RepMain_Bind();
 		}
 		

@@ -125,7 +125,7 @@ namespace SyleLor.SyleLor_Manager.Manager.Link.query
         #endregion
         void RepMain_ItemCommand(object source, RepeaterCommandEventArgs e)
         {
-            int LinkId = Convert.ToInt32(e.CommandName.ToString());
+            int LinkId = Convert.ToInt32(e.CommandName);
             int value = FLink.Get_LinkInfo(LinkId).isHome;
             if (value == 1)
                 value = 0;

@@ -20,7 +20,7 @@ namespace SyleLor.SyleLor_Manager.SystemSet.Users.role
 
         private void repMain_ItemCommand(object source, RepeaterCommandEventArgs e)
         {
-            Role.Delete(Convert.ToInt32(e.CommandName.ToString()));
+            Role.Delete(Convert.ToInt32(e.CommandName));
             Bind();
         }
 

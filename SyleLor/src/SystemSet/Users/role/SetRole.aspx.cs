@@ -59,14 +59,14 @@ namespace SyleLor.SyleLor_Manager.SystemSet.Users.role
                 string[] MENUIDS = CheckBoxNameAndValue.Split('|');
                 for (int i = 0; i < MENUIDS.Length; i++)
                 {
-                    if (!string.IsNullOrEmpty(MENUIDS[i].ToString()))
+                    if (!string.IsNullOrEmpty(MENUIDS[i]))
                     {
                         // Before '=' is the top-level checkbox name. After it is the name shared
                         // by that menu's child checkboxes, and their checked values post as one
                         // comma-joined string.
                         string[] MENUID = MENUIDS[i].Split('=');
-                        if (!string.IsNullOrEmpty(Request.Form.Get(MENUID[0].ToString()))) MENU_IDs += Request.Form.Get(MENUID[0].ToString()) + ",";
-                        if (!string.IsNullOrEmpty(Request.Form.Get(MENUID[1].ToString()))) MENU_IDs += Request.Form.Get(MENUID[1].ToString());
+                        if (!string.IsNullOrEmpty(Request.Form.Get(MENUID[0]))) MENU_IDs += Request.Form.Get(MENUID[0]) + ",";
+                        if (!string.IsNullOrEmpty(Request.Form.Get(MENUID[1]))) MENU_IDs += Request.Form.Get(MENUID[1]);
                         // Example: "MENU_5=5" with the top box and children 7 and 8 checked adds
                         // "5,7,8,".
                         if (!string.IsNullOrEmpty(MENU_IDs)) MENU_IDs += ",";
