@@ -57,8 +57,7 @@ namespace SyleLor.SyleLor_Manager.Manager.Feeback.lb
         /// </summary>
         private void RepMain_Bind()
         {
-            LyLbCollection items = Ly.Get_LyLBitems();
-            repMain.DataSource = items;
+            repMain.DataSource = Ly.Get_LyLBitems();
             repMain.DataBind();
         }
 

@@ -32,8 +32,7 @@ namespace SyleLor.SyleLor_Manager.Manager.Feeback.query
             {
                 string sbTitle = "Reply:" + this.LyTitle.Value;
                 string sbBody = this.RepContent.Value;
-                System.Text.Encoding encoding = System.Text.Encoding.UTF8;
-                EmlServer.Mailto(sbTitle, sbBody, encoding, new string[] { HttpUtility.HtmlDecode(this.lit_Email.Text).Trim() });
+                EmlServer.Mailto(sbTitle, sbBody, System.Text.Encoding.UTF8, new string[] { HttpUtility.HtmlDecode(this.lit_Email.Text).Trim() });
 
                 Ly.Rely(Convert.ToInt32(Lyid), this.RepContent.Value);
                 this.ShowMsgModle("回复成功！", " $(pageInit);");

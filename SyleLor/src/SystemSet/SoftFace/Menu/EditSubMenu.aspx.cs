@@ -44,11 +44,9 @@ namespace SyleLor.SyleLor_Manager.SystemSet.SoftFace.Menu
                                      this.MENU_CODE.Text.Trim (),
                                      this.MENU_IMAGE.Text.Trim ()
                                        };
-            string ID = MENU_ID;
-            string[] value = data;
             string[] field = new string[] { "MENU_ID", "MENU_NAME", "MENU_CODE", "MENU_IMAGE" };
 
-            SysMenu.SubMenu_Update(ID, value, field);
+            SysMenu.SubMenu_Update(MENU_ID, data, field);
 
             ShowMsgModle("修改成功！", "location.href='SubMenuList.aspx?MenuId="+HttpUtility.JavaScriptStringEncode(this.sMENU_ID.Text.Trim())+"'");
         }

@@ -42,8 +42,7 @@ namespace SyleLor.SyleLor_Manager.SystemSet.SoftFace.Menu
 
         void BindData()
         {
-            SysMenuCollection MyColl = SysMenu.Get_SysMasterMenu();
-            repMain.DataSource = MyColl;
+            repMain.DataSource = SysMenu.Get_SysMasterMenu();
             repMain.DataBind();
         }
     }
