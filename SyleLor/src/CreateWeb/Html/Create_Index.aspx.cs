@@ -103,8 +103,8 @@ namespace SyleLor.SyleLor_Manager.CreateWeb.Html
 
         private void ShowSiteDrp()
         {
-            int pid = 1;
-            WebSite_Collection Colllist = WebSite.Get_WebSiteList(pid, new string[] { "SiteID", "SiteName" });
+            int SiteAct = 1;
+            WebSite_Collection Colllist = WebSite.Get_WebSiteList(SiteAct, new string[] { "SiteID", "SiteName" });
             for (int i = 0; i < Colllist.Count; i++)
             {
                 ListItem Item = new ListItem();
@@ -118,8 +118,8 @@ namespace SyleLor.SyleLor_Manager.CreateWeb.Html
         {
            this.ListBox1.Items.Clear();
             int Site = Convert.ToInt32(drp_SiteList.SelectedValue);
-            int pid = 1;
-            WebMenuCollection Colllist = WebMenu.Get_MenuList(Site,pid,new string[]{"MenuID","MenuName", "IsOutUrl", "GoLmID" });
+            int MenuAct = 1;
+            WebMenuCollection Colllist = WebMenu.Get_MenuList(Site,MenuAct,new string[]{"MenuID","MenuName", "IsOutUrl", "GoLmID" });
             foreach (WebMenu_ent ent in Colllist)
             {
                 if (ent.IsOutUrl != 1 && ent.GoLmID == 0)

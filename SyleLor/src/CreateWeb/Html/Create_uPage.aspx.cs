@@ -74,9 +74,9 @@ namespace SyleLor.SyleLor_Manager.CreateWeb.Html
             drp_MenuList.Items.Clear();
             int SiteID = Convert.ToInt32(drp_SiteList.SelectedValue);
             int flag = 1;
-            int ParentID = 0;
+            int Attrib = 0;
 
-            WebMenuCollection WebMenuCollection = WebMenu.Get_MenuList(SiteID, flag, ParentID, new string[] { "MenuID", "MenuName" });
+            WebMenuCollection WebMenuCollection = WebMenu.Get_MenuList(SiteID, flag, Attrib, new string[] { "MenuID", "MenuName" });
             foreach(WebMenu_ent ent in WebMenuCollection)
             {
                 ListItem li = new ListItem();

@@ -197,8 +197,8 @@ namespace SyleLor.SyleLor_Manager.Manager.Feeback.query
 
         private void ShowSiteDrp()
         {
-            int CurrPage = 1;
-            WebSite_Collection collection = WebSite.Get_WebSiteList(CurrPage, new string[] { "SiteID", "SiteName" });
+            int SiteAct = 1;
+            WebSite_Collection collection = WebSite.Get_WebSiteList(SiteAct, new string[] { "SiteID", "SiteName" });
             for (int i = 0; i < collection.Count; i++)
             {
                 ListItem item = new ListItem();
