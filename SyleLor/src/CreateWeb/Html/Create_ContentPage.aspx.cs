@@ -129,8 +129,8 @@ namespace SyleLor.SyleLor_Manager.CreateWeb.Html
         {
             drp_MenuList.Items.Clear();
             int iSiteID = Convert.ToInt32(drp_SiteList.SelectedValue);
-            string[] _Fileds = { "MenuID", "MenuName" };
-            WebMenuCollection coll = WebMenu.Get_MenuList(iSiteID, _Fileds);
+            string[] Fields = { "MenuID", "MenuName" };
+            WebMenuCollection coll = WebMenu.Get_MenuList(iSiteID, Fields);
             foreach (WebMenu_ent ent in coll)
             {
                 System.Web.UI.WebControls.ListItem item = new System.Web.UI.WebControls.ListItem();

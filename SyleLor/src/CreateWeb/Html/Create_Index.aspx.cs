@@ -104,12 +104,12 @@ namespace SyleLor.SyleLor_Manager.CreateWeb.Html
         private void ShowSiteDrp()
         {
             int SiteAct = 1;
-            WebSite_Collection Colllist = WebSite.Get_WebSiteList(SiteAct, new string[] { "SiteID", "SiteName" });
-            for (int i = 0; i < Colllist.Count; i++)
+            WebSite_Collection CollList = WebSite.Get_WebSiteList(SiteAct, new string[] { "SiteID", "SiteName" });
+            for (int i = 0; i < CollList.Count; i++)
             {
                 ListItem Item = new ListItem();
-                Item.Value = Colllist[i].SiteID.ToString();
-                Item.Text = Colllist[i].SiteName;
+                Item.Value = CollList[i].SiteID.ToString();
+                Item.Text = CollList[i].SiteName;
                 this.drp_SiteList.Items.Add(Item);
             }
         }
@@ -119,8 +119,8 @@ namespace SyleLor.SyleLor_Manager.CreateWeb.Html
            this.ListBox1.Items.Clear();
             int Site = Convert.ToInt32(drp_SiteList.SelectedValue);
             int MenuAct = 1;
-            WebMenuCollection Colllist = WebMenu.Get_MenuList(Site,MenuAct,new string[]{"MenuID","MenuName", "IsOutUrl", "GoLmID" });
-            foreach (WebMenu_ent ent in Colllist)
+            WebMenuCollection CollList = WebMenu.Get_MenuList(Site,MenuAct,new string[]{"MenuID","MenuName", "IsOutUrl", "GoLmID" });
+            foreach (WebMenu_ent ent in CollList)
             {
                 if (ent.IsOutUrl != 1 && ent.GoLmID == 0)
                 {

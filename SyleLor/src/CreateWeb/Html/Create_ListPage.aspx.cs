@@ -144,8 +144,8 @@ namespace SyleLor.SyleLor_Manager.CreateWeb.Html
         {
             drp_MenuList.Items.Clear();
             int SiteID = System.Convert.ToInt32(drp_SiteList.SelectedValue);
-            string[] GetItme = { "MenuID", "MenuName" };
-            var drp_Menu = IxriZa.DAL.WebMenu.Get_MenuList(SiteID, GetItme);
+            string[] Fields = { "MenuID", "MenuName" };
+            var drp_Menu = IxriZa.DAL.WebMenu.Get_MenuList(SiteID, Fields);
             foreach (IxriZa.Entities.WebMenu_ent item in drp_Menu)
             {
                 var Item = new System.Web.UI.WebControls.ListItem();
@@ -162,8 +162,8 @@ namespace SyleLor.SyleLor_Manager.CreateWeb.Html
         private void ShowSiteDrp()
         {
             int SiteAct = 1;
-            string[] GetItme = { "SiteID", "SiteName" };
-            var drp_SiteInfo = IxriZa.DAL.WebSite.Get_WebSiteList(SiteAct, GetItme);
+            string[] Fields = { "SiteID", "SiteName" };
+            var drp_SiteInfo = IxriZa.DAL.WebSite.Get_WebSiteList(SiteAct, Fields);
             for (int i = 0; i < drp_SiteInfo.Count; i++)
             {
                 var Item = new System.Web.UI.WebControls.ListItem();

@@ -35,9 +35,9 @@ namespace SyleLor.SyleLor_Manager.Manager.Feeback.lb
 
         private void OkBtn_Click(object sender, EventArgs e)
         {
-            string[] Itme_Value = { txt_LbName.Text.Trim() };
-            string[] Itme_Name = { "LbName" };
-            Ly.Lylb_Update(Convert.ToInt32(Lbid), Itme_Value, Itme_Name);
+            string[] Item_Value = { txt_LbName.Text.Trim() };
+            string[] Item_Name = { "LbName" };
+            Ly.Lylb_Update(Convert.ToInt32(Lbid), Item_Value, Item_Name);
             base.ShowMsgModle("修改成功！", "parent.document.location.reload();");
         }
     }

@@ -43,10 +43,10 @@ namespace SyleLor.SyleLor_Manager.SystemSet.Users.person_info
             {
                 throw new Exception("二次密码输入不一至，请重新输入！");
             }
-            string[] Fileds = { FormsAuthentication.HashPasswordForStoringInConfigFile(Pwd2, "MD5"),txt_Email.Text.Trim() };
+            string[] Values = { FormsAuthentication.HashPasswordForStoringInConfigFile(Pwd2, "MD5"),txt_Email.Text.Trim() };
             int UserID = Convert.ToInt32(MyEnt.UserId);
             string[] TmpField = {"UserPwd","Email"};
-            IxriZa.DAL.Users.Users_Update(UserID, Fileds, TmpField);           
+            IxriZa.DAL.Users.Users_Update(UserID, Values, TmpField);           
             ShowMsgModle("修改成功！");
         }
 

@@ -111,8 +111,8 @@ namespace SyleLor.SyleLor_Manager.SystemSet.Users.role
 
                 string MENU_IMAGE = "<img src=\"" + SysRootUrl + "/SyleLor_Manager/images/menu/" + Items.MENU_IMAGE + ".gif\"  align=\"absbottom\" /> ";
                 Menu1 += MENU_IMAGE + " " + Items.MENU_NAME + "</td></tr>\r\n";
-                SysMenuCollection ColtionList1 = SysMenu.Get_ModelMenu(Items.MENU_ID);
-                foreach (SysMenuEntity SubItems1 in ColtionList1)
+                SysMenuCollection CollectionList1 = SysMenu.Get_ModelMenu(Items.MENU_ID);
+                foreach (SysMenuEntity SubItems1 in CollectionList1)
                 {
                     // Child and grandchild checkboxes are named by the top-level menu id, so all
                     // ticks under one menu post together.
@@ -123,8 +123,8 @@ namespace SyleLor.SyleLor_Manager.SystemSet.Users.role
                     }
                     MENU_IMAGE = "<img src=\"" + SysRootUrl + "/SyleLor_Manager/images/menu/" + SubItems1.MENU_IMAGE + ".gif\"  align=\"absbottom\" /> ";
                     Menu2 += MENU_IMAGE + " " + SubItems1.MENU_NAME;
-                    SysMenuCollection ColtionList = SysMenu.Get_SubMenu(SubItems1.MENU_ID);
-                    foreach (SysMenuEntity SubItems in ColtionList)
+                    SysMenuCollection CollectionList = SysMenu.Get_SubMenu(SubItems1.MENU_ID);
+                    foreach (SysMenuEntity SubItems in CollectionList)
                     {
                         if (SysMenu.isShowMenu(RoleId, SubItems.MENU_ID))
                         {
