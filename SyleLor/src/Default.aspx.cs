@@ -14,13 +14,13 @@ namespace SyleLor.SyleLor_Manager
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            ShowMonito();
+            OpenFullScreen();
         }
 
         /// <summary>
         /// 以全屏方式打开主框架
         /// </summary>
-        private void ShowMonito()
+        private void OpenFullScreen()
         {            
              string cstext1 = "var nWidth = screen.availWidth - 10;" +
                               "var nHeight = screen.availHeight - 28;" +

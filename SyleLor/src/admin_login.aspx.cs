@@ -56,13 +56,13 @@ namespace SyleLor.SyleLor_Manager
                 Hashtable objHash = (Hashtable)Application["Online"];               
                 if (objHash != null)
                 {
-                    IDictionaryEnumerator idiciter = objHash.GetEnumerator();
+                    IDictionaryEnumerator enumerator = objHash.GetEnumerator();
                     string sessionstr = "";
-                    while (idiciter.MoveNext())
+                    while (enumerator.MoveNext())
                     {
-                        if (idiciter.Value != null && idiciter.Value.ToString().Equals(UserName))
+                        if (enumerator.Value != null && enumerator.Value.ToString().Equals(UserName))
                         {
-                            sessionstr = idiciter.Key.ToString();
+                            sessionstr = enumerator.Key.ToString();
                             objHash[sessionstr] = "XXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXXX";
                             break;
                         }

@@ -38,7 +38,7 @@ namespace SyleLor.SyleLor_Manager.Ipanel
                    "<tbody>\r\n<tr>\r\n";
             SysMenuCollection submr = SysMenu.Get_ModelMenu(ID, User.Identity.Name);
             int i = 0;
-            string Istrue = string.Empty;
+            string ExpandScript = string.Empty;
             foreach (SysMenuEntity mr in submr)
             {
                 SysMenuCollection SubList = SysMenu.Get_SubMenu(mr.MENU_ID,User.Identity.Name);
@@ -55,7 +55,7 @@ namespace SyleLor.SyleLor_Manager.Ipanel
                     string ID1 = mr.MENU_ID;
                     if (i == 0)
                     {
-                        Istrue = "toggle('submenu" + ID1 + "','" + ID1 + "',false);";
+                        ExpandScript = "toggle('submenu" + ID1 + "','" + ID1 + "',false);";
                     }
 
 
@@ -81,9 +81,9 @@ namespace SyleLor.SyleLor_Manager.Ipanel
             }
             divStr += "</tr></tbody></table>";
             LitMenu.Text = divStr;
-            if (!string.IsNullOrEmpty(Istrue))
+            if (!string.IsNullOrEmpty(ExpandScript))
             {
-                Page.ClientScript.RegisterStartupScript(Page.GetType(), "", Istrue, true);
+                Page.ClientScript.RegisterStartupScript(Page.GetType(), "", ExpandScript, true);
             }
         }
     }

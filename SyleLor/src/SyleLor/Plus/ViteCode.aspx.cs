@@ -60,8 +60,8 @@ namespace SyleLor.Plus
                     }
                 }
                 /*1.2 图片噪点*/
-                int JustSoBig = size.Width * size.Height * 10 / 100;
-                for (int i = 0; i < JustSoBig; i++)
+                int NoisePixels = size.Width * size.Height * 10 / 100;
+                for (int i = 0; i < NoisePixels; i++)
                 {
                     //图片中随机10%的象素为噪点.噪点是随机
                     //生成的.

@@ -38,15 +38,15 @@ namespace SyleLor.SyleLor_Manager.SystemSet.SoftFace.Menu
         void Button1_Click(object sender, EventArgs e)
         {
             System.Threading.Thread.Sleep(500);
-            string MENU_ID = Request.QueryString.Get("MenuId");
-            string[] data = new string[] { MENU_ID,
+            string MenuId = Request.QueryString.Get("MenuId");
+            string[] data = new string[] { MenuId,
                                      this.MENU_NAME.Text.Trim (),
                                      this.MENU_CODE.Text.Trim (),
                                      this.MENU_IMAGE.Text.Trim ()
                                        };
             string[] field = new string[] { "MENU_ID", "MENU_NAME", "MENU_CODE", "MENU_IMAGE" };
 
-            SysMenu.SubMenu_Update(MENU_ID, data, field);
+            SysMenu.SubMenu_Update(MenuId, data, field);
 
             ShowMsgModle("修改成功！", "location.href='SubMenuList.aspx?MenuId="+HttpUtility.JavaScriptStringEncode(this.sMENU_ID.Text.Trim())+"'");
         }

@@ -97,8 +97,8 @@ namespace SyleLor.SyleLor_Manager.SystemSet.Users.urs
             }
             else
             {
-                int pageCount = AspNetPager1.RecordCount - (AspNetPager1.CurrentPageIndex - 1) * AspNetPager1.PageSize;
-                userList_EntPager = userList.GetRange(AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1), pageCount);
+                int PageRecordCount = AspNetPager1.RecordCount - (AspNetPager1.CurrentPageIndex - 1) * AspNetPager1.PageSize;
+                userList_EntPager = userList.GetRange(AspNetPager1.PageSize * (AspNetPager1.CurrentPageIndex - 1), PageRecordCount);
             }
 
             RepMain.DataSource = userList_EntPager;
