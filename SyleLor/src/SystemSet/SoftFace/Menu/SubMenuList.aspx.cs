@@ -50,33 +50,33 @@ namespace SyleLor.SyleLor_Manager.SystemSet.SoftFace.Menu
             string html = string.Empty;
             string tr = "<tr class=\"TableTd_Gray\">\r\n";
             string td = string.Empty;
-            string showManger = string.Empty;
+            string manageLinks = string.Empty;
 
             foreach(SysMenuEntity MMe in SysMenu.Get_ModelMenu(MenuId))
             {
                 
                 string mId = MMe.MENU_ID;
-                showManger = "<a href=\"EditSubMenu.aspx?MenuId=" + mId + "\">修改</a>";
+                manageLinks = "<a href=\"EditSubMenu.aspx?MenuId=" + mId + "\">修改</a>";
                 if (base.isAdmin)
-                    showManger += "   |   <a href=\"javascript:\" OnClick=\"var t=confirm('真的删除（" + MMe.MENU_NAME + "）么？');if(t){DelMenu('" + mId + "','" + MenuId + "');}\">删除</a>";
+                    manageLinks += "   |   <a href=\"javascript:\" OnClick=\"var t=confirm('真的删除（" + MMe.MENU_NAME + "）么？');if(t){DelMenu('" + mId + "','" + MenuId + "');}\">删除</a>";
 
                 td = "<td nowrap>";
                 td += "<img src=\"" + SysRootUrl + "/SyleLor_Manager/images/menu/" + MMe.MENU_IMAGE + ".gif\" align=\"absmiddle\" /> ";
                 td += MMe.MENU_ID + "  " + MMe.MENU_NAME + "</td>";
-                td += "<td nowrap>" + showManger + "</td>";
+                td += "<td nowrap>" + manageLinks + "</td>";
                 html += tr + td + "</tr>\r\n";
                 /////////循环子菜单
                 foreach(SysMenuEntity sm in SysMenu.Get_SubMenu(MMe.MENU_ID))
                 {
                     //子菜单ID
                     mId = sm.MENU_ID;
-                    showManger = "<a href=\"EditSubMenu.aspx?MenuId=" + mId + "\">修改</a>" +
+                    manageLinks = "<a href=\"EditSubMenu.aspx?MenuId=" + mId + "\">修改</a>" +
                                             "   |    <a href=\"javascript:\" OnClick=\"var t=confirm('真的删除（" + sm.MENU_NAME + "）么？');if(t){DelMenu('" + mId + "','" + MenuId + "');}\">删除</a>";
                     //显示基本信息
                     td = "<td nowrap>";
                     td += "<div style=\"padding-left:30px\"><img src=\"" + SysRootUrl + "/SyleLor_Manager/images/menu/" + sm.MENU_IMAGE + ".gif\" align=\"absmiddle\" /> ";
                     td += sm.MENU_ID + "  " + sm.MENU_NAME + "</div></td>";
-                    td += "<td nowrap>" + showManger + "</td>";
+                    td += "<td nowrap>" + manageLinks + "</td>";
                     html += tr + td + "</tr>\r\n";
 
                 }
