@@ -33,7 +33,7 @@ namespace SyleLor.SyleLor_Manager.Manager.Link.lb
 			string chxString = Request.Form.Get("chxbox");
 			if (!String.IsNullOrEmpty(chxString))
 			{
-				string[] chxStr = chxString.Split(new char[]{Convert.ToChar(",")}, StringSplitOptions.RemoveEmptyEntries);
+				string[] chxStr = chxString.Split(new char[]{','}, StringSplitOptions.RemoveEmptyEntries);
 				foreach (string s in chxStr)
 				{
 					string sortNo = Request.Form.Get("SortNo_" + s);
