@@ -27,8 +27,7 @@ namespace SyleLor.SyleLor_Manager.SystemSet.SoftFace.Menu
         private void Button1_Click(object sender, EventArgs e)
         {
             System.Threading.Thread.Sleep(500);
-            string[] info;
-            info = new string[] { this.MENU_ID.Text.Trim()
+            string[] info = new string[] { this.MENU_ID.Text.Trim()
 				,this.MENU_NAME.Text.Trim()
 				,this.MENU_IMAGE.Text.Trim()
 				,this.MENU_URL.Text.Trim()
