@@ -59,12 +59,12 @@ namespace SyleLor.SyleLor_Manager.CreateWeb.Html
         private void ShowSiteDrp()
         {
             int flag = 1;
-            WebSite_Collection WebSite_Collection = WebSite.Get_WebSiteList(flag, new string[] { "SiteID", "SiteName" });
-            for (int i = 0; i < WebSite_Collection.Count; i++)
+            WebSite_Collection SiteList = WebSite.Get_WebSiteList(flag, new string[] { "SiteID", "SiteName" });
+            for (int i = 0; i < SiteList.Count; i++)
             {
                 ListItem li = new ListItem();
-                li.Value = WebSite_Collection[i].SiteID.ToString();
-                li.Text = WebSite_Collection[i].SiteName;
+                li.Value = SiteList[i].SiteID.ToString();
+                li.Text = SiteList[i].SiteName;
                 drp_SiteList.Items.Add(li);
             }
         }
@@ -76,8 +76,8 @@ namespace SyleLor.SyleLor_Manager.CreateWeb.Html
             int flag = 1;
             int Attrib = 0;
 
-            WebMenuCollection WebMenuCollection = WebMenu.Get_MenuList(SiteID, flag, Attrib, new string[] { "MenuID", "MenuName" });
-            foreach(WebMenu_ent ent in WebMenuCollection)
+            WebMenuCollection MenuList = WebMenu.Get_MenuList(SiteID, flag, Attrib, new string[] { "MenuID", "MenuName" });
+            foreach(WebMenu_ent ent in MenuList)
             {
                 ListItem li = new ListItem();
                 li.Value = ent.MenuID.ToString();
@@ -92,8 +92,8 @@ namespace SyleLor.SyleLor_Manager.CreateWeb.Html
         {
             ListBox1.Items.Clear();
             int MenuId = Convert.ToInt32(drp_MenuList.SelectedValue);
-            WebLmCollection WebLmCollection = WebLM.Get_LMList(MenuId, new string[] { "LmID", "LmName" });
-            foreach(WebLm_ent ent in WebLmCollection)
+            WebLmCollection LmList = WebLM.Get_LMList(MenuId, new string[] { "LmID", "LmName" });
+            foreach(WebLm_ent ent in LmList)
             {
                 ListItem li = new ListItem();
                 li.Value = ent.LmID.ToString();
