@@ -103,13 +103,13 @@ namespace SyleLor.SyleLor_Manager.CreateWeb.Html
 
         private void ShowSiteDrp()
         {
-            int pid = 1;
-            WebSite_Collection Colllist = WebSite.Get_WebSiteList(pid, new string[] { "SiteID", "SiteName" });
-            for (int i = 0; i < Colllist.Count; i++)
+            int SiteAct = 1;
+            WebSite_Collection CollList = WebSite.Get_WebSiteList(SiteAct, new string[] { "SiteID", "SiteName" });
+            for (int i = 0; i < CollList.Count; i++)
             {
                 ListItem Item = new ListItem();
-                Item.Value = Colllist[i].SiteID.ToString();
-                Item.Text = Colllist[i].SiteName;
+                Item.Value = CollList[i].SiteID.ToString();
+                Item.Text = CollList[i].SiteName;
                 this.drp_SiteList.Items.Add(Item);
             }
         }
@@ -118,9 +118,9 @@ namespace SyleLor.SyleLor_Manager.CreateWeb.Html
         {
            this.ListBox1.Items.Clear();
             int Site = Convert.ToInt32(drp_SiteList.SelectedValue);
-            int pid = 1;
-            WebMenuCollection Colllist = WebMenu.Get_MenuList(Site,pid,new string[]{"MenuID","MenuName", "IsOutUrl", "GoLmID" });
-            foreach (WebMenu_ent ent in Colllist)
+            int MenuAct = 1;
+            WebMenuCollection CollList = WebMenu.Get_MenuList(Site,MenuAct,new string[]{"MenuID","MenuName", "IsOutUrl", "GoLmID" });
+            foreach (WebMenu_ent ent in CollList)
             {
                 if (ent.IsOutUrl != 1 && ent.GoLmID == 0)
                 {

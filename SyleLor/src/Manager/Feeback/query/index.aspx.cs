@@ -197,13 +197,13 @@ namespace SyleLor.SyleLor_Manager.Manager.Feeback.query
 
         private void ShowSiteDrp()
         {
-            int CurrPage = 1;
-            WebSite_Collection collection = WebSite.Get_WebSiteList(CurrPage, new string[] { "SiteID", "SiteName" });
+            int SiteAct = 1;
+            WebSite_Collection collection = WebSite.Get_WebSiteList(SiteAct, new string[] { "SiteID", "SiteName" });
             for (int i = 0; i < collection.Count; i++)
             {
                 ListItem item = new ListItem();
-                item.Value = ((WebSite_ent)collection[i]).SiteID.ToString();
-                item.Text = ((WebSite_ent)collection[i]).SiteName;
+                item.Value = collection[i].SiteID.ToString();
+                item.Text = collection[i].SiteName;
                 drp_SiteList.Items.Add(item);
             }
             // The placeholder with value "0" is inserted after the sites load, so it always sits

@@ -33,7 +33,7 @@ namespace SyleLor.SyleLor_Manager.Manager.Link.lb
 			string chxString = Request.Form.Get("chxbox");
 			if (!String.IsNullOrEmpty(chxString))
 			{
-				string[] chxStr = chxString.Split(new char[]{Convert.ToChar(",")}, StringSplitOptions.RemoveEmptyEntries);
+				string[] chxStr = chxString.Split(new char[]{','}, StringSplitOptions.RemoveEmptyEntries);
 				foreach (string s in chxStr)
 				{
 					string sortNo = Request.Form.Get("SortNo_" + s);
@@ -46,7 +46,7 @@ namespace SyleLor.SyleLor_Manager.Manager.Link.lb
 		
 		private void repMain_ItemCommand(object source, System.Web.UI.WebControls.RepeaterCommandEventArgs e)
 		{
-			FLink.LinkLB_delete(Convert.ToInt32(e.CommandName.ToString()));
+			FLink.LinkLB_delete(Convert.ToInt32(e.CommandName));
 			RepMain_Bind();
 		}
 		

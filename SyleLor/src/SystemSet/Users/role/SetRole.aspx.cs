@@ -59,14 +59,14 @@ namespace SyleLor.SyleLor_Manager.SystemSet.Users.role
                 string[] MENUIDS = CheckBoxNameAndValue.Split('|');
                 for (int i = 0; i < MENUIDS.Length; i++)
                 {
-                    if (!string.IsNullOrEmpty(MENUIDS[i].ToString()))
+                    if (!string.IsNullOrEmpty(MENUIDS[i]))
                     {
                         // Before '=' is the top-level checkbox name. After it is the name shared
                         // by that menu's child checkboxes, and their checked values post as one
                         // comma-joined string.
                         string[] MENUID = MENUIDS[i].Split('=');
-                        if (!string.IsNullOrEmpty(Request.Form.Get(MENUID[0].ToString()))) MENU_IDs += Request.Form.Get(MENUID[0].ToString()) + ",";
-                        if (!string.IsNullOrEmpty(Request.Form.Get(MENUID[1].ToString()))) MENU_IDs += Request.Form.Get(MENUID[1].ToString());
+                        if (!string.IsNullOrEmpty(Request.Form.Get(MENUID[0]))) MENU_IDs += Request.Form.Get(MENUID[0]) + ",";
+                        if (!string.IsNullOrEmpty(Request.Form.Get(MENUID[1]))) MENU_IDs += Request.Form.Get(MENUID[1]);
                         // Example: "MENU_5=5" with the top box and children 7 and 8 checked adds
                         // "5,7,8,".
                         if (!string.IsNullOrEmpty(MENU_IDs)) MENU_IDs += ",";
@@ -111,8 +111,8 @@ namespace SyleLor.SyleLor_Manager.SystemSet.Users.role
 
                 string MENU_IMAGE = "<img src=\"" + SysRootUrl + "/SyleLor_Manager/images/menu/" + Items.MENU_IMAGE + ".gif\"  align=\"absbottom\" /> ";
                 Menu1 += MENU_IMAGE + " " + Items.MENU_NAME + "</td></tr>\r\n";
-                SysMenuCollection ColtionList1 = SysMenu.Get_ModelMenu(Items.MENU_ID);
-                foreach (SysMenuEntity SubItems1 in ColtionList1)
+                SysMenuCollection CollectionList1 = SysMenu.Get_ModelMenu(Items.MENU_ID);
+                foreach (SysMenuEntity SubItems1 in CollectionList1)
                 {
                     // Child and grandchild checkboxes are named by the top-level menu id, so all
                     // ticks under one menu post together.
@@ -123,8 +123,8 @@ namespace SyleLor.SyleLor_Manager.SystemSet.Users.role
                     }
                     MENU_IMAGE = "<img src=\"" + SysRootUrl + "/SyleLor_Manager/images/menu/" + SubItems1.MENU_IMAGE + ".gif\"  align=\"absbottom\" /> ";
                     Menu2 += MENU_IMAGE + " " + SubItems1.MENU_NAME;
-                    SysMenuCollection ColtionList = SysMenu.Get_SubMenu(SubItems1.MENU_ID);
-                    foreach (SysMenuEntity SubItems in ColtionList)
+                    SysMenuCollection CollectionList = SysMenu.Get_SubMenu(SubItems1.MENU_ID);
+                    foreach (SysMenuEntity SubItems in CollectionList)
                     {
                         if (SysMenu.isShowMenu(RoleId, SubItems.MENU_ID))
                         {
