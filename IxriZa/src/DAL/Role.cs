@@ -133,7 +133,7 @@ namespace IxriZa.DAL
 			int result=0;
 			Access DA = new Access();
 			// A role that still has users is refused before anything is deleted.
-			Usersollection Coll_Users=Users.Get_UserList(RoleId.ToString());
+			UsersCollection Coll_Users=Users.Get_UserList(RoleId.ToString());
 			if (Coll_Users.Count!=0)
 			{
 				throw new System.Exception("对不起，该角色包含着一些用户，不能删除！");

@@ -83,12 +83,12 @@ namespace IxriZa.DAL
         /// 读取所有用户集合
         /// </summary>
         /// <returns>用户配置项的实体类的集合</returns>
-        public static Usersollection Get_UserList()
+        public static UsersCollection Get_UserList()
         {
             Access ac = new Access();
             string sql = ac.Get_DbSQL("from Users");
             System.Data.DataSet ds = ac.ExecuteDataSet(sql);
-            Usersollection Userslist = new Usersollection();
+            UsersCollection Userslist = new UsersCollection();
             foreach (System.Data.DataRow Row in ds.Tables[0].Rows)
             {
                 UsersEntity Users = new UsersEntity();
@@ -109,12 +109,12 @@ namespace IxriZa.DAL
         /// </summary>
         /// <param name="RoleId"></param>
         /// <returns></returns>
-        public static Usersollection Get_UserList(int RoleId)
+        public static UsersCollection Get_UserList(int RoleId)
         {
             Access ac = new Access();
             string sql = ac.Get_DbSQL(string.Format( "from Users where UserRole like '{0},%' or UserRole like '%,{0},%'" ,RoleId.ToString()));
             System.Data.DataSet ds = ac.ExecuteDataSet(sql);
-            Usersollection Userslist = new Usersollection();
+            UsersCollection Userslist = new UsersCollection();
             foreach (System.Data.DataRow Row in ds.Tables[0].Rows)
             {
                 UsersEntity Users = new UsersEntity();
@@ -131,12 +131,12 @@ namespace IxriZa.DAL
         }
 
 
-        public static Usersollection Get_UserList(string RoleId)
+        public static UsersCollection Get_UserList(string RoleId)
         {
             Access ac = new Access();
             string sql = ac.Get_DbSQL(string.Format("from Users where UserRole like '{0},%' or UserRole like '%,{0},%'" , (RoleId ?? "").Replace("'", "''")));
             System.Data.DataSet ds = ac.ExecuteDataSet(sql);
-            Usersollection Userslist = new Usersollection();
+            UsersCollection Userslist = new UsersCollection();
             foreach (System.Data.DataRow Row in ds.Tables[0].Rows)
             {
                 UsersEntity Users = new UsersEntity();

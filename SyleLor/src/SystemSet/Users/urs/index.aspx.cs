@@ -81,7 +81,7 @@ namespace SyleLor.SyleLor_Manager.SystemSet.Users.urs
 
         protected void Bind()
         {
-            Usersollection userList = new Usersollection();
+            UsersCollection userList = new UsersCollection();
             if (RoleId.SelectedValue == "all")
                 userList = IxriZa.DAL.Users.Get_UserList();
             else

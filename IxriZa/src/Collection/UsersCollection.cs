@@ -3,7 +3,7 @@ namespace IxriZa.Collection
     /// <summary>
     /// Declares no members. All behavior comes from BaseCollection.
     /// </summary>
-    public class Usersollection:BaseCollection
+    public class UsersCollection:BaseCollection
     {
     }
 }
