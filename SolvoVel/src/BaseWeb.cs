@@ -45,7 +45,7 @@ namespace SolvoVel
         /// <summary>
         /// 生成状态
         /// </summary>
-        public static int WebExeute
+        public static int WebExecute
         {
             get
             {

@@ -407,7 +407,7 @@ namespace IxriZa.WebPage
         /// <summary>
         /// 判断生成静态是否有效
         /// </summary>
-        public int WebExeute
+        public int WebExecute
         {
             get
             {

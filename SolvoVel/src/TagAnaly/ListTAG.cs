@@ -68,7 +68,7 @@ namespace SolvoVel.TagAnaly
                     case "WebLmCollection":
                         WebLm_ent lent = (WebLm_ent)item;
                         string LmUrl = SysRootUrl + "/aspx/uPage" + HtmlExt + "?SiteId=" + lent.SiteID + "&MenuId=" + lent.MenuID + "&LmId=" + lent.LmID;
-                        if (WebExeute == 1) LmUrl = GetSiteMenuUrl(lent.SiteID, lent.MenuID) + lent.uPageFile + HtmlExt;
+                        if (WebExecute == 1) LmUrl = GetSiteMenuUrl(lent.SiteID, lent.MenuID) + lent.uPageFile + HtmlExt;
                         ListHtml += Handling_Item(LmUrl, lent.LmName, "", "", "", "", "", "");
                         break;
                     case "LinkCollection":
@@ -89,7 +89,7 @@ namespace SolvoVel.TagAnaly
             int MenuId = this._MenuId;
             if (MenuId == 0) MenuId = IxriZa.DAL.Product.Product.GetProductInfo(pent.ProID, "MenuID").MenuID;
             string Url = SysRootUrl + "/aspx/ShowPro" + HtmlExt + "?SiteId=" + _SiteId + "&MenuId=" + MenuId + "&ClassId=" + pent.LbID.TrimEnd(',') + "&ProId=" + pent.ProID;
-            if (WebExeute == 1) Url = GetSiteMenuUrl(_SiteId, MenuId) + pent.FileName + HtmlExt;
+            if (WebExecute == 1) Url = GetSiteMenuUrl(_SiteId, MenuId) + pent.FileName + HtmlExt;
             return Handling_Item(Url, pent.ProName, pent.ProDoc, pent.Pic1, pent.Pic2, pent.Pic3, pent.ProNo, string.Format(this._utimeFormat, pent.uTime));
         }
 
@@ -101,7 +101,7 @@ namespace SolvoVel.TagAnaly
             int MenuId = this._MenuId;
             if (MenuId == 0) MenuId = IxriZa.DAL.Wz.Wz.Get_WzInfo(wzent.WzID, "MenuID").MenuID;
             string Url = SysRootUrl + "/aspx/ShowAct" + HtmlExt + "?SiteId=" + _SiteId + "&MenuId=" + MenuId + "&Wzlbid=" + wzent.LbID + "&WzId=" + wzent.WzID;
-            if (WebExeute == 1) Url = GetSiteMenuUrl(_SiteId, MenuId) + wzent.FileName + HtmlExt;
+            if (WebExecute == 1) Url = GetSiteMenuUrl(_SiteId, MenuId) + wzent.FileName + HtmlExt;
             return Handling_Item(Url, wzent.WzTitle, wzent.WzDoc, wzent.WzPic, "", "", "", string.Format(this._utimeFormat, wzent.uTime));
         }
 

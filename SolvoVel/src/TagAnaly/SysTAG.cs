@@ -445,9 +445,9 @@ namespace SolvoVel.TagAnaly
             // ".
             string Result = string.Empty;
             string SiteMenuUrl = GetSiteMenuUrl(_SiteId, _MenuId);
-            // Any WebExeute value other than 1 means dynamic mode: links point to the /aspx/ pages
+            // Any WebExecute value other than 1 means dynamic mode: links point to the /aspx/ pages
             // with query strings. Mode 1 links to generated static files under the menu folder.
-            if (!(WebExeute == 1))
+            if (!(WebExecute == 1))
             {
                 SiteMenuUrl = SysRootUrl + "/aspx/";
             }
@@ -467,7 +467,7 @@ namespace SolvoVel.TagAnaly
                         {
                             case 0:  //jscode
                                 WebLm_ent Mienty = IxriZa.DAL.WebLM.Get_WebLMInfo(ent.GoLmID, new string[] { "LmName", "uPageFile" });
-                                if (WebExeute == 1)
+                                if (WebExecute == 1)
                                 {
                                     Result += "<a href=\"" + SiteMenuUrl + Mienty.uPageFile + HtmlExt + "\">" + ent.MenuName + "</a>";
                                 }
@@ -478,7 +478,7 @@ namespace SolvoVel.TagAnaly
                                 break;
                             case 1: //产品列表
                                 ProLB_Ent Proent = IxriZa.DAL.Product.ProLB.Get_ProLbInfo(ent.GoLmID, new string[] { "Alias" });
-                                if (WebExeute == 1)
+                                if (WebExecute == 1)
                                 {
                                     // Static list pages are named "alias_0" plus the extension;
                                     // "_0" marks the first list page file.
@@ -495,7 +495,7 @@ namespace SolvoVel.TagAnaly
                                 break;
                             case 2: //文章列表
                                 WzLB_Ent WzEnt = IxriZa.DAL.Wz.WzLB.Get_WzlbInfo(ent.GoLmID, new string[] { "FileName" });
-                                if (WebExeute == 1)
+                                if (WebExecute == 1)
                                 {
                                     Result += "<a href=\"" + SiteMenuUrl + WzEnt.FileName + "_0" + HtmlExt + "\">" + ent.MenuName + "</a>";
                                 }
@@ -513,7 +513,7 @@ namespace SolvoVel.TagAnaly
                     else
                     {
                         // A menu with no target column links to its own index page.
-                        if (WebExeute == 1)
+                        if (WebExecute == 1)
                         {
                             Result += "<a href=\"" + SiteMenuUrl + ent.GoUrl + HtmlExt + "\">" + ent.MenuName + "</a>";
                         }
@@ -527,7 +527,7 @@ namespace SolvoVel.TagAnaly
             if (_LmId != 0)
             {
                 WebLm_ent WL = IxriZa.DAL.WebLM.Get_WebLMInfo(_LmId, new string[] { "LmName", "uPageFile" });
-                if (WebExeute == 1)
+                if (WebExecute == 1)
                 {
                     Result += " / <a href=\"" + SiteMenuUrl + WL.uPageFile + HtmlExt + "\">" + WL.LmName + "</a>";
                 }
@@ -550,22 +550,22 @@ namespace SolvoVel.TagAnaly
                     _temp = _ProClassId;
                 }
                 ProLB_Ent ent = IxriZa.DAL.Product.ProLB.Get_ProLbInfo(Convert.ToInt32(_temp), new string[] { "Alias" });
-                if (WebExeute == 1)
+                if (WebExecute == 1)
                 {
                     // Get_LBUrlPATH writes a chain of links, one per class level in the path, into
                     // TempUrl.
-                    IxriZa.DAL.Product.ProLB.Get_LBUrlPATH(_temp, SiteMenuUrl + ent.Alias + "_0" + HtmlExt, WebExeute, ref TempUrl);
+                    IxriZa.DAL.Product.ProLB.Get_LBUrlPATH(_temp, SiteMenuUrl + ent.Alias + "_0" + HtmlExt, WebExecute, ref TempUrl);
                 }
                 else
                 {
-                    IxriZa.DAL.Product.ProLB.Get_LBUrlPATH(_temp, SiteMenuUrl + "ShowList" + HtmlExt + "?SiteId=" + _SiteId + "&MenuId=" + _MenuId, WebExeute, ref TempUrl);
+                    IxriZa.DAL.Product.ProLB.Get_LBUrlPATH(_temp, SiteMenuUrl + "ShowList" + HtmlExt + "?SiteId=" + _SiteId + "&MenuId=" + _MenuId, WebExecute, ref TempUrl);
                 }
                 Result += " / " + TempUrl;
             }
             if (_Wzlbid != 0)
             {
                 WzLB_Ent ent = IxriZa.DAL.Wz.WzLB.Get_WzlbInfo(_Wzlbid, new string[] { "LbName", "FileName" });
-                if (WebExeute == 1)
+                if (WebExecute == 1)
                 {
                     Result += " / <a href=\"" + SiteMenuUrl + ent.FileName + "_0" + HtmlExt + "\">" + ent.LbName + "</a>";
                 }
@@ -585,7 +585,7 @@ namespace SolvoVel.TagAnaly
             // appending.
             string Result = string.Empty;
             string UrlPath = GetSiteMenuUrl(_SiteId, _MenuId);
-            if (!(WebExeute == 1))
+            if (!(WebExecute == 1))
             {
                 UrlPath = SysRootUrl + "/aspx/";
             }
@@ -613,7 +613,7 @@ namespace SolvoVel.TagAnaly
             if (!string.IsNullOrEmpty(Prev))
             {
                 Wz_Ent WZENT = IxriZa.DAL.Wz.Wz.Get_WzInfo(Convert.ToInt32(Prev), new string[] { "LbID", "WzTitle", "FileName" });
-                if (WebExeute == 1)
+                if (WebExecute == 1)
                 {
                     // In static mode an item without a generated file gets no link. Result then
                     // keeps its incoming value.
@@ -636,7 +636,7 @@ namespace SolvoVel.TagAnaly
             if (!string.IsNullOrEmpty(Next))
             {
                 Wz_Ent WZENT = IxriZa.DAL.Wz.Wz.Get_WzInfo(Convert.ToInt32(Next), new string[] { "LbID", "WzTitle", "FileName" });
-                if (WebExeute == 1)
+                if (WebExecute == 1)
                 {
                     if (!string.IsNullOrEmpty(WZENT.FileName) && WZENT.FileName != "")
                     {
@@ -668,7 +668,7 @@ namespace SolvoVel.TagAnaly
             if (!string.IsNullOrEmpty(Prev))
             {
                 Product_Ent ent = IxriZa.DAL.Product.Product.GetProductInfo(Convert.ToInt32(Prev), new string[] { "ProID", "LbID", "ProName", "FileName" });
-                if (WebExeute == 1)
+                if (WebExecute == 1)
                 {
                     if (!string.IsNullOrEmpty(ent.FileName) && ent.FileName != "")
                     {
@@ -691,7 +691,7 @@ namespace SolvoVel.TagAnaly
             {
                 Product_Ent ent = IxriZa.DAL.Product.Product.GetProductInfo(Convert.ToInt32(Next), new string[] { "ProID", "LbID", "ProName", "FileName" });
 
-                if (WebExeute == 1)
+                if (WebExecute == 1)
                 {
                     if (!string.IsNullOrEmpty(ent.FileName) && ent.FileName != "")
                     {
@@ -742,7 +742,7 @@ namespace SolvoVel.TagAnaly
                         {
                             case 0:  //jscode
                                 WebLm_ent Mienty = IxriZa.DAL.WebLM.Get_WebLMInfo(MEnt.GoLmID, new string[] { "LmName", "uPageFile" });
-                                if (WebExeute == 1)
+                                if (WebExecute == 1)
                                 {
                                     // Static links are site root + menu folder (MenuDiy) + file +
                                     // extension.
@@ -755,7 +755,7 @@ namespace SolvoVel.TagAnaly
                                 break;
                             case 1: //产品列表
                                 ProLB_Ent ProENT = IxriZa.DAL.Product.ProLB.Get_ProLbInfo(MEnt.GoLmID, new string[] { "Alias" });
-                                if (WebExeute == 1)
+                                if (WebExecute == 1)
                                 {
                                     ResSBD.Append("<li><a href=\"" + SiteRootUrl + MEnt.MenuDiy + "/" + ProENT.Alias + "_0" + HtmlExt + "\">" + MEnt.MenuName + "</a></li>");
                                 }
@@ -768,7 +768,7 @@ namespace SolvoVel.TagAnaly
                                 break;
                             case 2: //文章列表
                                 WzLB_Ent WzEnt = IxriZa.DAL.Wz.WzLB.Get_WzlbInfo(MEnt.GoLmID, new string[] { "FileName" });
-                                if (WebExeute == 1)
+                                if (WebExecute == 1)
                                 {
                                     ResSBD.Append("<li><a href=\"" + SiteRootUrl + MEnt.MenuDiy + "/" + WzEnt.FileName + "_0" + HtmlExt + "\">" + MEnt.MenuName + "</a></li>");
                                 }
@@ -787,7 +787,7 @@ namespace SolvoVel.TagAnaly
                     }
                     else
                     {
-                        if (WebExeute == 1)
+                        if (WebExecute == 1)
                         {
                             ResSBD.Append("<li><a href=\"" + SiteRootUrl + MEnt.MenuDiy + "/" + MEnt.GoUrl + HtmlExt + "\">" + MEnt.MenuName + "</a></li>");
                         }
@@ -810,7 +810,7 @@ namespace SolvoVel.TagAnaly
 
                         foreach (WebLm_ent lent in (ArrayList)LmList)
                         {
-                            if (WebExeute == 1)
+                            if (WebExecute == 1)
                             {
                                 SubMenu += "<li><a href=\"" + SiteRootUrl + MEnt.MenuDiy + "/" + lent.uPageFile + HtmlExt + "\">" + lent.LmName + "</a></li>";
                             }
@@ -827,7 +827,7 @@ namespace SolvoVel.TagAnaly
                         ProLBCollection ProList = IxriZa.DAL.Product.ProLB.Get_ProLBList(MEnt.SiteID, MEnt.MenuID, 0, new string[] { "LbID", "LbName", "Alias" });
                         foreach (ProLB_Ent lent in (ArrayList)ProList)
                         {
-                            if (WebExeute == 1)
+                            if (WebExecute == 1)
                             {
                                 SubMenu += "<li><a href=\"" + SiteRootUrl + MEnt.MenuDiy + "/" + lent.Alias + "_0" + HtmlExt + "\">" + lent.LbName + "</a></li>";
                             }
@@ -843,7 +843,7 @@ namespace SolvoVel.TagAnaly
                         WzLBCollection WzList = IxriZa.DAL.Wz.WzLB.Get_WzLbCollection(MEnt.SiteID, MEnt.MenuID, new string[] { "LbID", "LbName", "FileName" });
                         foreach (WzLB_Ent lent in (ArrayList)WzList)
                         {
-                            if (WebExeute == 1)
+                            if (WebExecute == 1)
                             {
                                 SubMenu += "<li><a href=\"" + SiteRootUrl + MEnt.MenuDiy + "/" + lent.FileName + "_0" + HtmlExt + "\">" + lent.LbName + "</a></li>";
                             }
@@ -932,7 +932,7 @@ namespace SolvoVel.TagAnaly
                 {
                     if (Menu.GoLmID == 0)
                     {
-                        if (WebExeute == 1)
+                        if (WebExecute == 1)
                         {
                             Result += "<li><a href=\"" + SiteRootUrl + Menu.MenuDiy + "/" + Menu.GoUrl + HtmlExt + "\">" + Menu.MenuName;
                         }
@@ -947,7 +947,7 @@ namespace SolvoVel.TagAnaly
                         {
                             case 0:  //JsCode
                                 WebLm_ent Mienty = IxriZa.DAL.WebLM.Get_WebLMInfo(Menu.GoLmID, new string[] { "uPageFile" });
-                                if (WebExeute == 1)
+                                if (WebExecute == 1)
                                 {
                                     Result += "<li><a href=\"" + SiteRootUrl + Menu.MenuDiy + "/" + Mienty.uPageFile + HtmlExt + "\">" + Menu.MenuName;
                                 }
@@ -958,7 +958,7 @@ namespace SolvoVel.TagAnaly
                                 break;
                             case 1: //产品列表
                                 ProLB_Ent Proent = IxriZa.DAL.Product.ProLB.Get_ProLbInfo(Menu.GoLmID, new string[] { "Alias" });
-                                if (WebExeute == 1)
+                                if (WebExecute == 1)
                                 {
                                     Result += "<li><a href=\"" + SiteRootUrl + Menu.MenuDiy + "/" + Proent.Alias + "_0" + HtmlExt + "\">" + Menu.MenuName;
                                 }
@@ -971,7 +971,7 @@ namespace SolvoVel.TagAnaly
                                 break;
                             case 2: //文章列表
                                 WzLB_Ent Wzent = IxriZa.DAL.Wz.WzLB.Get_WzlbInfo(Menu.GoLmID, new string[] { "FileName" });
-                                if (WebExeute == 1)
+                                if (WebExecute == 1)
                                 {
                                     Result += "<li><a href=\"" + SiteRootUrl + Menu.MenuDiy + "/" + Wzent.FileName + "_0" + HtmlExt + "\">" + Menu.MenuName;
                                 }
@@ -1020,7 +1020,7 @@ namespace SolvoVel.TagAnaly
                     WebLmCollection LmList = IxriZa.DAL.WebLM.Get_LMList(_SiteId, Menu.MenuID, 1, new string[] { "LmID", "LmName", "uPageFile" });
                     foreach (WebLm_ent lent in (ArrayList)LmList)
                     {
-                        if (WebExeute == 1)
+                        if (WebExecute == 1)
                         {
                             SubMenu += "<li><a href=\"" + SiteRootUrl + Menu.MenuDiy + "/" + lent.uPageFile + HtmlExt + "\">" + lent.LmName + "</a></li>\r\n";
                         }
@@ -1047,7 +1047,7 @@ namespace SolvoVel.TagAnaly
                         ProLBCollection SonProlist = IxriZa.DAL.Product.ProLB.Get_ProLBList(lent.LbID, new string[] { "LbID", "LbName", "Alias" });
                         if (((ArrayList)SonProlist).Count == 0)
                         {
-                            if (WebExeute == 1)
+                            if (WebExecute == 1)
                             {
                                 // Static items close their anchor here, while dynamic items get
                                 // the IE conditional sequence instead.
@@ -1060,7 +1060,7 @@ namespace SolvoVel.TagAnaly
                         }
                         else
                         {
-                            if (WebExeute == 1)
+                            if (WebExecute == 1)
                             {
                                 SubMenu += "<li><a href=\"" + SiteRootUrl + Menu.MenuDiy + "/" + lent.Alias + "_0" + HtmlExt + "\">" + lent.LbName + "</a>\r\n";
                             }
@@ -1072,7 +1072,7 @@ namespace SolvoVel.TagAnaly
                         string _tempSubMenu = string.Empty;
                         foreach (ProLB_Ent lent_son in (ArrayList)SonProlist)
                         {
-                            if (WebExeute == 1)
+                            if (WebExecute == 1)
                             {
                                 _tempSubMenu += "<li><a href=\"" + SiteRootUrl + Menu.MenuDiy + "/" + lent_son.Alias + "_0" + HtmlExt + "\">" + lent_son.LbName + "</a></li>\r\n";
                             }
@@ -1104,7 +1104,7 @@ namespace SolvoVel.TagAnaly
                     WzLBCollection WzList = IxriZa.DAL.Wz.WzLB.Get_WzLbCollection(_SiteId, Menu.MenuID, new string[] { "LbID", "LbName", "FileName" });
                     foreach (WzLB_Ent lent in (ArrayList)WzList)
                     {
-                        if (WebExeute == 1)
+                        if (WebExecute == 1)
                         {
                             SubMenu += "<li><a href=\"" + SiteRootUrl + Menu.MenuDiy + "/" + lent.FileName + "_0" + HtmlExt + "\">" + lent.LbName + "</a></li>\r\n";
                         }
@@ -1193,7 +1193,7 @@ namespace SolvoVel.TagAnaly
             if (SiteId != 0) _SiteId = SiteId;
             if (MenuId != 0) _MenuId = MenuId;
             string SitemenuUrl = GetSiteMenuUrl(_SiteId, _MenuId);
-            if (!(WebExeute == 1))
+            if (!(WebExecute == 1))
             {
                 SitemenuUrl = SysRootUrl + "/aspx/";
             }
@@ -1213,7 +1213,7 @@ namespace SolvoVel.TagAnaly
             bool Iscurrent = false;
             foreach (ProLB_Ent Enty in (ArrayList)Lbresult)
             {
-                if (WebExeute == 1)
+                if (WebExecute == 1)
                 {
                     if (classstr == Enty.LbID.ToString())
                     {
@@ -1246,7 +1246,7 @@ namespace SolvoVel.TagAnaly
                 string ResString = string.Empty;
                 foreach (ProLB_Ent ent in (ArrayList)Sonlist)
                 {
-                    if (WebExeute == 1)
+                    if (WebExecute == 1)
                     {
                         if (ent.LbID.ToString() == classstr)
                         {
@@ -1301,14 +1301,14 @@ namespace SolvoVel.TagAnaly
             if (SiteId != 0) _SiteId = SiteId;
             if (MenuId != 0) _MenuId = MenuId;
             string SitemenuUrl = GetSiteMenuUrl(_SiteId, _MenuId);
-            if (!(WebExeute == 1))
+            if (!(WebExecute == 1))
             {
                 SitemenuUrl = SysRootUrl + "/aspx/";
             }
             WzLBCollection Wzlist = IxriZa.DAL.Wz.WzLB.Get_WzLbCollection(_SiteId, _MenuId, new string[] { "LbID", "LbName", "FileName" });
             foreach (WzLB_Ent Enty in (ArrayList)Wzlist)
             {
-                if (WebExeute == 1)
+                if (WebExecute == 1)
                 {
                     Result += "<li><a href=\"" + SitemenuUrl + Enty.FileName + "_0" + HtmlExt + "\">" + Enty.LbName + "</a></li>";
                 }

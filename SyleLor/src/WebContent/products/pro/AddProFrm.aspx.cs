@@ -47,10 +47,10 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                 drp_ProLBList.Items.Insert(0, new ListItem("选择产品类别", "0"));
                 Set_Control();
                 OkBtn.OnClientClick = "return checkForm(this.form);";
-                // The "generate page now" option is shown and pre-ticked only when WebExeute is 1;
+                // The "generate page now" option is shown and pre-ticked only when WebExecute is 1;
                 // otherwise it stays hidden and unticked, so OkBtn_Click skips generation.
-                chk_create.Checked = WebExeute == 1;
-                chk_create.Visible = WebExeute == 1;
+                chk_create.Checked = WebExecute == 1;
+                chk_create.Visible = WebExecute == 1;
             }
         }
 

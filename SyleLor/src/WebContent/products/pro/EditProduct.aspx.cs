@@ -490,8 +490,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
 
             ShowProductTypeData();
 
-            chk_create.Checked = WebExeute == 1;
-            chk_create.Visible = WebExeute == 1;
+            chk_create.Checked = WebExecute == 1;
+            chk_create.Visible = WebExecute == 1;
 
         }
 

@@ -210,7 +210,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
 
                 int SiteID = ((Product_Ent)e.Item.DataItem).SiteID;
                 int MenuID = ((Product_Ent)e.Item.DataItem).MenuID;
-                if(WebExeute==1)
+                if(WebExecute==1)
                 {
                 UrlName = GetSiteMenuUrl(SiteID, MenuID) + ((Product_Ent)e.Item.DataItem).FileName + HtmlExt;
                 }

@@ -282,10 +282,10 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                 int siteid = ((Product_Ent)e.Item.DataItem).SiteID;
                 int menuid = ((Product_Ent)e.Item.DataItem).MenuID;
 
-                // When WebExeute is 1, the link points to the generated static file. Otherwise it
+                // When WebExecute is 1, the link points to the generated static file. Otherwise it
                 // points to the dynamic list page, passing LbID without its trailing comma as
                 // ClassId.
-                flag = !(WebExeute == 1);
+                flag = !(WebExecute == 1);
                 if (!flag)//静态访问
                 {
                     pagehref = GetSiteMenuUrl(siteid, menuid) + ((Product_Ent)e.Item.DataItem).FileName + HtmlExt;
