@@ -297,7 +297,7 @@ namespace IxriZa.DAL
         /// <param name="TempId">模板id号</param>
         /// <param name="TType"></param>
         /// <returns></returns>
-        public static int SetTempDefalutAct(string TempId, TempType TType)
+        public static int SetTempDefaultAct(string TempId, TempType TType)
         {
             Access Acc = new Access();
             // The site is taken from the template's own row, so the default is reset only among

@@ -59,7 +59,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             {
                 //设置默认模版
                 case 0:
-                    Templates.SetTempDefalutAct(e.CommandName.ToString(),  Templates.TempType.DownContent);
+                    Templates.SetTempDefaultAct(e.CommandName.ToString(),  Templates.TempType.DownContent);
                     break;
                 case 1:
                     Templates.TempDelete(e.CommandName.ToString());

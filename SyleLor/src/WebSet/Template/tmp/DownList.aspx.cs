@@ -48,7 +48,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             switch (Convert.ToInt32(TempID))
             {
                 case 0:
-                    Templates.SetTempDefalutAct(e.CommandName.ToString(), Templates.TempType.DownList);
+                    Templates.SetTempDefaultAct(e.CommandName.ToString(), Templates.TempType.DownList);
                     break;
                 case 1:
                     Templates.TempDelete(e.CommandName.ToString());

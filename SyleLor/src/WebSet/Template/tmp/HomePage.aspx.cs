@@ -39,7 +39,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
 			switch (System.Convert.ToInt32(e.CommandArgument.ToString()))
 			{
 				case 0:
-					Templates.SetTempDefalutAct(e.CommandName.ToString(), Templates.TempType.HomePage);
+					Templates.SetTempDefaultAct(e.CommandName.ToString(), Templates.TempType.HomePage);
 					break;
 				case 1:
 					Templates.TempDelete(e.CommandName.ToString());

@@ -47,7 +47,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             switch (Convert.ToInt32(e.CommandArgument.ToString()))
             {
                 case 0:
-                    Templates.SetTempDefalutAct(e.CommandName.ToString(),IxriZa.DAL.Templates.TempType.PicContent);
+                    Templates.SetTempDefaultAct(e.CommandName.ToString(),IxriZa.DAL.Templates.TempType.PicContent);
                     break;
                 case 1:
                     Templates.TempDelete(e.CommandName.ToString());

@@ -58,7 +58,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             switch (Convert.ToInt32(e.CommandArgument.ToString()))
             {
                 case 0:
-                    Templates.SetTempDefalutAct(e.CommandName.ToString(), Templates.TempType.ProList);
+                    Templates.SetTempDefaultAct(e.CommandName.ToString(), Templates.TempType.ProList);
                     break;
                 case 1:
                     Templates.TempDelete(e.CommandName.ToString());

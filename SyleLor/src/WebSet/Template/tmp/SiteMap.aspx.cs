@@ -56,7 +56,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             switch (Convert.ToInt32(e.CommandArgument.ToString()))
             {
                 case 0:
-                    Templates.SetTempDefalutAct(e.CommandName.ToString(), Templates.TempType.SiteMap);
+                    Templates.SetTempDefaultAct(e.CommandName.ToString(), Templates.TempType.SiteMap);
                     break;
                 case 1:
                     Templates.TempDelete(e.CommandName.ToString());

@@ -57,7 +57,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             switch (Convert.ToInt32(e.CommandArgument.ToString()))
             {
                 case 0://设为默认
-                    Templates.SetTempDefalutAct(e.CommandName.ToString(),Templates.TempType.WzContent);
+                    Templates.SetTempDefaultAct(e.CommandName.ToString(),Templates.TempType.WzContent);
                     break;
                 case 1       ://删除模板
                     Templates.TempDelete(e.CommandName.ToString());                   

@@ -50,7 +50,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             {
                 case 0:
                 {
-                    Templates.SetTempDefalutAct(e.CommandName.ToString(), Templates.TempType.WzList);
+                    Templates.SetTempDefaultAct(e.CommandName.ToString(), Templates.TempType.WzList);
                     break;
                 }
                 case 1:
