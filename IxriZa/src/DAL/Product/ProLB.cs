@@ -349,15 +349,15 @@ namespace IxriZa.DAL.Product
         /// </summary>
         /// <param name="CurrentLBID"></param>
         /// <param name="UrlFile"></param>
-        /// <param name="ExectueHtml"></param>
+        /// <param name="ExecuteHtml"></param>
         /// <param name="Path"></param>
-        public static void Get_LBUrlPATH(string CurrentLBID, string UrlFile, int ExectueHtml, ref string Path)
+        public static void Get_LBUrlPATH(string CurrentLBID, string UrlFile, int ExecuteHtml, ref string Path)
         {
             string CurrentLBIds = string.Empty;
-            // When ExectueHtml is not 1, each level's link carries its own ancestor chain as
+            // When ExecuteHtml is not 1, each level's link carries its own ancestor chain as
             // ClassId. For example, the leaf gets ClassId=1,4,3 and its parent gets 1,4. That
             // re-walks the tree once per level.
-            if (ExectueHtml != 1)
+            if (ExecuteHtml != 1)
                 GetAny_ParentLBID(CurrentLBID, ref CurrentLBIds);
             int lbid = Convert.ToInt32(CurrentLBID);
             ProLB_Ent Pl = Get_ProLbInfo(lbid, new string[2] { "ParentID", "LbName" });
@@ -365,20 +365,20 @@ namespace IxriZa.DAL.Product
             string LbName = Pl.LbName;
             if (parid == 0)
             {
-                if (ExectueHtml == 1)
+                if (ExecuteHtml == 1)
                     Path = "<a href=\"" + HttpUtility.HtmlAttributeEncode(UrlFile) + "\">" + HttpUtility.HtmlEncode(LbName) + "</a>" + Path;
                 else
                     Path = "<a href=\"" + HttpUtility.HtmlAttributeEncode(UrlFile + "&ClassId=" + CurrentLBIds) + "\">" + HttpUtility.HtmlEncode(LbName) + "</a>" + Path;
             }
             else
             {
-                // Levels below the root are separated by " / ". With ExectueHtml 1, every link
+                // Levels below the root are separated by " / ". With ExecuteHtml 1, every link
                 // points at the bare UrlFile.
-                if (ExectueHtml == 1)
+                if (ExecuteHtml == 1)
                     Path = " / <a href=\"" + HttpUtility.HtmlAttributeEncode(UrlFile) + "\">" + HttpUtility.HtmlEncode(LbName) + "</a>" + Path;
                 else
                     Path = " / <a href=\"" + HttpUtility.HtmlAttributeEncode(UrlFile + "&ClassId=" + CurrentLBIds) + "\">" + HttpUtility.HtmlEncode(LbName) + "</a>" + Path;
-                Get_LBUrlPATH(parid.ToString(), UrlFile, ExectueHtml, ref Path);
+                Get_LBUrlPATH(parid.ToString(), UrlFile, ExecuteHtml, ref Path);
             }
         }
         #endregion
