@@ -168,7 +168,7 @@ namespace IxriZa.DAL
         public static int Insert(string[] FieldsValue, params string[] FieldNames)
         {
             Access adoObj = new Access();
-            // Values and names are paired by position, as in Ly.Rely, so both arrays must have the
+            // Values and names are paired by position, as in Ly.Reply, so both arrays must have the
             // same order and length.
             int rs = adoObj.DataInsert(FieldsValue, "WebMenu", FieldNames);
             adoObj.Dispose();

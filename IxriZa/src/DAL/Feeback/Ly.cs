@@ -100,7 +100,7 @@ namespace IxriZa.DAL.Feeback
         /// <summary>
         /// 回复
         /// </summary>
-        public static int Rely(int LyID,string Content)
+        public static int Reply(int LyID,string Content)
         {
             Access ado = new Access();
             // ReTime is stored as the server's current local time in text form; a new reply

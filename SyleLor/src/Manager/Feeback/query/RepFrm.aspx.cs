@@ -35,7 +35,7 @@ namespace SyleLor.SyleLor_Manager.Manager.Feeback.query
                 System.Text.Encoding encoding = System.Text.Encoding.UTF8;
                 EmlServer.Mailto(sbTitle, sbBody, encoding, new string[] { HttpUtility.HtmlDecode(this.lit_Email.Text).Trim() });
 
-                Ly.Rely(Convert.ToInt32(Lyid), this.RepContent.Value);
+                Ly.Reply(Convert.ToInt32(Lyid), this.RepContent.Value);
                 this.ShowMsgModle("回复成功！", " $(pageInit);");
             }
             catch
