@@ -109,12 +109,12 @@ namespace IxriZa.DAL
 			string sql = "update Role set RunCode=@RunCode where RoleId=" +RoleInfo.RoleId.ToString();			
 			Access DA = new Access();
 			OleDbCommand odc = new OleDbCommand(sql, DA.dbconn);
-			int iResul=0;
+			int iResult=0;
 			try 
 			{
 				odc.Parameters.Add("@RunCode", OleDbType.LongVarChar).Value = RoleInfo.RunCode;
 				//执行数据库更新操作
-				iResul = odc.ExecuteNonQuery();
+				iResult = odc.ExecuteNonQuery();
 			}
 			catch (System.Exception e)
 			{
@@ -125,7 +125,7 @@ namespace IxriZa.DAL
 				odc.Dispose();				
 				DA.Dispose();
 			}
-			return iResul;
+			return iResult;
 		}
 		/// <param name="RoleId">角色Id</param>
 		public static int Delete(int RoleId)
@@ -148,26 +148,26 @@ namespace IxriZa.DAL
 
         /// <summary>
         /// Returns false if either string is null or empty. Returns true if the strings are equal,
-        /// if TagRoleId holds SouceRoleId as whole comma-separated items, or if it holds any
-        /// comma-separated item of SouceRoleId. For example, "2,5" against "1,5,9" is true because
+        /// if TagRoleId holds SourceRoleId as whole comma-separated items, or if it holds any
+        /// comma-separated item of SourceRoleId. For example, "2,5" against "1,5,9" is true because
         /// "5" is found, but "1" against "10,21" is false.
         /// </summary>
-        public static bool CheckQx(string SouceRoleId, string TagRoleId)
+        public static bool CheckQx(string SourceRoleId, string TagRoleId)
         {
             bool result = false;
-            if (string.IsNullOrEmpty(SouceRoleId) || string.IsNullOrEmpty(TagRoleId))
+            if (string.IsNullOrEmpty(SourceRoleId) || string.IsNullOrEmpty(TagRoleId))
             {
                 return result;
             }
             else
             {
-                if (SouceRoleId == TagRoleId)
+                if (SourceRoleId == TagRoleId)
                 {
                     result = true;
                 }
                 else
                 {
-                    if (("," + TagRoleId + ",").IndexOf("," + SouceRoleId + ",") != -1)
+                    if (("," + TagRoleId + ",").IndexOf("," + SourceRoleId + ",") != -1)
                     {
                         result = true;
                     }
@@ -175,7 +175,7 @@ namespace IxriZa.DAL
                     {                        
                         // Blank items from ",," or a trailing comma are skipped, so a blank item
                         // never matches.
-                        foreach (string s1 in SouceRoleId.Split(','))
+                        foreach (string s1 in SourceRoleId.Split(','))
                         {
                             if (string.IsNullOrEmpty(s1.Trim()))
                             { continue; }
