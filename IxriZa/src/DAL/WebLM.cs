@@ -173,9 +173,9 @@ namespace IxriZa.DAL
         public static int Insert(string[] FieldsValue, params string[] FieldNames)
         {
             Access ac = new Access();
-            int tStr = ac.DataInsert(FieldsValue, "WebLM", FieldNames);
+            int result = ac.DataInsert(FieldsValue, "WebLM", FieldNames);
             ac.Dispose();
-            return tStr;
+            return result;
         }
 
         /// <summary>
@@ -185,18 +185,18 @@ namespace IxriZa.DAL
         public static int Update(string[] FieldsValue, int LoadID, params string[] FieldNames)
         {
             Access ac = new Access();
-            int tStr = ac.DataUpdate("WebLM", "LmID", LoadID, FieldsValue, FieldNames);
+            int result = ac.DataUpdate("WebLM", "LmID", LoadID, FieldsValue, FieldNames);
             ac.Dispose();
-            return tStr;
+            return result;
         }
         public static int Delete(string LoadID)
         {
             Access ac = new Access();
             // LoadID arrives as text and is converted here; a non-numeric value throws before any
             // delete runs.
-            int tStr = ac.DataDelete("WebLM", "LmID", Convert.ToInt32(LoadID));
+            int result = ac.DataDelete("WebLM", "LmID", Convert.ToInt32(LoadID));
             ac.Dispose();
-            return tStr;
+            return result;
         }
     }
 }

@@ -49,7 +49,7 @@ namespace IxriZa.DAL.Feeback
                 DbSQL += " and LbID=" + LbId;
             // Newest message first.
             DbSQL += " order by LyTime desc";
-            LyListCollection tites = new LyListCollection();
+            LyListCollection items = new LyListCollection();
             DataSet ds = ado.ExecuteDataSet(DbSQL);
             foreach (DataRow Lyrow in ds.Tables[0].Rows)
             {
@@ -59,11 +59,11 @@ namespace IxriZa.DAL.Feeback
                     string name = ds.Tables[0].Columns[i].ColumnName;
                     GetField(Lyrow, name, ref Titem);
                 }
-                tites.Add(Titem);
+                items.Add(Titem);
             }
             ds.Dispose();
             ado.Dispose();
-            return tites;
+            return items;
         }
         /// <summary>
         /// An unknown LyID returns an empty LyEnt, not null. If several rows matched, each later

@@ -41,10 +41,10 @@ namespace IxriZa.DAL.Product
                     ProLb.TypeID = Convert.ToInt32(fieldvalue);
                     // Selecting TypeID costs one extra product-type lookup per row, which also
                     // fills TypeName, Fields1 and Fields2.
-                    ProductType_Ent TypeName = ProductType.GetProductTypeInfo(fieldvalue);
-                    ProLb.TypeName = TypeName.TypeName;
-                    ProLb.Fields1 = TypeName.Field1List;
-                    ProLb.Fields2 = TypeName.Field2List;
+                    ProductType_Ent productType = ProductType.GetProductTypeInfo(fieldvalue);
+                    ProLb.TypeName = productType.TypeName;
+                    ProLb.Fields1 = productType.Field1List;
+                    ProLb.Fields2 = productType.Field2List;
                     break;
                 case "SiteID":
                     ProLb.SiteID = Convert.ToInt32(fieldvalue);
@@ -255,8 +255,8 @@ namespace IxriZa.DAL.Product
                 //   备注：多个参数列表用逗号分隔
                 for (int i = 0; i < TempID.Length; i++)
                 {
-                    string iddd = TempID[i];
-                    string ImgPath = acc.getFieldValue(string.Format("select LbIMG from ProductLB where LbID={0}", iddd));
+                    string id = TempID[i];
+                    string ImgPath = acc.getFieldValue(string.Format("select LbIMG from ProductLB where LbID={0}", id));
                     // Server.MapPath needs HttpContext.Current, so this only works inside a web
                     // request; an empty LbIMG skips the file step.
                     if (!string.IsNullOrEmpty(ImgPath) && ImgPath != "")
