@@ -286,13 +286,13 @@ namespace IxriZa.DAL
 
             // The integer key is written straight into the SQL, so the where clause compares with
             // a number.
-            string sql = string.Format("update {0} set {1} where {2}={3}", TableName.ToString(), Sqlstr.ToString(), IndexField, IndexFieldValue);
+            string sql = string.Format("update {0} set {1} where {2}={3}", TableName, Sqlstr.ToString(), IndexField, IndexFieldValue);
             OleDbCommand cmd = new OleDbCommand(sql, dbconn);
             for (int e = 0; e < Fields.Length; e++)
             {
                 int myTableFieldSize = 0;
                 object myFieldValue = UpdateFieldValue[e];
-                OleDbType myTableFieldType = Get_dbType(TableName.ToString(), Fields[e], ref myTableFieldSize, ref myFieldValue);
+                OleDbType myTableFieldType = Get_dbType(TableName, Fields[e], ref myTableFieldSize, ref myFieldValue);
 
                 cmd.Parameters.Add("@" + Fields[e], myTableFieldType, myTableFieldSize).Value = myFieldValue;
             }
@@ -334,13 +334,13 @@ namespace IxriZa.DAL
             }
 
 
-            string sql = string.Format("update {0} set {1} where {2}=@IndexFieldValue", TableName.ToString(), Sqlstr.ToString(), IndexField);//update 表名 set 列名=列值 where 列名=值
+            string sql = string.Format("update {0} set {1} where {2}=@IndexFieldValue", TableName, Sqlstr.ToString(), IndexField);//update 表名 set 列名=列值 where 列名=值
             OleDbCommand cmd = new OleDbCommand(sql, dbconn);
             for (int e = 0; e < Fields.Length; e++)
             {
                 int myTableFieldSize = 0;
                 object myFieldValue = UpdateFieldValue[e];
-                OleDbType myTableFieldType = Get_dbType(TableName.ToString(), Fields[e], ref myTableFieldSize, ref myFieldValue);
+                OleDbType myTableFieldType = Get_dbType(TableName, Fields[e], ref myTableFieldSize, ref myFieldValue);
 
                 cmd.Parameters.Add("@" + Fields[e], myTableFieldType, myTableFieldSize).Value = myFieldValue;
             }

@@ -388,9 +388,9 @@ namespace IxriZa.DAL
 
                 for (int i = 0; i < temUseRole.Length; i++)
                 {
-                    if (!string.IsNullOrEmpty(temUseRole[i].ToString()))
+                    if (!string.IsNullOrEmpty(temUseRole[i]))
                     {
-                        int RoleID = Convert.ToInt32(temUseRole[i].ToString());
+                        int RoleID = Convert.ToInt32(temUseRole[i]);
 
                         string minMenu = Role.Get_RoleInfo(RoleID).RunCode;
                         // RunCode is the role's comma list of menu IDs. Each piece is trimmed but
@@ -400,7 +400,7 @@ namespace IxriZa.DAL
 
                         for (int j = 0; j < temMenu.Length; j++)
                         {
-                            string temMenuId = temMenu[j].ToString().Trim();
+                            string temMenuId = temMenu[j].Trim();
                             if (MenuId == temMenuId)
                             {
                                 isShowMenu = true;
@@ -436,7 +436,7 @@ namespace IxriZa.DAL
 
                 for (int j = 0; j < temMenu.Length; j++)
                 {
-                    string temMenuId = temMenu[j].ToString().Trim();
+                    string temMenuId = temMenu[j].Trim();
                     if (MenuId == temMenuId)
                     {
                         isShowMenu = true;
@@ -465,7 +465,7 @@ namespace IxriZa.DAL
 
             for (int j = 0; j < temMenu.Length; j++)
             {
-                string temMenuId = temMenu[j].ToString().Trim();
+                string temMenuId = temMenu[j].Trim();
                 if (MenuId == temMenuId)
                 {
                     isShowMenu = true;

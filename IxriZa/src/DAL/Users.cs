@@ -35,9 +35,9 @@ namespace IxriZa.DAL
                         string[] id = fieldvalue.Split(',');
                         for (int i=0;i<id.Length;i++)
                         {
-                            if (!string.IsNullOrEmpty(id[i].ToString()))
+                            if (!string.IsNullOrEmpty(id[i]))
                             {
-                                Users.RoleNameList +=ac.getFieldValue("select RoleName from Role where RoleId=" + id[i].ToString()) + "," ;
+                                Users.RoleNameList +=ac.getFieldValue("select RoleName from Role where RoleId=" + id[i]) + "," ;
                             }
                         }
                         ac.Dispose();
@@ -64,7 +64,7 @@ namespace IxriZa.DAL
         {
             Access ac = new Access();
             string sql = ac.Get_DbSQL(string.Format( "from Users where UserName='{0}'",(UserName ?? "").Replace("'", "''")));
-            System.Data.DataSet ds = ac.ExecuteDataSet(sql.ToString());
+            System.Data.DataSet ds = ac.ExecuteDataSet(sql);
             UsersEntity Users = new UsersEntity();
             if (ds.Tables[0].Rows.Count > 0)
             {

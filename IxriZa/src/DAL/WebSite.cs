@@ -78,7 +78,7 @@ namespace IxriZa.DAL
             // from Fields. The sort on sortno is what callers see as display order.
             string DbSql = Acc.Get_DbSQL("from WebSite order by sortno asc", Fields);//SQL与DB相关
 
-            DataSet dataSql = Acc.ExecuteDataSet(DbSql.ToString());
+            DataSet dataSql = Acc.ExecuteDataSet(DbSql);
 
             WebSite_Collection Result = new WebSite_Collection();
             WebSite_ent obj;
@@ -116,7 +116,7 @@ namespace IxriZa.DAL
             // uses for active sites.
             string DbSql = Acc.Get_DbSQL(string.Format("from WebSite where SiteACT={0} order by sortno asc",Action.ToString()), Fields);//SQL与DB相关
 
-            DataSet dataSql = Acc.ExecuteDataSet(DbSql.ToString());
+            DataSet dataSql = Acc.ExecuteDataSet(DbSql);
 
             WebSite_Collection Result = new WebSite_Collection();
             WebSite_ent obj;
@@ -149,7 +149,7 @@ namespace IxriZa.DAL
             Access Acc = new Access();
             string DbSql = Acc.Get_DbSQL(string.Format("from WebSite where SiteId={0}", SiteId.ToString()), Fields);//SQL与DB相关
 
-            DataSet dataSql = Acc.ExecuteDataSet(DbSql.ToString());
+            DataSet dataSql = Acc.ExecuteDataSet(DbSql);
 
             // A missing SiteId never yields null; the caller gets a new entity with default values
             // and must check SiteID itself to detect "not found".
@@ -181,7 +181,7 @@ namespace IxriZa.DAL
             // an empty entity comes back.
             string DbSql = Acc.Get_DbSQL("from WebSite where DefaultSite=1 and SiteACT=1", Fields);//SQL与DB相关
 
-            DataSet dataSql = Acc.ExecuteDataSet(DbSql.ToString());
+            DataSet dataSql = Acc.ExecuteDataSet(DbSql);
 
             WebSite_ent obj = new WebSite_ent();
             if (dataSql.Tables[0].Rows.Count > 0)
