@@ -47,9 +47,7 @@ namespace IxriZa.DAL
         {
             if (dbconn.State == ConnectionState.Closed) dbconn.Open();
             OleDbCommand cmd = new OleDbCommand(sqlstr, dbconn);
-            OleDbDataReader dr = null;
-            dr = cmd.ExecuteReader();
-            return dr;
+            return cmd.ExecuteReader();
         }
 
         /// <summary>

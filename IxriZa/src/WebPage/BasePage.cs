@@ -400,8 +400,7 @@ namespace IxriZa.WebPage
         /// <returns></returns>
         protected string GetSiteMenuUrl(int SiteId,int MenuId)
         {
-            string Url = SysRootUrl +"/"+ IxriZa.DAL.WebSite.Get_WebSite_Info(SiteId, "SiteVer").SiteVer + "/"+IxriZa.DAL.WebMenu.Get_WebMenuInfo(MenuId,"MenuDiy").MenuDiy+"/";
-            return Url;
+            return SysRootUrl +"/"+ IxriZa.DAL.WebSite.Get_WebSite_Info(SiteId, "SiteVer").SiteVer + "/"+IxriZa.DAL.WebMenu.Get_WebMenuInfo(MenuId,"MenuDiy").MenuDiy+"/";
         }
 
         /// <summary>

@@ -22,9 +22,7 @@ namespace IxriZa.WebPage
         {
             get
             {
-                bool bOk = false;
-                bOk = Users.Get_UserInfo(User.Identity.Name).isAdmin == 1;
-                return bOk;
+                return Users.Get_UserInfo(User.Identity.Name).isAdmin == 1;
             }
         }
 
