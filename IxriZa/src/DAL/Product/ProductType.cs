@@ -152,8 +152,7 @@ namespace IxriZa.DAL.Product
         public static int ProductTypeInsert(string[] FieldValue, params string[] Fields)
         {
             Access dataObj = new Access();
-            int Status;
-            Status = dataObj.DataInsert(FieldValue, "ProductType", Fields);
+            int Status = dataObj.DataInsert(FieldValue, "ProductType", Fields);
             dataObj.Dispose();
 
             return Status;
@@ -168,8 +167,7 @@ namespace IxriZa.DAL.Product
         public static int ProductTypeUpdate(string[] FieldValue, int loadID, params string[] Fields)
         {
             Access dataObj = new Access();
-            int Status;
-            Status = dataObj.DataUpdate("ProductType", "TypeID", loadID, FieldValue, Fields);
+            int Status = dataObj.DataUpdate("ProductType", "TypeID", loadID, FieldValue, Fields);
             dataObj.Dispose();
 
             return Status;
@@ -184,8 +182,7 @@ namespace IxriZa.DAL.Product
         public static int Field1_Insert(string[] FieldValue, params string[] Fields)
         {
             Access dataObj = new Access();
-            int Status;
-            Status = dataObj.DataInsert(FieldValue, "ProductField1", Fields);
+            int Status = dataObj.DataInsert(FieldValue, "ProductField1", Fields);
             dataObj.Dispose();
 
             return Status;
@@ -201,8 +198,7 @@ namespace IxriZa.DAL.Product
         public static int Field1_Update(string[] FieldValue, int loadID, params string[] Fields)
         {
             Access dataObj = new Access();
-            int Status;
-            Status = dataObj.DataUpdate("ProductField1", "FieldId", loadID, FieldValue, Fields);
+            int Status = dataObj.DataUpdate("ProductField1", "FieldId", loadID, FieldValue, Fields);
             dataObj.Dispose();
 
             return Status;
@@ -217,8 +213,7 @@ namespace IxriZa.DAL.Product
         public static int Field2_Insert(string[] FieldValue, params string[] Fields)
         {
             Access dataObj = new Access();
-            int Status;
-            Status = dataObj.DataInsert(FieldValue, "ProductField2", Fields);
+            int Status = dataObj.DataInsert(FieldValue, "ProductField2", Fields);
             dataObj.Dispose();
 
             return Status;
@@ -234,8 +229,7 @@ namespace IxriZa.DAL.Product
         public static int Field2_Update(string[] FieldValue, int loadID, params string[] Fields)
         {
             Access dataObj = new Access();
-            int Status;
-            Status = dataObj.DataUpdate("ProductField2", "FieldId", loadID, FieldValue, Fields);
+            int Status = dataObj.DataUpdate("ProductField2", "FieldId", loadID, FieldValue, Fields);
             dataObj.Dispose();
 
             return Status;
@@ -250,8 +244,7 @@ namespace IxriZa.DAL.Product
         {
             Access dataObj = new Access();
 
-            int Status;
-            Status = dataObj.DataDelete("ProductType", "TypeID", Convert.ToInt32(TypeId));
+            int Status = dataObj.DataDelete("ProductType", "TypeID", Convert.ToInt32(TypeId));
             dataObj.ExecuteSql("delete from ProductField1 where TypeID="+TypeId);
             dataObj.ExecuteSql("delete from ProductField2 where TypeID=" + TypeId);
             dataObj.Dispose();
@@ -268,8 +261,7 @@ namespace IxriZa.DAL.Product
         {
             Access dataObj = new Access();
 
-            int Status;
-            Status = dataObj.DataDelete("ProductField1", "FieldId", Convert.ToInt32(FieldId));
+            int Status = dataObj.DataDelete("ProductField1", "FieldId", Convert.ToInt32(FieldId));
             dataObj.Dispose();
 
             return Status;
@@ -284,8 +276,7 @@ namespace IxriZa.DAL.Product
         {
             Access dataObj = new Access();
 
-            int Status;
-            Status = dataObj.DataDelete("ProductField2", "FieldId", Convert.ToInt32(FieldId));
+            int Status = dataObj.DataDelete("ProductField2", "FieldId", Convert.ToInt32(FieldId));
             dataObj.Dispose();
 
             return Status;
