@@ -16,62 +16,62 @@ namespace IxriZa.DAL.Wz
 		/// </summary>
 		private static void GetField(DataRow Row, string FieldName, ref Wz_Ent WzEnt)
 		{
-			string KQ = Row[FieldName].ToString();
+			string FieldValue = Row[FieldName].ToString();
 			switch (FieldName)
 			{
 				case "WzID":
-					WzEnt.WzID = Convert.ToInt32(KQ);
+					WzEnt.WzID = Convert.ToInt32(FieldValue);
 					break;
 				case "SiteID":
-					WzEnt.SiteID = Convert.ToInt32(KQ);
+					WzEnt.SiteID = Convert.ToInt32(FieldValue);
 					break;
 				case "MenuID":
-					WzEnt.MenuID = Convert.ToInt32(KQ);
+					WzEnt.MenuID = Convert.ToInt32(FieldValue);
 					break;
 				case "LbID":
-					WzEnt.LbID = Convert.ToInt32(KQ);
+					WzEnt.LbID = Convert.ToInt32(FieldValue);
 					break;
 				case "WzTitle":
-					WzEnt.WzTitle = KQ;
+					WzEnt.WzTitle = FieldValue;
 					break;
 				case "WzContent":
-					WzEnt.WzContent = KQ;
+					WzEnt.WzContent = FieldValue;
 					break;
 				case "WzPic":
-					WzEnt.WzPic = KQ;
+					WzEnt.WzPic = FieldValue;
 					break;
 				case "WzPic1":
-					WzEnt.WzPic1 = KQ;
+					WzEnt.WzPic1 = FieldValue;
 					break;
 				case "WzDoc":
-					WzEnt.WzDoc = KQ;
+					WzEnt.WzDoc = FieldValue;
 					break;
 				case "IsNew":
-					WzEnt.IsNew = Convert.ToInt32(KQ);
+					WzEnt.IsNew = Convert.ToInt32(FieldValue);
 					break;
 				case "IsTj":
-					WzEnt.IsTj = Convert.ToInt32(KQ);
+					WzEnt.IsTj = Convert.ToInt32(FieldValue);
 					break;
 				case "IsHot":
-					WzEnt.IsHot = Convert.ToInt32(KQ);
+					WzEnt.IsHot = Convert.ToInt32(FieldValue);
 					break;
 				case "SortNo":
-					WzEnt.SortNo = Convert.ToInt32(KQ);
+					WzEnt.SortNo = Convert.ToInt32(FieldValue);
 					break;
 				case "uTime":
-					WzEnt.uTime = Convert.ToDateTime(KQ);
+					WzEnt.uTime = Convert.ToDateTime(FieldValue);
 					break;
 				case "MateKey":
-					WzEnt.MateKey = KQ;
+					WzEnt.MateKey = FieldValue;
 					break;
 				case "MateDesc":
-					WzEnt.MateDesc = KQ;
+					WzEnt.MateDesc = FieldValue;
 					break;
 				case "FileName":
-					WzEnt.FileName = KQ;
+					WzEnt.FileName = FieldValue;
 					break;
 				case "TempID":
-					WzEnt.TempID = Convert.ToInt32(KQ);
+					WzEnt.TempID = Convert.ToInt32(FieldValue);
 					break;
 			}
 		}

@@ -18,35 +18,35 @@ namespace IxriZa.DAL.Wz
 		/// </summary>
 		private static void GetField(DataRow Row, string FieldName, ref WzLB_Ent WzLB)
 		{ 
-			string KQ = Row[FieldName].ToString();
+			string FieldValue = Row[FieldName].ToString();
 			switch (FieldName)
 			{
 				case "LbID":
-					WzLB.LbID= Convert.ToInt32(KQ);
+					WzLB.LbID= Convert.ToInt32(FieldValue);
 					break;
 				case "SiteID":
-					WzLB.SiteID= Convert.ToInt32(KQ);
+					WzLB.SiteID= Convert.ToInt32(FieldValue);
 					break;
 				case "MenuID":
-					WzLB.MenuID = Convert.ToInt32(KQ);
+					WzLB.MenuID = Convert.ToInt32(FieldValue);
 					break;
                 case "LbName":
-					WzLB.LbName= KQ;
+					WzLB.LbName= FieldValue;
 					break;
 				case "SortNo":
-					WzLB.SortNo =Convert.ToInt32(KQ);
+					WzLB.SortNo =Convert.ToInt32(FieldValue);
 					break;
 				case "MateKey":
-					WzLB.MateKey = KQ;
+					WzLB.MateKey = FieldValue;
 					break;
 				case "MateDesc":
-					WzLB.MateDesc = KQ;
+					WzLB.MateDesc = FieldValue;
 					break;
 				case "FileName":
-					WzLB.FileName = KQ;
+					WzLB.FileName = FieldValue;
 					break;
 				case "TempID":
-					WzLB.TempID= Convert.ToInt32(KQ);
+					WzLB.TempID= Convert.ToInt32(FieldValue);
 					break;
 
 			}
