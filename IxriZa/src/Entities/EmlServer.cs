@@ -3,7 +3,7 @@ namespace IxriZa.Entities
     /// <summary>
     /// 邮件服务实体
     /// </summary>
-    public class EmlServer : BaseEntitics
+    public class EmlServer : BaseEntity
     {
         public int id;
         public string Email;

@@ -3,7 +3,7 @@ using System.Web.UI;
 using System.Xml.Xsl;
 
 namespace IxriZa.Entities{
-	public class RoleEntity : BaseEntitics{
+	public class RoleEntity : BaseEntity{
 		/// <summary>
 		/// Defaults to 0 until assigned; the name and run code stay null until set.
 		/// </summary>

@@ -3,7 +3,7 @@ namespace IxriZa.Entities
     /// <summary>
     /// 系统菜单实体(SYS_MENU, SUB_MENU)
     /// </summary>
-    public class SysMenuEntity : BaseEntitics
+    public class SysMenuEntity : BaseEntity
     {
         private string menu_id;
         private string menu_name;

@@ -3,7 +3,7 @@ namespace IxriZa.Entities
     /// <summary>
     /// 模板实体(WebTEMP)
     /// </summary>
-    public class Template_Ent : BaseEntitics
+    public class Template_Ent : BaseEntity
     {
         private int tempID;
         private int siteID;

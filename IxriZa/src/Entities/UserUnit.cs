@@ -6,7 +6,7 @@ namespace IxriZa.Entities
     /// Every field starts as null and the setters store values unchanged, so any format checks on
     /// phone, fax, postcode, e-mail or web address must happen before assignment.
     /// </summary>
-    public class UserUnit: BaseEntitics
+    public class UserUnit: BaseEntity
     { 
         public UserUnit() {}
         private string id; 

@@ -3,7 +3,7 @@ namespace IxriZa.Entities
     /// <summary>
     /// 管理员实体表
     /// </summary>
-    public class UsersEntity : BaseEntitics
+    public class UsersEntity : BaseEntity
     {
         /// <summary>
         /// UserId is a string, unlike the int ids of the content classes, and is null until set.

@@ -5,7 +5,7 @@ namespace IxriZa.Entities
 	/// <summary>
 	/// 栏目表
 	/// </summary>
-	public class WebLm_ent : BaseEntitics
+	public class WebLm_ent : BaseEntity
 	{
 		/// <summary>
 		/// ID

@@ -5,7 +5,7 @@ namespace IxriZa.Entities
     /// A new instance has every int at 0 and every string null, so an unset SiteID already means
     /// all sites. Flags such as IsOutUrl and IsShow are ints, and any value is stored as given.
     /// </summary>
-    public class WebMenu_ent:BaseEntitics
+    public class WebMenu_ent:BaseEntity
     {
         /// <summary>
         /// 菜单ID

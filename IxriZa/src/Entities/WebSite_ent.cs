@@ -3,7 +3,7 @@ namespace IxriZa.Entities
     /// <summary>
     /// WebSite 的摘要说明
     /// </summary>
-    public class WebSite_ent : BaseEntitics
+    public class WebSite_ent : BaseEntity
     {
         /// <summary>
         /// A plain holder for one site record; every property reads and writes its backing field

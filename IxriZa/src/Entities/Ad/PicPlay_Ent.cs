@@ -3,7 +3,7 @@ namespace IxriZa.Entities.Ad
     /// <summary>
     /// 图片播放实体(PicPlay)
     /// </summary>
-    public class PicPlay_Ent : BaseEntitics
+    public class PicPlay_Ent : BaseEntity
     {
         private int adID;
         private string adName;
@@ -45,7 +45,7 @@ namespace IxriZa.Entities.Ad
     /// <summary>
     /// 播放图片实体(PicPlayList)
     /// </summary>
-    public class PicEnt : BaseEntitics
+    public class PicEnt : BaseEntity
     {
         private int picID;
         private int adID;

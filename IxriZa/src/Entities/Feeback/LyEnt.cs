@@ -6,7 +6,7 @@ namespace IxriZa.Entities.Feeback
     /// Setters store values exactly as given, with no trimming, validation or length checks, so any
     /// limits must be enforced by callers or by storage.
     /// </summary>
-    public class LyEnt:BaseEntitics
+    public class LyEnt:BaseEntity
     {
         public LyEnt()
         {

@@ -3,7 +3,7 @@ namespace IxriZa.Entities.Feeback
     /// <summary>
     /// Feedback category record; isSys is kept as an int flag, not a bool.
     /// </summary>
-    public class LyLbEnt:BaseEntitics
+    public class LyLbEnt:BaseEntity
     {
         private int lbID;
         private string lbName;

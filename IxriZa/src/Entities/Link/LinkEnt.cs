@@ -5,7 +5,7 @@ namespace IxriZa.Entities.Link
     /// <summary>
     /// 友情链接信息对象
     /// </summary>
-    public class LinkEnt : BaseEntitics
+    public class LinkEnt : BaseEntity
     {
         private int _LinkID;
         private int _LbID;

@@ -5,7 +5,7 @@ namespace IxriZa.Entities.Link
     /// <summary>
     /// 友情链接类别对象
     /// </summary>
-    public class LinkLB : BaseEntitics
+    public class LinkLB : BaseEntity
     {
         private int _LbID;
         private string _LbName;

@@ -3,7 +3,7 @@ namespace IxriZa.Entities.Product
     /// <summary>
     /// 产品描述(DescField)
     /// </summary>
-    public class DescField_Ent : BaseEntitics
+    public class DescField_Ent : BaseEntity
     {
         private string _fieldname;
         private string _fieldvalue;

@@ -3,7 +3,7 @@ namespace IxriZa.Entities.Product
     /// <summary>
     /// 产品自定义参数(PostField)
     /// </summary>
-    public class PostField_Ent : BaseEntitics
+    public class PostField_Ent : BaseEntity
     {
         private string _fieldname;
         private string _fieldvalue;

@@ -8,7 +8,7 @@ namespace IxriZa.Entities.Product
     /// checks that ParentID names an existing LbID or that a node does not list itself as its own
     /// parent.
     /// </summary>
-    public class ProLB_Ent: BaseEntitics
+    public class ProLB_Ent: BaseEntity
     { 
         public ProLB_Ent() {}
         private int lbID; 

@@ -3,7 +3,7 @@ namespace IxriZa.Entities.Product
     /// <summary>
     /// 数据容器:产品模型扩展1
     /// </summary>
-    public class Field1_Ent : BaseEntitics
+    public class Field1_Ent : BaseEntity
     {
         /// <summary>
         /// Field1_Ent has the same members as Field2_Ent plus InputType. The properties are plain
@@ -72,7 +72,7 @@ namespace IxriZa.Entities.Product
     /// <summary>
     /// 数据容器:产品模型扩展字段数据容器
     /// </summary>
-    public class Field2_Ent : BaseEntitics
+    public class Field2_Ent : BaseEntity
     {
         /// <summary>
         /// Same shape as Field1_Ent but without InputType. Code that copies between the two must

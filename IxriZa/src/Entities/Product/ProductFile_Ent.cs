@@ -5,7 +5,7 @@ namespace IxriZa.Entities.Product
     /// <summary>
     /// 产品附件(ProductFile)
     /// </summary>
-    public class ProductFile_Ent : BaseEntitics
+    public class ProductFile_Ent : BaseEntity
     {
         private int _downid;
         private string _filename;

@@ -3,7 +3,7 @@ namespace IxriZa.Entities.Product
     /// <summary>
     /// 产品图片(ProductPic); Pic1 小图, Pic2 中图, Pic3 原图
     /// </summary>
-    public class ProductPic_Ent : BaseEntitics
+    public class ProductPic_Ent : BaseEntity
     {
         private int _picid;
         private string _picname;

@@ -7,7 +7,7 @@ namespace IxriZa.Entities.Product
 	/// <summary>
 	/// 产品分类表
 	/// </summary>
-	public class ProductType_Ent : BaseEntitics
+	public class ProductType_Ent : BaseEntity
 	{
 		/// <summary>
 		/// id

@@ -6,7 +6,7 @@ namespace IxriZa.Entities.Product
     /// <summary>
     /// 产品实体(Products); LbID 是类别路径,如 "1,4,3,"
     /// </summary>
-    public class Product_Ent : BaseEntitics
+    public class Product_Ent : BaseEntity
     {
         private int _proid;
         private int _siteid;

@@ -3,7 +3,7 @@ namespace IxriZa.Entities.Tag
 	/// <summary>
 	/// SysTAG_ent 的摘要说明
 	/// </summary>
-	public class SysTAG_ent:BaseEntitics
+	public class SysTAG_ent:BaseEntity
 	{
 		/// <summary>
 		/// 标签ID
@@ -64,7 +64,7 @@ namespace IxriZa.Entities.Tag
 	/// <summary>
 	/// SysTAGLB_ent 的摘要说明
 	/// </summary>
-	public class SysTAGLB_ent:BaseEntitics
+	public class SysTAGLB_ent:BaseEntity
 	{
 		/// <summary>
 		/// 系统标签类别ID

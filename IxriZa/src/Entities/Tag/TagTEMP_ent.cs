@@ -3,7 +3,7 @@ namespace IxriZa.Entities.Tag
 	/// <summary>
 	/// TagTEMP 的摘要说明
 	/// </summary>
-	public class TagTEMP_ent : BaseEntitics
+	public class TagTEMP_ent : BaseEntity
 	{
 		/// <summary>
 		/// 标签ID
@@ -96,7 +96,7 @@ namespace IxriZa.Entities.Tag
 	/// <summary>
 	/// TagTEMPLB 的摘要说明
 	/// </summary>
-	public class TagTEMPLB_ent:BaseEntitics
+	public class TagTEMPLB_ent:BaseEntity
 	{
 		/// <summary>
 		/// 类别ID
@@ -127,7 +127,7 @@ namespace IxriZa.Entities.Tag
 	/// <summary>
 	///标签说明
 	/// </summary>
-	public class TagDESC_ent:BaseEntitics
+	public class TagDESC_ent:BaseEntity
 	{
 		/// <summary>
 		/// 标签ID
@@ -195,7 +195,7 @@ namespace IxriZa.Entities.Tag
 		/// </summary>
 		private string _LBNAME;
 		/// <summary>
-		/// Unlike the other tag entities, this class does not derive from BaseEntitics, so it
+		/// Unlike the other tag entities, this class does not derive from BaseEntity, so it
 		/// cannot be passed where that base type is expected.
 		/// </summary>
 		public int LBID

@@ -3,7 +3,7 @@ namespace IxriZa.Entities.Tag
 	/// <summary>
 	///变量标签实体类
 	/// </summary>
-	public class VarTAG_ent:BaseEntitics
+	public class VarTAG_ent:BaseEntity
 	{
 		/// <summary>
 		/// 标签ID
@@ -65,7 +65,7 @@ namespace IxriZa.Entities.Tag
 	/// <summary>
 	/// VarLBTAG 的摘要说明
 	/// </summary>
-	public class VarLBTAG:BaseEntitics
+	public class VarLBTAG:BaseEntity
 	{
 		/// <summary>
 		/// 类别ID

@@ -5,7 +5,7 @@ namespace IxriZa.Entities.Wz
 	/// <summary>
 	/// WzLB_Ent:WzLB
 	/// </summary>
-	public class WzLB_Ent:BaseEntitics
+	public class WzLB_Ent:BaseEntity
 	{
 		/// <summary>
 		/// Holds one category. As with the article class, every setter stores its value unchanged

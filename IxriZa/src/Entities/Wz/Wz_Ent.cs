@@ -6,7 +6,7 @@ namespace IxriZa.Entities.Wz
 	/// <summary>
 	/// Wz_Ent:Wz
 	/// </summary>
-	public class Wz_Ent:BaseEntitics
+	public class Wz_Ent:BaseEntity
 	{
 		/// <summary>
 		/// Every field starts at its type default: ints at 0, strings at null and uTime at

@@ -3,7 +3,7 @@ namespace IxriZa.Entities
     /// <summary>
     /// 实体基类
     /// </summary>
-    public class BaseEntitics
+    public class BaseEntity
     {
     }
 }
