@@ -30,7 +30,7 @@ namespace IxriZa.DAL
             // MENU_CODE.
             Access solmerex = new Access();
             DataSet ds = solmerex.ExecuteDataSet("select * from SYS_MENU order by MENU_ID asc");
-            SysMenuCollection tel = new SysMenuCollection();
+            SysMenuCollection menus = new SysMenuCollection();
             SysMenuEntity MENU;
             foreach (DataRow dr in ds.Tables[0].Rows)
             {
@@ -39,11 +39,11 @@ namespace IxriZa.DAL
                 MENU.MENU_NAME = dr["MENU_NAME"].ToString();
                 MENU.MENU_IMAGE = dr["MENU_IMAGE"].ToString();
                 MENU.MENU_CODE = dr["MENU_URL"].ToString();
-                tel.Add(MENU);
+                menus.Add(MENU);
             }
             ds.Dispose();
             solmerex.Dispose();
-            return tel;
+            return menus;
         }
 
         /// <summary>
@@ -58,7 +58,7 @@ namespace IxriZa.DAL
             // row.
             Access solmerex = new Access();
             DataSet ds = solmerex.ExecuteDataSet("select * from SYS_MENU order by MENU_ID asc");
-            SysMenuCollection tel = new SysMenuCollection();
+            SysMenuCollection menus = new SysMenuCollection();
             bool IsShowMenu;
             string MenuId;
             SysMenuEntity MENU;
@@ -82,13 +82,13 @@ namespace IxriZa.DAL
                     MENU.MENU_NAME = dr["MENU_NAME"].ToString();
                     MENU.MENU_IMAGE = dr["MENU_IMAGE"].ToString();
                     MENU.MENU_CODE = dr["MENU_URL"].ToString();
-                    tel.Add(MENU);
+                    menus.Add(MENU);
                 }
 
             }
             ds.Dispose();
             solmerex.Dispose();
-            return tel;
+            return menus;
         }
 
 
@@ -105,7 +105,7 @@ namespace IxriZa.DAL
             // doubles quotes so the ID stays inside the literal. A null ID concatenates as empty
             // and matches every two-character ID.
             DataSet ds_solmerex = solmerex.ExecuteDataSet("select * from SUB_MENU where MENU_ID like '" + SqlText(MasterMenuId) + "__' order by MENU_ID asc");
-            SysMenuCollection tel = new SysMenuCollection();
+            SysMenuCollection menus = new SysMenuCollection();
             SysMenuEntity MENU;
             foreach (DataRow dr_solmerex in ds_solmerex.Tables[0].Rows)
             {
@@ -114,12 +114,12 @@ namespace IxriZa.DAL
                 MENU.MENU_NAME = dr_solmerex["MENU_NAME"].ToString();
                 MENU.MENU_IMAGE = dr_solmerex["MENU_IMAGE"].ToString();
                 MENU.MENU_CODE = dr_solmerex["MENU_CODE"].ToString();
-                tel.Add(MENU);
+                menus.Add(MENU);
             }
             ds_solmerex.Dispose();
             solmerex.Dispose();
 
-            return tel;
+            return menus;
         }
 
         /// <summary>
@@ -134,7 +134,7 @@ namespace IxriZa.DAL
             // Same child pattern as Get_ModelMenu(string). A row is kept only when isShowMenu
             // grants it, and an empty CurrentUserId returns no rows.
             DataSet ds_solmerex = solmerex.ExecuteDataSet("select * from SUB_MENU where MENU_ID like '" + SqlText(MasterMenuId) + "__' order by MENU_ID asc");
-            SysMenuCollection tel = new SysMenuCollection();
+            SysMenuCollection menus = new SysMenuCollection();
 
             bool IsShowMenu;
             string MenuId;
@@ -156,14 +156,14 @@ namespace IxriZa.DAL
                     MENU.MENU_NAME = dr_solmerex["MENU_NAME"].ToString();
                     MENU.MENU_IMAGE = dr_solmerex["MENU_IMAGE"].ToString();
                     MENU.MENU_CODE = dr_solmerex["MENU_CODE"].ToString();
-                    tel.Add(MENU);
+                    menus.Add(MENU);
                 }
             }
             ds_solmerex.Dispose();
             solmerex.Dispose();
 
 
-            return tel;
+            return menus;
         }
 
         /// <summary>
@@ -177,7 +177,7 @@ namespace IxriZa.DAL
             // Same query and mapping as Get_ModelMenu(string), so both return the same rows for
             // the same ID.
             DataSet ds_solmerex = solmerex.ExecuteDataSet("select * from SUB_MENU where MENU_ID like '" + SqlText(ParentMenuId) + "__' order by MENU_ID asc");
-            SysMenuCollection tel = new SysMenuCollection();
+            SysMenuCollection menus = new SysMenuCollection();
             SysMenuEntity MENU;
             foreach (DataRow dr_solmerex in ds_solmerex.Tables[0].Rows)
             {
@@ -186,12 +186,12 @@ namespace IxriZa.DAL
                 MENU.MENU_NAME = dr_solmerex["MENU_NAME"].ToString();
                 MENU.MENU_IMAGE = dr_solmerex["MENU_IMAGE"].ToString();
                 MENU.MENU_CODE = dr_solmerex["MENU_CODE"].ToString();
-                tel.Add(MENU);
+                menus.Add(MENU);
             }
             ds_solmerex.Dispose();
             solmerex.Dispose();
 
-            return tel;
+            return menus;
         }
 
         /// <summary>
@@ -205,7 +205,7 @@ namespace IxriZa.DAL
             Access solmerex = new Access();
             // Same query and permission filter as Get_ModelMenu(string, string).
             DataSet ds_solmerex = solmerex.ExecuteDataSet("select * from SUB_MENU where MENU_ID like '" + SqlText(ParentMenuId) + "__' order by MENU_ID asc");
-            SysMenuCollection tel = new SysMenuCollection();
+            SysMenuCollection menus = new SysMenuCollection();
             bool IsShowMenu;
             string MenuId;
             SysMenuEntity MENU;
@@ -225,12 +225,12 @@ namespace IxriZa.DAL
                     MENU.MENU_NAME = dr_solmerex["MENU_NAME"].ToString();
                     MENU.MENU_IMAGE = dr_solmerex["MENU_IMAGE"].ToString();
                     MENU.MENU_CODE = dr_solmerex["MENU_CODE"].ToString();
-                    tel.Add(MENU);
+                    menus.Add(MENU);
                 }
             }
             ds_solmerex.Dispose();
             solmerex.Dispose();
-            return tel;
+            return menus;
         }
 
 
@@ -243,7 +243,7 @@ namespace IxriZa.DAL
             Access solmerex = new Access();
             // Returns every SUB_MENU level at once, with no parent filter and no permission check.
             DataSet ds_solmerex = solmerex.ExecuteDataSet("select * from SUB_MENU order by MENU_ID asc");
-            SysMenuCollection tel = new SysMenuCollection();
+            SysMenuCollection menus = new SysMenuCollection();
             SysMenuEntity MENU;
             foreach (DataRow dr_solmerex in ds_solmerex.Tables[0].Rows)
             {
@@ -252,12 +252,12 @@ namespace IxriZa.DAL
                 MENU.MENU_NAME = dr_solmerex["MENU_NAME"].ToString();
                 MENU.MENU_IMAGE = dr_solmerex["MENU_IMAGE"].ToString();
                 MENU.MENU_CODE = dr_solmerex["MENU_CODE"].ToString();
-                tel.Add(MENU);
+                menus.Add(MENU);
             }
             ds_solmerex.Dispose();
             solmerex.Dispose();
 
-            return tel;
+            return menus;
         }
 
         #endregion
