@@ -41,10 +41,10 @@ namespace IxriZa.DAL.Product
                     ProLb.TypeID = Convert.ToInt32(fieldvalue);
                     // Selecting TypeID costs one extra product-type lookup per row, which also
                     // fills TypeName, Fields1 and Fields2.
-                    ProductType_Ent TypeName = ProductType.GetProductTypeInfo(fieldvalue);
-                    ProLb.TypeName = TypeName.TypeName;
-                    ProLb.Fields1 = TypeName.Field1List;
-                    ProLb.Fields2 = TypeName.Field2List;
+                    ProductType_Ent productType = ProductType.GetProductTypeInfo(fieldvalue);
+                    ProLb.TypeName = productType.TypeName;
+                    ProLb.Fields1 = productType.Field1List;
+                    ProLb.Fields2 = productType.Field2List;
                     break;
                 case "SiteID":
                     ProLb.SiteID = Convert.ToInt32(fieldvalue);
@@ -255,8 +255,8 @@ namespace IxriZa.DAL.Product
                 //   备注：多个参数列表用逗号分隔
                 for (int i = 0; i < TempID.Length; i++)
                 {
-                    string iddd = TempID[i];
-                    string ImgPath = acc.getFieldValue(string.Format("select LbIMG from ProductLB where LbID={0}", iddd));
+                    string id = TempID[i];
+                    string ImgPath = acc.getFieldValue(string.Format("select LbIMG from ProductLB where LbID={0}", id));
                     // Server.MapPath needs HttpContext.Current, so this only works inside a web
                     // request; an empty LbIMG skips the file step.
                     if (!string.IsNullOrEmpty(ImgPath) && ImgPath != "")
@@ -349,15 +349,15 @@ namespace IxriZa.DAL.Product
         /// </summary>
         /// <param name="CurrentLBID"></param>
         /// <param name="UrlFile"></param>
-        /// <param name="ExectueHtml"></param>
+        /// <param name="ExecuteHtml"></param>
         /// <param name="Path"></param>
-        public static void Get_LBUrlPATH(string CurrentLBID, string UrlFile, int ExectueHtml, ref string Path)
+        public static void Get_LBUrlPATH(string CurrentLBID, string UrlFile, int ExecuteHtml, ref string Path)
         {
             string CurrentLBIds = string.Empty;
-            // When ExectueHtml is not 1, each level's link carries its own ancestor chain as
+            // When ExecuteHtml is not 1, each level's link carries its own ancestor chain as
             // ClassId. For example, the leaf gets ClassId=1,4,3 and its parent gets 1,4. That
             // re-walks the tree once per level.
-            if (ExectueHtml != 1)
+            if (ExecuteHtml != 1)
                 GetAny_ParentLBID(CurrentLBID, ref CurrentLBIds);
             int lbid = Convert.ToInt32(CurrentLBID);
             ProLB_Ent Pl = Get_ProLbInfo(lbid, new string[2] { "ParentID", "LbName" });
@@ -365,20 +365,20 @@ namespace IxriZa.DAL.Product
             string LbName = Pl.LbName;
             if (parid == 0)
             {
-                if (ExectueHtml == 1)
+                if (ExecuteHtml == 1)
                     Path = "<a href=\"" + HttpUtility.HtmlAttributeEncode(UrlFile) + "\">" + HttpUtility.HtmlEncode(LbName) + "</a>" + Path;
                 else
                     Path = "<a href=\"" + HttpUtility.HtmlAttributeEncode(UrlFile + "&ClassId=" + CurrentLBIds) + "\">" + HttpUtility.HtmlEncode(LbName) + "</a>" + Path;
             }
             else
             {
-                // Levels below the root are separated by " / ". With ExectueHtml 1, every link
+                // Levels below the root are separated by " / ". With ExecuteHtml 1, every link
                 // points at the bare UrlFile.
-                if (ExectueHtml == 1)
+                if (ExecuteHtml == 1)
                     Path = " / <a href=\"" + HttpUtility.HtmlAttributeEncode(UrlFile) + "\">" + HttpUtility.HtmlEncode(LbName) + "</a>" + Path;
                 else
                     Path = " / <a href=\"" + HttpUtility.HtmlAttributeEncode(UrlFile + "&ClassId=" + CurrentLBIds) + "\">" + HttpUtility.HtmlEncode(LbName) + "</a>" + Path;
-                Get_LBUrlPATH(parid.ToString(), UrlFile, ExectueHtml, ref Path);
+                Get_LBUrlPATH(parid.ToString(), UrlFile, ExecuteHtml, ref Path);
             }
         }
         #endregion

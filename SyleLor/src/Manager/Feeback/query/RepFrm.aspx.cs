@@ -34,7 +34,7 @@ namespace SyleLor.SyleLor_Manager.Manager.Feeback.query
                 string sbBody = this.RepContent.Value;
                 EmlServer.Mailto(sbTitle, sbBody, System.Text.Encoding.UTF8, new string[] { HttpUtility.HtmlDecode(this.lit_Email.Text).Trim() });
 
-                Ly.Rely(Convert.ToInt32(Lyid), this.RepContent.Value);
+                Ly.Reply(Convert.ToInt32(Lyid), this.RepContent.Value);
                 this.ShowMsgModle("回复成功！", " $(pageInit);");
             }
             catch

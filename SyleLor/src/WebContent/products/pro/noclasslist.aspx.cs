@@ -278,10 +278,10 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                 int siteid = ((Product_Ent)e.Item.DataItem).SiteID;
                 int menuid = ((Product_Ent)e.Item.DataItem).MenuID;
 
-                // When WebExeute is 1, the link points to the generated static file. Otherwise it
+                // When WebExecute is 1, the link points to the generated static file. Otherwise it
                 // points to the dynamic list page, passing LbID without its trailing comma as
                 // ClassId.
-                if (WebExeute == 1)//静态访问
+                if (WebExecute == 1)//静态访问
                 {
                     pagehref = GetSiteMenuUrl(siteid, menuid) + ((Product_Ent)e.Item.DataItem).FileName + HtmlExt;
                 }

@@ -49,7 +49,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
             {
                 case 0:
                 {
-                    Templates.SetTempDefalutAct(e.CommandName, Templates.TempType.WzList);
+                    Templates.SetTempDefaultAct(e.CommandName, Templates.TempType.WzList);
                     break;
                 }
                 case 1:
