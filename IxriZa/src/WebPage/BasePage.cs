@@ -247,7 +247,7 @@ namespace IxriZa.WebPage
         /// 显示UpdatePanel提示框
         /// </summary>
         /// <param name="Msg">提示内容</param>
-        protected void ShowMsgModle(string Msg)
+        protected void ShowMsgModal(string Msg)
         {
             Msg = Msg.Replace("\"", "'");
             Msg = Msg.Replace("\r\n", "\\r\\n");
@@ -259,7 +259,7 @@ namespace IxriZa.WebPage
         /// </summary>
         /// <param name="Msg">提示内容</param>
         /// <param name="jsStr">执行的js代码</param>
-        protected void ShowMsgModle(string Msg, string jsStr)
+        protected void ShowMsgModal(string Msg, string jsStr)
         {
             Msg = Msg.Replace("\"", "'");
             Msg = Msg.Replace("\r\n", "\\r\\n");
@@ -271,7 +271,7 @@ namespace IxriZa.WebPage
         /// </summary>
         /// <param name="UpdatePanel">提示框所在Panel</param>
         /// <param name="Msg">提示内容</param>
-        protected void ShowMsgModle(UpdatePanel UpdatePanel, string Msg)
+        protected void ShowMsgModal(UpdatePanel UpdatePanel, string Msg)
         {
             Msg = Msg.Replace("\"", "'");
             Msg = Msg.Replace("\r\n", "\\r\\n");
@@ -284,7 +284,7 @@ namespace IxriZa.WebPage
         /// <param name="UpdatePanel">提示框所在Panel</param>
         /// <param name="Msg">提示内容</param>
         /// <param name="jsStr">执行的js代码</param>
-        protected void ShowMsgModle(UpdatePanel UpdatePanel, string Msg, string jsStr)
+        protected void ShowMsgModal(UpdatePanel UpdatePanel, string Msg, string jsStr)
         {
             Msg = Msg.Replace("\"", "'");
             Msg = Msg.Replace("\r\n", "\\r\\n");

@@ -57,7 +57,7 @@ namespace SyleLor.SyleLor_Manager.CreateWeb.Html
                     
                 }
             }
-            ShowMsgModle("生成完成！");
+            ShowMsgModal("生成完成！");
         }
 
         void ProLB_btn_Click(object sender, EventArgs e)
@@ -75,7 +75,7 @@ namespace SyleLor.SyleLor_Manager.CreateWeb.Html
                     }
                 }
             }
-            ShowMsgModle("生成完成！");
+            ShowMsgModal("生成完成！");
         }
 
         #region 产品

@@ -50,19 +50,19 @@ namespace SyleLor.SyleLor_Manager.CreateWeb.Html
         {
             string url = Regedit.Get_UnitInfo(new string[] { "URL" }).URL;
             SiteWeb.Create_SiteMapXML(url);
-            ShowMsgModle("生成成功！");
+            ShowMsgModal("生成成功！");
         }
 
         void btnLink_Click(object sender, EventArgs e)
         {
             SiteWeb.CreateLinkPage(Convert.ToInt32(drp_SiteList.SelectedValue));
-            ShowMsgModle("生成成功！");
+            ShowMsgModal("生成成功！");
         }
 
         void btnMap_Click(object sender, EventArgs e)
         {
             SiteWeb.CreateSiteMap(Convert.ToInt32(drp_SiteList.SelectedValue));
-            ShowMsgModle("生成成功！");
+            ShowMsgModal("生成成功！");
         }
 
         void drp_SiteList_SelectedIndexChanged(object sender, EventArgs e)
@@ -73,7 +73,7 @@ namespace SyleLor.SyleLor_Manager.CreateWeb.Html
         void btnIndex_Click(object sender, EventArgs e)
         {
             SiteWeb.CreateIndexPage(Convert.ToInt32(drp_SiteList.SelectedValue));
-            ShowMsgModle("生成成功！");
+            ShowMsgModal("生成成功！");
         }
 
         void btnMenu_Click(object sender, EventArgs e)
@@ -83,7 +83,7 @@ namespace SyleLor.SyleLor_Manager.CreateWeb.Html
                 if(Item.Selected)
                     SiteWeb.CreateMenuIndex(Convert.ToInt32(drp_SiteList.SelectedValue), Convert.ToInt32(Item.Value));
            }
-            ShowMsgModle("生成成功！");
+            ShowMsgModal("生成成功！");
         }
 
         /// <summary>
@@ -98,7 +98,7 @@ namespace SyleLor.SyleLor_Manager.CreateWeb.Html
             SiteWeb.CreateSiteMap(Site);
             SiteWeb.CreateLinkPage(Site);
             SiteWeb.Create_SiteMapXML(Regedit.Get_UnitInfo(new string[] { "URL" }).URL);
-            ShowMsgModle("生成成功！");
+            ShowMsgModal("生成成功！");
         }
 
         private void ShowSiteDrp()

@@ -57,7 +57,7 @@ namespace SyleLor.SyleLor_Manager.CreateWeb.Html
                     SiteWeb.CreateWzListOnPage(Convert.ToInt32(drp_SiteList.SelectedValue), Convert.ToInt32(drp_MenuList.SelectedValue), Convert.ToInt32(One.Value));
                 }
             }
-            base.ShowMsgModle("生成成功！");
+            base.ShowMsgModal("生成成功！");
         }
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace SyleLor.SyleLor_Manager.CreateWeb.Html
         private void ProLB_btn_Click(object sender, EventArgs e)
         {
             CreateProList();
-            base.ShowMsgModle("生成成功！");
+            base.ShowMsgModal("生成成功！");
         }
 
         /// <summary>

@@ -41,7 +41,7 @@ namespace SyleLor.SyleLor_Manager.CreateWeb.Html
                 }
              }
 
-            ShowMsgModle("生成成功！");
+            ShowMsgModal("生成成功！");
 
         }
 

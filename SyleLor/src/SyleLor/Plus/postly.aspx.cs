@@ -19,7 +19,7 @@ namespace SyleLor.Plus
         {
             if (Request.Form["txt_webcode"].Trim() != (String)Session["WebCode"])
             {
-                ShowMsgModle("The authentication code input error!", "history.go(-1);");
+                ShowMsgModal("The authentication code input error!", "history.go(-1);");
                 return;
             }
             String cname = Request.Form["txt_attn"].Trim();
@@ -28,7 +28,7 @@ namespace SyleLor.Plus
             String LyContent = Request.Form["txt_lycontent"].Trim();
             if (cname == "" || Tel == "" || Email == "" || LyContent == "")
             {
-                ShowMsgModle("You typed the incomplete information, please enter again!", "history.go(-1);");
+                ShowMsgModal("You typed the incomplete information, please enter again!", "history.go(-1);");
                 return;
             }
             string Lylbid = Request.QueryString.Get("Lylbid");
@@ -51,11 +51,11 @@ namespace SyleLor.Plus
 									};
 
                 Ly.ClientLy(Keyvalue, "LbID", "SiteID", "CName", "Attn", "Tel", "Fax", "Email", "Addr", "LyTitle", "LyContent", "LyTime", "IP");
-                ShowMsgModle("Thank you, your information has been submitted success!", "history.go(-1);");
+                ShowMsgModal("Thank you, your information has been submitted success!", "history.go(-1);");
             }
             else
             {
-                ShowMsgModle("留言表单设置错误，请在内容标签中设置好\"Lylbid\"或SiteId.", "history.go(-1);");
+                ShowMsgModal("留言表单设置错误，请在内容标签中设置好\"Lylbid\"或SiteId.", "history.go(-1);");
                 return;	
             }
 

@@ -28,7 +28,7 @@ namespace SyleLor.SyleLor_Manager.SystemSet.Smtp
         {
             string[] Attr = { txt_Email.Text.Trim(), txt_EmlServer.Text.Trim(), txt_Pwd.Text.Trim() };    
             IxriZa.DAL.EmlServer.Eml_update(Attr);
-            ShowMsgModle("更新成功！");
+            ShowMsgModal("更新成功！");
 
         }
 

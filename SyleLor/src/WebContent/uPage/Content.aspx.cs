@@ -36,7 +36,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.uPage
             string[] Val = { Request.Form["elm1"] };
             WebLM.Update(Val, Convert.ToInt32(LmId), "Content");
             GetContent();
-            ShowMsgModle("更新成功！", "location.href=\"Content.aspx?LmId=" + LmId + "\";");
+            ShowMsgModal("更新成功！", "location.href=\"Content.aspx?LmId=" + LmId + "\";");
         }
 
         private void GetContent()

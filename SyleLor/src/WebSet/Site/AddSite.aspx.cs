@@ -61,7 +61,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Site
                 acc.ExecuteSql("update WebSite set DefaultSite=0");
                 acc.DataUpdate("WebSite", "SiteVer", txt_SiteVer.Text.Trim().ToLower(), new string[] { "1" }, "DefaultSite");
             }
-            base.ShowMsgModle("增加成功！", "parent.document.location.reload();");
+            base.ShowMsgModal("增加成功！", "parent.document.location.reload();");
             IxriZa.Common.Fucs.CreateDir(Server.MapPath("~/" + txt_SiteVer.Text.Trim().ToLower()));
         }
 

@@ -48,7 +48,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Site
             };
             string[] keys = new string[] { "VerName", "SiteName", "SiteTitle", "MateKey", "MateDesc", "CopyRight", "DefaultSite", "SortNO", "SiteACT", "TempID" };
             WebSite.Update(values, Convert.ToInt32(Request.QueryString.Get("SiteId")), keys);
-            ShowMsgModle("设置成功！");
+            ShowMsgModal("设置成功！");
             Fucs.CreateDir(Server.MapPath("~/" + lit_SiteVer.Text.Trim().ToLower()));
         }
 

@@ -65,7 +65,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.WebMenu
             {
                 Fucs.CreateDir(Server.MapPath("~/" + SiteVer + "/" + MenuDiy));  //创建栏目目录
             }
-            ShowMsgModle("增加成功！", "parent.document.location.reload();");
+            ShowMsgModal("增加成功！", "parent.document.location.reload();");
         }
 
         private static bool IsInsideDir(string baseDir, string path)

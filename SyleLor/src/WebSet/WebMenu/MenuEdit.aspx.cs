@@ -131,7 +131,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.WebMenu
                 Fucs.CreateDir(MenuDiyPath);
             }
 
-            ShowMsgModle("设置成功！","onClickOutLink();");
+            ShowMsgModal("设置成功！","onClickOutLink();");
         }
 
         #region 程序自带方法

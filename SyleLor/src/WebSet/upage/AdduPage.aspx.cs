@@ -52,7 +52,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.upage
             };
             WebLM.Insert(col_value, col_name);
 
-            ShowMsgModle("增加成功！", "parent.document.location.reload();");
+            ShowMsgModal("增加成功！", "parent.document.location.reload();");
         }
 
         private void drp_SiteList_SelectedIndexChanged(object sender, EventArgs e)

@@ -51,7 +51,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.upage
 			int LmId = System.Convert.ToInt32(Request.QueryString.Get("LmID"));
 			string[] fields = {"SiteID", "MenuID", "LmName", "uPageFile", "MateKey", "MateDesc", "SortNo", "Act","TempID"};
 			WebLM.Update(values, LmId, fields);
-			ShowMsgModle("设置成功！");
+			ShowMsgModal("设置成功！");
 		}
 		#endregion
 		

@@ -39,7 +39,7 @@ namespace SyleLor.SyleLor_Manager.Manager.Feeback.lb
         {
             string[] arrValue = new string[] {txt_LbName.Text.Trim()};
             Ly.Lylb_Insert(arrValue , new string[] {"LbName"});
-            ShowMsgModle("增加成功！","parent.document.location.reload();");
+            ShowMsgModal("增加成功！","parent.document.location.reload();");
         }
         #endregion
 

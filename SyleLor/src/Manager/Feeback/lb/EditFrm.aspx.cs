@@ -38,7 +38,7 @@ namespace SyleLor.SyleLor_Manager.Manager.Feeback.lb
             string[] Item_Value = { txt_LbName.Text.Trim() };
             string[] Item_Name = { "LbName" };
             Ly.Lylb_Update(Convert.ToInt32(Lbid), Item_Value, Item_Name);
-            base.ShowMsgModle("修改成功！", "parent.document.location.reload();");
+            base.ShowMsgModal("修改成功！", "parent.document.location.reload();");
         }
     }
 }

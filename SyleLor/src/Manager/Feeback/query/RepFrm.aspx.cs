@@ -35,7 +35,7 @@ namespace SyleLor.SyleLor_Manager.Manager.Feeback.query
                 EmlServer.Mailto(sbTitle, sbBody, System.Text.Encoding.UTF8, new string[] { HttpUtility.HtmlDecode(this.lit_Email.Text).Trim() });
 
                 Ly.Reply(Convert.ToInt32(Lyid), this.RepContent.Value);
-                this.ShowMsgModle("回复成功！", " $(pageInit);");
+                this.ShowMsgModal("回复成功！", " $(pageInit);");
             }
             catch
             {

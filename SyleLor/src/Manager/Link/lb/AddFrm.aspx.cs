@@ -31,7 +31,7 @@ namespace SyleLor.SyleLor_Manager.Manager.Link.lb
 					txt_SortNo.Text.Trim()
 				 };
 			FLink.LinkLB_Insert(values, new string[]{ "LbName", "SortNo" });
-			ShowMsgModle("增加成功！", "parent.document.location.reload();");
+			ShowMsgModal("增加成功！", "parent.document.location.reload();");
 		}
 		#endregion
 		

@@ -35,7 +35,7 @@ namespace SyleLor.SyleLor_Manager.Manager.Link.lb
                             new string[] { txt_LbName.Text.Trim(), txt_SortNo.Text.Trim() }, 
                             "LbName", "SortNo");
 
-            ShowMsgModle("修改成功！", "parent.document.location.reload();");
+            ShowMsgModal("修改成功！", "parent.document.location.reload();");
 
         }
         /// <summary>

@@ -79,7 +79,7 @@ namespace SyleLor.SyleLor_Manager.Manager.Link.query
                 isHome
             };
             FLink.Link_Insert(arrVal,new string[] {"LbID","SiteID","MenuID","SiteName","LinkName","LinkUrl","LogoUrl","SortNo","Act","isHome" });
-            ShowMsgModle("增加成功！");
+            ShowMsgModal("增加成功！");
         }
         void drp_SiteList_SelectedIndexChanged(object sender, EventArgs e)
         {

@@ -66,7 +66,7 @@ namespace SyleLor.SyleLor_Manager.Manager.Link.query
                 "Act",
                 "isHome"
                 );
-            ShowMsgModle("修改成功！");
+            ShowMsgModal("修改成功！");
 
 
         }

@@ -33,7 +33,7 @@ namespace SyleLor.SyleLor_Manager.SystemSet.SoftFace.Menu
 				,this.MENU_URL.Text.Trim()
 };
             SysMenu.SysMenu_Insert(info, new string[] { "MENU_ID", "MENU_NAME", "MENU_IMAGE", "MENU_URL" });
-            ShowMsgModle("增加成功！", "parent.document.location.reload();");
+            ShowMsgModal("增加成功！", "parent.document.location.reload();");
         }
 
         private void Set_Validator()

@@ -33,7 +33,7 @@ namespace SyleLor.SyleLor_Manager.SystemSet.SoftFace.Menu
             string[] col_val ={ MenuId, MENU_NAME.Text.Trim(), MENU_CODE.Text.Trim(), MENU_IMAGE.Text.Trim() };
             string[] col_name ={"MENU_ID","MENU_NAME","MENU_CODE","MENU_IMAGE"};
             SysMenu.SubMenu_Insert(col_val, col_name);
-            ShowMsgModle("增加成功！", "location.href='SubMenuList.aspx?MenuId=" + HttpUtility.JavaScriptStringEncode(sMENU_ID.Text.Trim()) + "';");
+            ShowMsgModal("增加成功！", "location.href='SubMenuList.aspx?MenuId=" + HttpUtility.JavaScriptStringEncode(sMENU_ID.Text.Trim()) + "';");
         }
         //设置验证
         private void Set_Validator()

@@ -56,7 +56,7 @@ namespace SyleLor.SyleLor_Manager.SystemSet.SoftFace.Menu
             string[] arrVal = new string[] { MENU_NAME.Text.Trim(), MENU_IMAGE.Text.Trim(), MENU_URL.Text.Trim() };
             string MenuId = Request.QueryString.Get("MenuId");
             SysMenu.SysMenu_Update(MenuId, arrVal, new string[] { "MENU_NAME", "MENU_IMAGE", "MENU_URL" });
-            ShowMsgModle("更新成功！", "parent.document.location.reload()");
+            ShowMsgModal("更新成功！", "parent.document.location.reload()");
 
         }
         #endregion

@@ -48,7 +48,7 @@ namespace SyleLor.SyleLor_Manager.SystemSet.SoftFace.Menu
 
             SysMenu.SubMenu_Update(MenuId, data, field);
 
-            ShowMsgModle("修改成功！", "location.href='SubMenuList.aspx?MenuId="+HttpUtility.JavaScriptStringEncode(this.sMENU_ID.Text.Trim())+"'");
+            ShowMsgModal("修改成功！", "location.href='SubMenuList.aspx?MenuId="+HttpUtility.JavaScriptStringEncode(this.sMENU_ID.Text.Trim())+"'");
         }
 
         void Set_Validator()

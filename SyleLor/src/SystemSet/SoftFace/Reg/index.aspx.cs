@@ -52,7 +52,7 @@ namespace SyleLor.SyleLor_Manager.SystemSet.SoftFace.Reg
             int result = Regedit.Update(Values, 1, Keys);
             if (result > 0)
             {
-                this.ShowMsgModle("更新成功！");
+                this.ShowMsgModal("更新成功！");
             }
         }
 

@@ -47,7 +47,7 @@ namespace SyleLor.SyleLor_Manager.SystemSet.Users.person_info
             int UserID = Convert.ToInt32(MyEnt.UserId);
             string[] TmpField = {"UserPwd","Email"};
             IxriZa.DAL.Users.Users_Update(UserID, Values, TmpField);           
-            ShowMsgModle("修改成功！");
+            ShowMsgModal("修改成功！");
         }
 
 

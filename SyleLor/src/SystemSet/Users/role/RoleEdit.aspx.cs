@@ -62,7 +62,7 @@ namespace SyleLor.SyleLor_Manager.SystemSet.Users.role
             {
                 Role.Role_Insert(Title, new string[] { "RoleName" });
             }
-            ShowMsgModle("操作成功！", "parent.frames['leftFrame'].location.reload();");
+            ShowMsgModal("操作成功！", "parent.frames['leftFrame'].location.reload();");
         }
     }
 }

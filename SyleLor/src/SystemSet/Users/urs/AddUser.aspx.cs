@@ -59,7 +59,7 @@ namespace SyleLor.SyleLor_Manager.SystemSet.Users.urs
 
             IxriZa.DAL.Users.Users_Insert(data, field);
 
-            ShowMsgModle("增加成功！", "location.href=\"index.aspx\";");
+            ShowMsgModal("增加成功！", "location.href=\"index.aspx\";");
             if (ActMail.Checked)
             {
                 System.Text.StringBuilder sb = new System.Text.StringBuilder();

@@ -57,7 +57,7 @@ namespace SyleLor.SyleLor_Manager.SystemSet.Users.urs
                 IxriZa.DAL.Users.Users_Update(Convert.ToInt32(lit_UserId.Text.Trim()), value,
                                 "UserName", "UserPwd", "YourName", "Email", "UserRole");
 
-            this.ShowMsgModle("更新成功！");
+            this.ShowMsgModal("更新成功！");
         }
 
         /// <summary>

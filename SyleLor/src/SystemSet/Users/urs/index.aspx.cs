@@ -38,7 +38,7 @@ namespace SyleLor.SyleLor_Manager.SystemSet.Users.urs
                     break;
                 case 1:
                     IxriZa.DAL.Users.Set_UserPwd(e.CommandName.Trim(), System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(string.Empty, "MD5"));
-                    ShowMsgModle("密码修改成功！");
+                    ShowMsgModal("密码修改成功！");
                     break;
                 case 2:
                     IxriZa.DAL.Users.User_Delete(e.CommandName.Trim());

@@ -59,7 +59,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.prolb
 
             });
             this.ShowProductLBdrp(drp_SiteList.SelectedValue,drp_MenuList.SelectedValue);
-            ShowMsgModle("操作成功！", "parent.leftFrame.location.href='tree.aspx?SiteID=" + drp_SiteList.SelectedValue + "&MenuID=" + drp_MenuList.SelectedValue + "';");
+            ShowMsgModal("操作成功！", "parent.leftFrame.location.href='tree.aspx?SiteID=" + drp_SiteList.SelectedValue + "&MenuID=" + drp_MenuList.SelectedValue + "';");
         }
 
         private void drp_ProLBList_SelectedIndexChanged(object sender, EventArgs e)

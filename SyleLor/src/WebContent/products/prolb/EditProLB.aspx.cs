@@ -74,7 +74,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.prolb
             string[] Keys = new string[] { "ParentID", "LbName", "LbIMG", "TypeID", "SiteID", "MenuID", "SortNo", "IsTJ", "Alias", "MataKey", "MateDesc", "TempID" };
             ProLB.Update(Values, Convert.ToInt32(Request.QueryString.Get("LbID")), Keys);
             ShowProductLBdrp(drp_SiteList.SelectedValue, drp_MenuList.SelectedValue);
-            ShowMsgModle("操作成功！", "parent.leftFrame.location.href='tree.aspx?SiteID=" + drp_SiteList.SelectedValue + "&MenuID=" + drp_MenuList.SelectedValue + "';");
+            ShowMsgModal("操作成功！", "parent.leftFrame.location.href='tree.aspx?SiteID=" + drp_SiteList.SelectedValue + "&MenuID=" + drp_MenuList.SelectedValue + "';");
         }
 
         private void drp_ProLBList_SelectedIndexChanged(object sender, EventArgs e)

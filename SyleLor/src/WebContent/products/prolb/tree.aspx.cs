@@ -45,14 +45,14 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.prolb
             {
                 if (CheckedNodes[i].ChildNodes.Count > 0)
                 {
-                    ShowMsgModle("请先删除子分类！");
+                    ShowMsgModal("请先删除子分类！");
                     return;
                 }
                 string CurrentLBIds = string.Empty;
                 ProLB.GetAny_ParentLBID(CheckedNodes[i].Value, ref CurrentLBIds);
                 if (Product.GetProductList(CurrentLBIds, 0, new string[1] { "ProID" }).Count > 0)
                 {
-                    ShowMsgModle("对不起！当前类别存在产品信息，为保证数据完整性，不能直删除。");
+                    ShowMsgModal("对不起！当前类别存在产品信息，为保证数据完整性，不能直删除。");
                     return;
                 }
             }

@@ -33,7 +33,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.protype
             string[] para = new string[] { Fucs.NoHTML(txt_FieldValue.Text.Trim()) };
             // HTML is stripped before the value becomes the parameter's stored default.
             ProductType.Field1_Update(para, Convert.ToInt32(FieldId), "FieldValue");
-            ShowMsgModle("设置成功！", "CloseWindow();");
+            ShowMsgModal("设置成功！", "CloseWindow();");
         }
 
         #endregion

@@ -29,7 +29,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.protype
         {
             string[] vals = { elm1.Value.Trim() };
             IxriZa.DAL.Product.ProductType.Field2_Update(vals, Convert.ToInt32(this.FieldId), new string[] { "FieldValue" });
-            ShowMsgModle("更新成功！", "$(pageInit);window.close();");
+            ShowMsgModal("更新成功！", "$(pageInit);window.close();");
         }
 
         private void Get_descript()

@@ -45,7 +45,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlb
             string[] AttValue = { drp_SiteList.SelectedValue, drp_MenuList.SelectedValue,txt_LbName.Text.Trim(),txt_SortNo.Text.Trim(), txt_MateKey.Text.Trim(), txt_MateDesc.Text.Trim(), txt_FileName.Text.Trim(), drp_TempList.SelectedValue };
             // AttValue order must match the column-name list that follows, one value per column.
             WzLB.Wzlb_Insert(AttValue, "SiteID", "MenuID", "LbName", "SortNo", "MateKey", "MateDesc", "FileName","TempID");
-            ShowMsgModle("录入成功！", "location.href='index.aspx'");
+            ShowMsgModal("录入成功！", "location.href='index.aspx'");
         }
 
         private void drp_MenuList_SelectedIndexChanged(object sender, EventArgs e)

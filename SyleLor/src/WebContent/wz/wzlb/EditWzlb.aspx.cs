@@ -71,7 +71,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlb
             }
             string[] value = { drp_SiteList.SelectedValue, drp_MenuList.SelectedValue, txt_LbName.Text.Trim(), txt_SortNo.Text.Trim(), txt_MateKey.Text.Trim(), txt_MateDesc.Text.Trim(), txt_FileName.Text.Trim(), drp_TempList.SelectedValue };
             WzLB.Wzlb_Update(Convert.ToInt32(lbid), value, "SiteID", "MenuID", "LbName", "SortNo", "MateKey", "MateDesc", "FileName", "TempID");
-            ShowMsgModle("修改成功！");
+            ShowMsgModal("修改成功！");
         }
 
         private void drp_MenuList_SelectedIndexChanged(object sender, EventArgs e)

@@ -165,7 +165,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
 
             Wz.Wz_Insert(modstr, modfield);
 
-            ShowMsgModle("录入成功！", "location.href=\"index.aspx?SiteId="+drp_SiteList.SelectedValue+"&MenuId="+drp_MenuList.SelectedValue+"&LbId="+drp_lblist.SelectedValue+"\";");
+            ShowMsgModal("录入成功！", "location.href=\"index.aspx?SiteId="+drp_SiteList.SelectedValue+"&MenuId="+drp_MenuList.SelectedValue+"&LbId="+drp_lblist.SelectedValue+"\";");
 
 
         }

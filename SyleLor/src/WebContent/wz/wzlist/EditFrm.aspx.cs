@@ -139,7 +139,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
             };
             string[] field = new string[] { "SiteID", "MenuID", "LbID", "WzTitle", "WzPic", "WzPic1", "WzDoc", "WzContent", "IsNew", "IsTj", "IsHot", "SortNo", "uTime", "MateKey", "MateDesc", "FileName", "TempID" };
             IxriZa.DAL.Wz.Wz.Wz_Update(Convert.ToInt32(WzID), data, field);
-            ShowMsgModle("修改成功！", "location.href=\"index.aspx?SiteId=" + this.drp_SiteList.SelectedValue + "&MenuId=" + this.drp_MenuList.SelectedValue + "&LbId=" + this.drp_lblist.SelectedValue + "\";");
+            ShowMsgModal("修改成功！", "location.href=\"index.aspx?SiteId=" + this.drp_SiteList.SelectedValue + "&MenuId=" + this.drp_MenuList.SelectedValue + "&LbId=" + this.drp_lblist.SelectedValue + "\";");
         }
         private void drp_lblist_SelectedIndexChanged(object sender, EventArgs e)
         {

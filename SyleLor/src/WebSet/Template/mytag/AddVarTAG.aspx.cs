@@ -32,7 +32,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.mytag
             string[] Tagvalue = { this.drp_Lblist.SelectedValue, this.txt_TagName.Text.Trim(), "<!-solmerex." + this.txt_VarTAG.Text.Trim() + "-!>", this.txt_TagContent.Value};
             IxriZa.DAL.Tag.TagTEMP.VarTAG_Insert(Tagvalue, "TagLBID", "TagName", "VarTAG", "TagContent");
             // The redirect passes the chosen category ID so the list page opens on that category.
-            this.ShowMsgModle("增加成功！", "location.href='VarTAGLIST.aspx?lbid="+this.drp_Lblist.SelectedValue+"';");
+            this.ShowMsgModal("增加成功！", "location.href='VarTAGLIST.aspx?lbid="+this.drp_Lblist.SelectedValue+"';");
         }
 
         private void ShowdrpVarlblist()

@@ -39,7 +39,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.mytag
 
             int VarTagID = Convert.ToInt32(TagID);
             TagTEMP.VarTAG_Update(VarTagID, col_value, col_name);
-            ShowMsgModle("修改成功！", "location.href='VarTAGLIST.aspx?lbid=" + drp_Lblist.SelectedValue + "';");
+            ShowMsgModal("修改成功！", "location.href='VarTAGLIST.aspx?lbid=" + drp_Lblist.SelectedValue + "';");
         }
 
 

@@ -45,7 +45,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tagdoc
             TagTEMP.TagDESC_Insert(ParamsValue, ParamsKey);
             // After inserting, the page returns to the description list filtered by the category
             // that was just used.
-            ShowMsgModle("增加成功！", "location.href='DescList.aspx?lbid=" + this.drp_TempLB.SelectedValue + "';");
+            ShowMsgModal("增加成功！", "location.href='DescList.aspx?lbid=" + this.drp_TempLB.SelectedValue + "';");
         }
 
         /// <summary>

@@ -61,7 +61,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tagdoc
             string[] _field = { "LBID", "TagName", "DescTAG", "uTimeFormat" };
             TagTEMP.TagDESC_Update(_id,_value,_field);
             // The redirect goes back to the description list of the category just saved.
-            this.ShowMsgModle("修改成功！", "location.href='DescList.aspx?lbid=" + drp_TempLB.SelectedValue + "';");
+            this.ShowMsgModal("修改成功！", "location.href='DescList.aspx?lbid=" + drp_TempLB.SelectedValue + "';");
         }
         private void Get_TagData()
         {

@@ -80,7 +80,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tagtmp
                                  };
              TagTEMP.TagTemp_Insert(TagValue, ParameName);
 
-             ShowMsgModle("增加成功！", "location.href='TagTempList.aspx?lbid=" + this.drp_TempLB.SelectedValue + "';");
+             ShowMsgModal("增加成功！", "location.href='TagTempList.aspx?lbid=" + this.drp_TempLB.SelectedValue + "';");
         }
         /// <summary>
         /// 显示类别下拉框

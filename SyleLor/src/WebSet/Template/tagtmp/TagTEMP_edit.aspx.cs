@@ -68,7 +68,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tagtmp
             TagTEMP.TagTemp_Update(_id, _value, _field);
             // The redirect goes back to the list of the category just saved, not of the category
             // the template had before.
-            this.ShowMsgModle("修改成功！", "location.href='TagTempList.aspx?lbid=" + drp_TempLB.SelectedValue + "';");
+            this.ShowMsgModal("修改成功！", "location.href='TagTempList.aspx?lbid=" + drp_TempLB.SelectedValue + "';");
         }
         private void GetTagTemp()
         {

@@ -44,7 +44,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
         {
             string[] Value = new string[] { drp_SiteList.SelectedValue, txt_TempName.Text.Trim(), txt_TempContent.Value, Request.QueryString.Get("TypeId"),"0" };
             Templates.TempInsert(Value, new string[] { "SiteID", "TempName", "TempContent", "TempType", "DefaultAct" });
-            ShowMsgModle("增加成功！", "location.href='"+Get_TempUrl(Request.Url.PathAndQuery)+"';");
+            ShowMsgModal("增加成功！", "location.href='"+Get_TempUrl(Request.Url.PathAndQuery)+"';");
 
         }
         //显示站点选择

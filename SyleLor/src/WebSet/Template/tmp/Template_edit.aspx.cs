@@ -38,7 +38,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Template.tmp
               // TempId comes from the query string; if it is missing or non-numeric,
               // Convert.ToInt32 gives 0 or throws.
               Templates.TempUpdate(Convert.ToInt32(TempId), Values,"SiteID","TempName","TempContent");
-              ShowMsgModle("修改成功！", "location.href='" + this.Get_TempUrl(Request.Url.PathAndQuery) + "';");
+              ShowMsgModal("修改成功！", "location.href='" + this.Get_TempUrl(Request.Url.PathAndQuery) + "';");
         }
 
         private void ShowSiteDrp()
