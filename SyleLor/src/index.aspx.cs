@@ -30,12 +30,12 @@ namespace SyleLor.SyleLor_Manager
         protected Literal lit_description;
         protected void Page_Load(object sender, EventArgs e)
         {
-            AssemAppplication.ApplicationInfo();
-            this.lit_SoftName.Text = "软件名称：" + AssemAppplication.ProName;
-            this.lit_SoftVer.Text = "软件版本：" + AssemAppplication.Version;
-            this.lit_CopyRight.Text = "版权所有：" + AssemAppplication.Copyright;
-            this.lit_Company.Text = "软件开发：" + AssemAppplication.CompanyName;
-            this.lit_description.Text = AssemAppplication.Description;
+            AssemApplication.ApplicationInfo();
+            this.lit_SoftName.Text = "软件名称：" + AssemApplication.ProName;
+            this.lit_SoftVer.Text = "软件版本：" + AssemApplication.Version;
+            this.lit_CopyRight.Text = "版权所有：" + AssemApplication.Copyright;
+            this.lit_Company.Text = "软件开发：" + AssemApplication.CompanyName;
+            this.lit_description.Text = AssemApplication.Description;
         }
 
 

@@ -35,16 +35,16 @@ namespace IxriZa.WebPage
         {
             get
             {
-                // Every getter here calls ApplicationInfo before reading any AssemAppplication
+                // Every getter here calls ApplicationInfo before reading any AssemApplication
                 // value; keep that order.
-                AssemAppplication.ApplicationInfo();
+                AssemApplication.ApplicationInfo();
                 // Wrapping the text in an HTML comment makes it appear in the page source but not
                 // on screen.
                 string CopyRightInfo = "\r\n<!--\r\n";
 
-                CopyRightInfo += "      软件名称：" + AssemAppplication.ProName + "\r\n";
-                CopyRightInfo += "      软件版本：" + AssemAppplication.Version + "\r\n";
-                CopyRightInfo += "      软件版权：" + AssemAppplication.Copyright + "\r\n";
+                CopyRightInfo += "      软件名称：" + AssemApplication.ProName + "\r\n";
+                CopyRightInfo += "      软件版本：" + AssemApplication.Version + "\r\n";
+                CopyRightInfo += "      软件版权：" + AssemApplication.Copyright + "\r\n";
                 CopyRightInfo += "      官方网站：http://www.cmsvendor.example\r\n";
                 CopyRightInfo += "-->\r\n";
                 return CopyRightInfo;
@@ -60,8 +60,8 @@ namespace IxriZa.WebPage
         {
             get
             {
-                AssemAppplication.ApplicationInfo();
-                return AssemAppplication.Copyright + " <a href=\"http://www.cmsvendor.example\" target=\"_blank\">官方网站</a> 软件版本："+AssemAppplication.Version;
+                AssemApplication.ApplicationInfo();
+                return AssemApplication.Copyright + " <a href=\"http://www.cmsvendor.example\" target=\"_blank\">官方网站</a> 软件版本："+AssemApplication.Version;
             }
         }
         #endregion
@@ -74,10 +74,10 @@ namespace IxriZa.WebPage
         {
             get
             {
-                AssemAppplication.ApplicationInfo();
+                AssemApplication.ApplicationInfo();
                 // There is no space before "v", so the result is " [" + Title + "v" + Version +
                 // "]", with a leading space.
-                return " [" + AssemAppplication.Title + "v" + AssemAppplication.Version + "]";
+                return " [" + AssemApplication.Title + "v" + AssemApplication.Version + "]";
             }
         }
         #endregion

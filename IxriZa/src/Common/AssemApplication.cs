@@ -5,7 +5,7 @@ namespace IxriZa.Common
     /// <summary>
     /// 程序集信息(由生成文件设定)
     /// </summary>
-    public class AssemAppplication
+    public class AssemApplication
     {
         public static string ProName;
         public static string Version;
