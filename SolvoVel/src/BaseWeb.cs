@@ -34,7 +34,7 @@ namespace SolvoVel
                     getPath = HttpContext.Current.Cache.Get("RootUrl").ToString();
                 else
                 {
-                    getPath = IxriZa.Common.Fucs.GetRootURI();
+                    getPath = IxriZa.Common.Funcs.GetRootURI();
                     HttpContext.Current.Cache.Add("RootUrl", getPath, null, DateTime.Now.AddMinutes(CacheTime), TimeSpan.Zero,
                             System.Web.Caching.CacheItemPriority.Normal, null);
                 }
@@ -56,7 +56,7 @@ namespace SolvoVel
                     val = Convert.ToInt32(HttpContext.Current.Cache.Get("WebExecute").ToString());
                 else
                 {
-                    val = Convert.ToInt32(IxriZa.Common.Fucs.GetConfigValue("WebExecute"));
+                    val = Convert.ToInt32(IxriZa.Common.Funcs.GetConfigValue("WebExecute"));
                     HttpContext.Current.Cache.Add("WebExecute", val, null, DateTime.Now.AddMinutes(CacheTime), TimeSpan.Zero,
                             System.Web.Caching.CacheItemPriority.Normal, null);
                 }
@@ -78,7 +78,7 @@ namespace SolvoVel
                 {
                     // Includes the leading dot if the config has one. It is joined straight onto
                     // file names, as in "index" + HtmlExt.
-                    extStr = IxriZa.Common.Fucs.GetConfigValue("htmlext");
+                    extStr = IxriZa.Common.Funcs.GetConfigValue("htmlext");
                     HttpContext.Current.Cache.Add("htmlext", extStr, null, DateTime.Now.AddMinutes(CacheTime), TimeSpan.Zero,
                             System.Web.Caching.CacheItemPriority.Normal, null);
                 }
@@ -98,7 +98,7 @@ namespace SolvoVel
                     str = HttpContext.Current.Cache.Get("product_pagesize").ToString();
                 else
                 {
-                    str = IxriZa.Common.Fucs.GetConfigValue("product_pagesize");
+                    str = IxriZa.Common.Funcs.GetConfigValue("product_pagesize");
                     HttpContext.Current.Cache.Add("product_pagesize", str, null, DateTime.Now.AddMinutes(CacheTime), TimeSpan.Zero,
                             System.Web.Caching.CacheItemPriority.Normal, null);
                 }
@@ -117,7 +117,7 @@ namespace SolvoVel
             {
                 // Read from config on every call and never cached, because it sets the expiry of
                 // all the other cached values.
-                return Convert.ToInt32(IxriZa.Common.Fucs.GetConfigValue("cachetime"));
+                return Convert.ToInt32(IxriZa.Common.Funcs.GetConfigValue("cachetime"));
             }
         }
 
@@ -128,7 +128,7 @@ namespace SolvoVel
         {
             get
             {
-                return Convert.ToInt32(IxriZa.Common.Fucs.GetConfigValue("cookietime"));
+                return Convert.ToInt32(IxriZa.Common.Funcs.GetConfigValue("cookietime"));
             }
         }
         #endregion

@@ -401,7 +401,7 @@ namespace SolvoVel
             FilePath = HttpContext.Current.Server.MapPath(FilePath);
             // The old file is deleted first because AppendAllText adds to an existing file; it
             // creates the file when it is missing.
-            Fucs.DeleteFile(FilePath);
+            Funcs.DeleteFile(FilePath);
             File.AppendAllText(FilePath, htmlCode);
         }
 
@@ -432,7 +432,7 @@ namespace SolvoVel
             }
 
             FilePath = HttpContext.Current.Server.MapPath(FilePath);
-            Fucs.DeleteFile(FilePath);
+            Funcs.DeleteFile(FilePath);
             File.AppendAllText(FilePath, htmlCode);
         }
         #endregion

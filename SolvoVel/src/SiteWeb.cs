@@ -50,7 +50,7 @@ namespace SolvoVel
             filePath = System.Web.HttpContext.Current.Server.MapPath(filePath);
             // The old file is deleted first because AppendAllText would otherwise add to existing
             // content rather than replace it.
-            IxriZa.Common.Fucs.DeleteFile(filePath);
+            IxriZa.Common.Funcs.DeleteFile(filePath);
             System.IO.File.AppendAllText(filePath, Html);
         }
         #endregion
@@ -78,7 +78,7 @@ namespace SolvoVel
             // GoUrl.
             string filePath = str + menuEnt.GoUrl + HtmlExt;
             filePath = System.Web.HttpContext.Current.Server.MapPath(filePath);
-            IxriZa.Common.Fucs.DeleteFile(filePath);
+            IxriZa.Common.Funcs.DeleteFile(filePath);
             System.IO.File.AppendAllText(filePath, Html);
         }
         #endregion
@@ -107,7 +107,7 @@ namespace SolvoVel
             // Single pages are named by the column's uPageFile inside the menu folder.
             string filePath = str + lmEnt.uPageFile + HtmlExt;
             filePath = System.Web.HttpContext.Current.Server.MapPath(filePath);
-            IxriZa.Common.Fucs.DeleteFile(filePath);
+            IxriZa.Common.Funcs.DeleteFile(filePath);
             System.IO.File.AppendAllText(filePath, Html);
         }
         #endregion
@@ -160,7 +160,7 @@ namespace SolvoVel
                 // The non-paged fallback writes to the same "_0" name that Handling_ShowPage gives
                 // page one.
                 string filePath = System.Web.HttpContext.Current.Server.MapPath(Dir + "0" + HtmlExt);
-                IxriZa.Common.Fucs.DeleteFile(filePath);
+                IxriZa.Common.Funcs.DeleteFile(filePath);
                 System.IO.File.AppendAllText(filePath, Html);
             }
         }
@@ -205,7 +205,7 @@ namespace SolvoVel
             {
 
                 string filePath = System.Web.HttpContext.Current.Server.MapPath(Dir + "0" + HtmlExt);
-                IxriZa.Common.Fucs.DeleteFile(filePath);
+                IxriZa.Common.Funcs.DeleteFile(filePath);
                 System.IO.File.AppendAllText(filePath, Html);
             }
 
@@ -280,7 +280,7 @@ namespace SolvoVel
                 }
                 tempHtml = tempHtml.Replace("#showpage#", strPage);
                 filePath = System.Web.HttpContext.Current.Server.MapPath(filePath);
-                IxriZa.Common.Fucs.DeleteFile(filePath);
+                IxriZa.Common.Funcs.DeleteFile(filePath);
                 System.IO.File.AppendAllText(filePath, tempHtml);
             }
         }
@@ -309,7 +309,7 @@ namespace SolvoVel
             // two products share a FileName, one overwrites the other.
             string filePath = str + proEnt.FileName + HtmlExt;
             filePath = System.Web.HttpContext.Current.Server.MapPath(filePath);
-            IxriZa.Common.Fucs.DeleteFile(filePath);
+            IxriZa.Common.Funcs.DeleteFile(filePath);
             System.IO.File.AppendAllText(filePath, Html);
         }
         #endregion
@@ -335,7 +335,7 @@ namespace SolvoVel
             }
             string filePath = str + wzEnt.FileName + HtmlExt;
             filePath = System.Web.HttpContext.Current.Server.MapPath(filePath);
-            IxriZa.Common.Fucs.DeleteFile(filePath);
+            IxriZa.Common.Funcs.DeleteFile(filePath);
             System.IO.File.AppendAllText(filePath, Html);
         }
         #endregion
@@ -365,7 +365,7 @@ namespace SolvoVel
                 }
             }
             siteStr = System.Web.HttpContext.Current.Server.MapPath(siteStr);
-            IxriZa.Common.Fucs.DeleteFile(siteStr);
+            IxriZa.Common.Funcs.DeleteFile(siteStr);
             System.IO.File.AppendAllText(siteStr, siteTemplates);
         }
         #endregion
@@ -393,7 +393,7 @@ namespace SolvoVel
                 }
             }
             siteStr = System.Web.HttpContext.Current.Server.MapPath(siteStr);
-            IxriZa.Common.Fucs.DeleteFile(siteStr);
+            IxriZa.Common.Funcs.DeleteFile(siteStr);
             System.IO.File.AppendAllText(siteStr, siteTemplates);
         }
         #endregion
@@ -459,7 +459,7 @@ namespace SolvoVel
             # endregion
 
             xmlStr.Append("</urlset>");
-            IxriZa.Common.Fucs.DeleteFile(System.Web.HttpContext.Current.Server.MapPath(fname));
+            IxriZa.Common.Funcs.DeleteFile(System.Web.HttpContext.Current.Server.MapPath(fname));
             // The sitemap is written as UTF-8 to match the encoding declared in its XML header.
             System.IO.File.AppendAllText(System.Web.HttpContext.Current.Server.MapPath(fname), xmlStr.ToString(), Encoding.UTF8);
         }

@@ -38,8 +38,8 @@ namespace SyleLor.SyleLor_Manager
         void ImageButton1_Click(object sender, ImageClickEventArgs e)
         {
             System.Threading.Thread.Sleep(1000);
-            string UserName = Fucs.NoHTML(UserId.Text.Trim());
-            string pwd = FormsAuthentication.HashPasswordForStoringInConfigFile(Fucs.NoHTML(UserPwd.Text.Trim()), "MD5");
+            string UserName = Funcs.NoHTML(UserId.Text.Trim());
+            string pwd = FormsAuthentication.HashPasswordForStoringInConfigFile(Funcs.NoHTML(UserPwd.Text.Trim()), "MD5");
             string Code = Request.Form.Get("VateCode").Trim();
             //验证码只能使用一次
             string SessionCode = (string)Session["Code"];

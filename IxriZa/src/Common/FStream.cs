@@ -37,7 +37,7 @@ namespace IxriZa.Common
         public string Set_SmallImg(string ImgPath, string SmallDir, int Width, int Height)
         {
             HttpServerUtility Server = HttpContext.Current.Server;
-            Fucs.CreateDir(Server.MapPath(SmallDir));
+            Funcs.CreateDir(Server.MapPath(SmallDir));
             string SmallPath = SmallDir + Path.GetFileName(ImgPath);
 
             using (Image Src = Image.FromFile(Server.MapPath(ImgPath)))
@@ -75,8 +75,8 @@ namespace IxriZa.Common
             if (Array.FindIndex(_FileExt, x => "." + x.TrimStart('.').ToLower() == Ext) < 0)
                 throw new Exception("只允许上传以下格式的文件：" + string.Join(",", _FileExt));
 
-            Fucs.CreateDir(HttpContext.Current.Server.MapPath(FileDir));
-            string FilePath = FileDir + DateTime.Now.ToString("yyyyMMddHHmmss") + Fucs.Rnd() + Ext;
+            Funcs.CreateDir(HttpContext.Current.Server.MapPath(FileDir));
+            string FilePath = FileDir + DateTime.Now.ToString("yyyyMMddHHmmss") + Funcs.Rnd() + Ext;
             Fu.SaveAs(HttpContext.Current.Server.MapPath(FilePath));
             return FilePath;
         }

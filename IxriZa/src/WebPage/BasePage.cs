@@ -70,7 +70,7 @@ namespace IxriZa.WebPage
         {
             get
             {
-               return Convert.ToInt32(Fucs.GetConfigValue("cachetime"));   
+               return Convert.ToInt32(Funcs.GetConfigValue("cachetime"));   
             }
         }
 
@@ -81,7 +81,7 @@ namespace IxriZa.WebPage
         {
             get
             {
-                return Convert.ToInt32(Fucs.GetConfigValue("cookietime"));   
+                return Convert.ToInt32(Funcs.GetConfigValue("cookietime"));   
             }
         }
 
@@ -99,7 +99,7 @@ namespace IxriZa.WebPage
                }
                else
                {
-                   tmpSysRootUrl = Common.Fucs.GetRootURI();
+                   tmpSysRootUrl = Common.Funcs.GetRootURI();
                    HttpContext.Current.Cache.Add("RootUrl", tmpSysRootUrl, null, DateTime.Now.AddMinutes(CacheTime), TimeSpan.Zero, System.Web.Caching.CacheItemPriority.Normal, null);    
                }
 
@@ -121,7 +121,7 @@ namespace IxriZa.WebPage
                 }
                 else
                 {
-                    tmpUpLoadPath = Fucs.GetConfigValue("uploadpath");
+                    tmpUpLoadPath = Funcs.GetConfigValue("uploadpath");
                     Set_Cache("uploadpath", tmpUpLoadPath);
                 }
 
@@ -143,7 +143,7 @@ namespace IxriZa.WebPage
                 }
                 else
                 {
-                    tmpDirType = Fucs.GetConfigValue("dirtype");
+                    tmpDirType = Funcs.GetConfigValue("dirtype");
                     Set_Cache("dirtype", tmpDirType);
                 }
 
@@ -165,7 +165,7 @@ namespace IxriZa.WebPage
                 }
                 else
                 {
-                    tmpMaxAttachSize = Fucs.GetConfigValue("maxattachsize");
+                    tmpMaxAttachSize = Funcs.GetConfigValue("maxattachsize");
                     Set_Cache("maxattachsize", tmpMaxAttachSize);
                 }
 
@@ -187,7 +187,7 @@ namespace IxriZa.WebPage
                 }
                 else
                 {
-                    tmpUpExt = Fucs.GetConfigValue("upext");
+                    tmpUpExt = Funcs.GetConfigValue("upext");
                     Set_Cache("upext", tmpUpExt);
                 }
 
@@ -419,7 +419,7 @@ namespace IxriZa.WebPage
                 }
                 else 
                 {
-                    tmpWebExecute = Convert.ToInt32(Fucs.GetConfigValue("WebExecute"));
+                    tmpWebExecute = Convert.ToInt32(Funcs.GetConfigValue("WebExecute"));
                     HttpContext.Current.Cache.Add("WebExecute", tmpWebExecute, null, DateTime.Now.AddMinutes(CacheTime), TimeSpan.Zero, System.Web.Caching.CacheItemPriority.Normal, null);    
                 }
 
@@ -441,7 +441,7 @@ namespace IxriZa.WebPage
                 }
                 else
                 {
-                    tmpHtmlExt = Fucs.GetConfigValue("htmlext");
+                    tmpHtmlExt = Funcs.GetConfigValue("htmlext");
                     HttpContext.Current.Cache.Add("htmlext", tmpHtmlExt, null, DateTime.Now.AddMinutes(CacheTime), TimeSpan.Zero, System.Web.Caching.CacheItemPriority.Normal, null);      
                 }
 

@@ -22,7 +22,7 @@ namespace IxriZa.WebPage
             {
                 // The stylesheet is resolved from the root URI plus a fixed path, and a trailing
                 // line break is added.
-                return "<link type=\"text/css\" rel=\"Stylesheet\" href=\"" + Fucs.GetRootURI() + "/SyleLor_Manager/Style/Default/style.css\" />\r\n";
+                return "<link type=\"text/css\" rel=\"Stylesheet\" href=\"" + Funcs.GetRootURI() + "/SyleLor_Manager/Style/Default/style.css\" />\r\n";
             }
         }
         #endregion

@@ -140,7 +140,7 @@ namespace SolvoVel.TagAnaly
         {
             if (Len > 0)
             {
-                Str = IxriZa.Common.Fucs.NoHTML(Str);
+                Str = IxriZa.Common.Funcs.NoHTML(Str);
                 if (Str.Length > Len) Str = Str.Substring(0, Len) + "...";
             }
             return Str;

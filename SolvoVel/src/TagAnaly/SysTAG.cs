@@ -1129,7 +1129,7 @@ namespace SolvoVel.TagAnaly
             // is cut, e.g. 100 gives the first 100 characters plus "...".
             if (Length != 0)
             {
-                Result = IxriZa.Common.Fucs.NoHTML(Result);
+                Result = IxriZa.Common.Funcs.NoHTML(Result);
                 if ( Result.Length> Length) Result = Result.Substring(0, Length) + "...";
             }
             return Result;

@@ -35,7 +35,7 @@ namespace SyleLor
         void Application_BeginRequest(object sender, EventArgs e)
         {
             string path = Request.AppRelativeCurrentExecutionFilePath;
-            string ext = path.StartsWith("~/aspx/", StringComparison.OrdinalIgnoreCase) ? Fucs.GetConfigValue("htmlext") : null;
+            string ext = path.StartsWith("~/aspx/", StringComparison.OrdinalIgnoreCase) ? Funcs.GetConfigValue("htmlext") : null;
             if (!String.IsNullOrEmpty(ext) && path.EndsWith(ext, StringComparison.OrdinalIgnoreCase))
                 Context.RewritePath(path.Substring(0, path.Length - ext.Length) + ".aspx" + Request.Url.Query);
         }
@@ -52,7 +52,7 @@ namespace SyleLor
         void Session_Start(object sender, EventArgs e)
         {
             // 在新会话启动时运行的代码
-            string SolmerexConfigFile = Fucs.GetRootURI() + "/SyleLor.config";
+            string SolmerexConfigFile = Funcs.GetRootURI() + "/SyleLor.config";
             Application["SylelorConfig"] = File.GetLastWriteTime(Server.MapPath(SolmerexConfigFile));
         }
 

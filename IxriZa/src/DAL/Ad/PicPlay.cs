@@ -194,7 +194,7 @@ namespace IxriZa.DAL.Ad
         {
             Access ac = new Access();
             string picpath = ac.getFieldValue(string.Format("select PicPath from PicPlayList where PicID={0}", PicID.ToString()));
-            Fucs.DeleteFile(HttpContext.Current.Server.MapPath(picpath));
+            Funcs.DeleteFile(HttpContext.Current.Server.MapPath(picpath));
             int result =ac.DataDelete("PicPlayList", "PicID", PicID);
             ac.Dispose();
             return result;

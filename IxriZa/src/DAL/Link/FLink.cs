@@ -303,7 +303,7 @@ namespace IxriZa.DAL.Link
             if (!string.IsNullOrEmpty(vResult) && vResult != "") 
             {
                 if(vResult.IndexOf("://")==-1)
-                Common.Fucs.DeleteFile(System.Web.HttpContext.Current.Server.MapPath(vResult));
+                Common.Funcs.DeleteFile(System.Web.HttpContext.Current.Server.MapPath(vResult));
             }
             Access acc = new Access();
             // The file step runs first, so the row goes only after any local logo deletion has

@@ -365,7 +365,7 @@ namespace IxriZa.DAL.Product
                     new string[] { "@SiteID", "@MenuID", "@LbID", "@ProID" }, new object[] { Convert.ToInt32(SiteId), Convert.ToInt32(MenuId), LbIdPath, Convert.ToInt32(ProId) });
                 int newid = Convert.ToInt32(ac.getFieldValue("select @@IDENTITY"));
                 Product_Ent Pics = GetProductInfo(Convert.ToInt32(ProId), "Pic1", "Pic2", "Pic3");
-                string NewName = DateTime.Now.ToString("yyyyMMddHHmmss") + Fucs.Rnd();
+                string NewName = DateTime.Now.ToString("yyyyMMddHHmmss") + Funcs.Rnd();
                 ExecuteSql(ac, "update Products set Pic1=@Pic1,Pic2=@Pic2,Pic3=@Pic3 where ProID=@NewID",
                     new string[] { "@Pic1", "@Pic2", "@Pic3", "@NewID" }, new object[] { CopyPic(Pics.Pic1, NewName), CopyPic(Pics.Pic2, NewName), CopyPic(Pics.Pic3, NewName), newid });
                 ExecuteSql(ac, "insert into PostField(ProID,FieldName,FieldValue,InputType) select @NewID,FieldName,FieldValue,InputType from PostField where ProID=@ProID",
@@ -514,9 +514,9 @@ namespace IxriZa.DAL.Product
             DataSet ds = GetDataSet(ac, "select Pic1,Pic2,Pic3 from ProductPic where PicID=@PicID", new string[] { "@PicID" }, new object[] { PicId });
             foreach (DataRow row in ds.Tables[0].Rows)
             {
-                Fucs.DeleteFile(HttpContext.Current.Server.MapPath(row["Pic1"].ToString()));
-                Fucs.DeleteFile(HttpContext.Current.Server.MapPath(row["Pic2"].ToString()));
-                Fucs.DeleteFile(HttpContext.Current.Server.MapPath(row["Pic3"].ToString()));
+                Funcs.DeleteFile(HttpContext.Current.Server.MapPath(row["Pic1"].ToString()));
+                Funcs.DeleteFile(HttpContext.Current.Server.MapPath(row["Pic2"].ToString()));
+                Funcs.DeleteFile(HttpContext.Current.Server.MapPath(row["Pic3"].ToString()));
             }
             int rt = ac.DataDelete("ProductPic", "PicID", PicId);
             ac.Dispose();
@@ -583,7 +583,7 @@ namespace IxriZa.DAL.Product
             DataSet ds = GetDataSet(ac, "select FilePath from ProductFile where DownID=@DownID", new string[] { "@DownID" }, new object[] { DownId });
             foreach (DataRow row in ds.Tables[0].Rows)
             {
-                Fucs.DeleteFile(HttpContext.Current.Server.MapPath(row["FilePath"].ToString()));
+                Funcs.DeleteFile(HttpContext.Current.Server.MapPath(row["FilePath"].ToString()));
             }
             int rt = ac.DataDelete("ProductFile", "DownID", DownId);
             ac.Dispose();

@@ -63,7 +63,7 @@ namespace SyleLor.SyleLor_Manager.Module.Upload
             string upPath = string.Empty;
             if (Read_Cache("productpic_path") == null)
             {
-                upPath = SysRootUrl + "/" + Fucs.GetConfigValue("productpic_path");
+                upPath = SysRootUrl + "/" + Funcs.GetConfigValue("productpic_path");
                 Set_Cache("productpic_path", upPath);
             }
             else
@@ -71,7 +71,7 @@ namespace SyleLor.SyleLor_Manager.Module.Upload
 
             if (Read_Cache("Product_PicSize") == null)
             {
-                FileSize = Convert.ToInt32(Fucs.GetConfigValue("Product_PicSize"));
+                FileSize = Convert.ToInt32(Funcs.GetConfigValue("Product_PicSize"));
                 Set_Cache("Product_PicSize", FileSize);
             }
             else
@@ -94,7 +94,7 @@ namespace SyleLor.SyleLor_Manager.Module.Upload
             string upPath = string.Empty;
             if (Read_Cache("productfile_path") == null)
             {
-                upPath = SysRootUrl + "/" + Fucs.GetConfigValue("productfile_path");
+                upPath = SysRootUrl + "/" + Funcs.GetConfigValue("productfile_path");
                 Set_Cache("productfile_path", upPath);
             }
             else
@@ -103,7 +103,7 @@ namespace SyleLor.SyleLor_Manager.Module.Upload
 
             if (Read_Cache("productfile_size") == null)
             {
-                FileSize = Convert.ToInt32(Fucs.GetConfigValue("productfile_size"));
+                FileSize = Convert.ToInt32(Funcs.GetConfigValue("productfile_size"));
                 Set_Cache("productfile_size", FileSize);
             }
             else
@@ -114,7 +114,7 @@ namespace SyleLor.SyleLor_Manager.Module.Upload
             string type = string.Empty;
             if (Read_Cache("productfile_type") == null)
             {
-                type = Fucs.GetConfigValue("productfile_type");
+                type = Funcs.GetConfigValue("productfile_type");
                 Set_Cache("productfile_type", type);
             }
             else
@@ -130,7 +130,7 @@ namespace SyleLor.SyleLor_Manager.Module.Upload
                 FileSize = Convert.ToInt32(Read_Cache("playpic_size"));
             else
             {
-                FileSize = Convert.ToInt32(Fucs.GetConfigValue("playpic_size"));
+                FileSize = Convert.ToInt32(Funcs.GetConfigValue("playpic_size"));
                 Set_Cache("playpic_size", FileSize);
             }
 
@@ -152,7 +152,7 @@ namespace SyleLor.SyleLor_Manager.Module.Upload
             string upPath = string.Empty;
             if (Read_Cache("wzpic_path") == null)
             {
-                upPath = SysRootUrl + "/" + Fucs.GetConfigValue("wzpic_path");
+                upPath = SysRootUrl + "/" + Funcs.GetConfigValue("wzpic_path");
                 Set_Cache("wzpic_path", upPath);
             }
             else
@@ -160,7 +160,7 @@ namespace SyleLor.SyleLor_Manager.Module.Upload
 
             if (Read_Cache("wzpic_size") == null)
             {
-                FileSize = Convert.ToInt32(Fucs.GetConfigValue("wzpic_size"));
+                FileSize = Convert.ToInt32(Funcs.GetConfigValue("wzpic_size"));
                 Set_Cache("wzpic_size", FileSize);
             }
             else
@@ -183,7 +183,7 @@ namespace SyleLor.SyleLor_Manager.Module.Upload
             string upPath = string.Empty;
             if (Read_Cache("ProlbIMGPath") == null)
             {
-                upPath = SysRootUrl + "/" + Fucs.GetConfigValue("ProlbIMGPath");
+                upPath = SysRootUrl + "/" + Funcs.GetConfigValue("ProlbIMGPath");
                 Set_Cache("ProlbIMGPath", upPath);
             }
             else
@@ -191,7 +191,7 @@ namespace SyleLor.SyleLor_Manager.Module.Upload
 
             if (Read_Cache("ProlbIMGSize") == null)
             {
-                FileSize = Convert.ToInt32(Fucs.GetConfigValue("ProlbIMGSize"));
+                FileSize = Convert.ToInt32(Funcs.GetConfigValue("ProlbIMGSize"));
                 Set_Cache("ProlbIMGSize", FileSize);
             }
             else

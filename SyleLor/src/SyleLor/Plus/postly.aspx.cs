@@ -38,14 +38,14 @@ namespace SyleLor.Plus
 
                 string[] Keyvalue ={	Lylbid,
 												SiteId,
-												Fucs.NoHTML(Request.Form["txt_cname"].Trim()),
-												Fucs.NoHTML(Request.Form["txt_attn"].Trim()),
-												Fucs.NoHTML(Request.Form["txt_tel"].Trim()),
-												Fucs.NoHTML(Request.Form["txt_fax"].Trim()),
-												Fucs.NoHTML(Request.Form["txt_email"].Trim()),
-												Fucs.NoHTML(Request.Form["txt_addr"].Trim()),
-												Fucs.NoHTML(Request.Form["txt_lytitle"].Trim()),
-												Fucs.NoHTML(Request.Form["txt_lycontent"].Trim()),
+												Funcs.NoHTML(Request.Form["txt_cname"].Trim()),
+												Funcs.NoHTML(Request.Form["txt_attn"].Trim()),
+												Funcs.NoHTML(Request.Form["txt_tel"].Trim()),
+												Funcs.NoHTML(Request.Form["txt_fax"].Trim()),
+												Funcs.NoHTML(Request.Form["txt_email"].Trim()),
+												Funcs.NoHTML(Request.Form["txt_addr"].Trim()),
+												Funcs.NoHTML(Request.Form["txt_lytitle"].Trim()),
+												Funcs.NoHTML(Request.Form["txt_lycontent"].Trim()),
 												DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
 												Request.UserHostAddress
 									};

@@ -62,7 +62,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Site
                 acc.DataUpdate("WebSite", "SiteVer", txt_SiteVer.Text.Trim().ToLower(), new string[] { "1" }, "DefaultSite");
             }
             base.ShowMsgModal("增加成功！", "parent.document.location.reload();");
-            IxriZa.Common.Fucs.CreateDir(Server.MapPath("~/" + txt_SiteVer.Text.Trim().ToLower()));
+            IxriZa.Common.Funcs.CreateDir(Server.MapPath("~/" + txt_SiteVer.Text.Trim().ToLower()));
         }
 
         /// <summary>

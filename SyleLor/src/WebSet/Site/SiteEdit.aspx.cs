@@ -49,7 +49,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Site
             string[] keys = new string[] { "VerName", "SiteName", "SiteTitle", "MateKey", "MateDesc", "CopyRight", "DefaultSite", "SortNO", "SiteACT", "TempID" };
             WebSite.Update(values, Convert.ToInt32(Request.QueryString.Get("SiteId")), keys);
             ShowMsgModal("设置成功！");
-            Fucs.CreateDir(Server.MapPath("~/" + lit_SiteVer.Text.Trim().ToLower()));
+            Funcs.CreateDir(Server.MapPath("~/" + lit_SiteVer.Text.Trim().ToLower()));
         }
 
         private void Set_Control()

@@ -46,7 +46,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.Site
             WebSite.Delete(e.CommandName);
             if (!string.IsNullOrEmpty(SiteVer))
             {
-                Fucs.DeleteDir(Server.MapPath("~/" + SiteVer));
+                Funcs.DeleteDir(Server.MapPath("~/" + SiteVer));
             }
             repMain_bind();
         }

@@ -63,7 +63,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.WebMenu
             IxriZa.DAL.WebMenu.Insert(Val, "SiteID", "MenuName", "MateKey", "MateDesc", "MenuDiy", "GoUrl", "IsOutUrl", "GoLmID", "AttRib", "Act", "SortNo", "TempID", "IsShow");
             if (MenuDiy != "" && !string.IsNullOrEmpty(MenuDiy))
             {
-                Fucs.CreateDir(Server.MapPath("~/" + SiteVer + "/" + MenuDiy));  //创建栏目目录
+                Funcs.CreateDir(Server.MapPath("~/" + SiteVer + "/" + MenuDiy));  //创建栏目目录
             }
             ShowMsgModal("增加成功！", "parent.document.location.reload();");
         }

@@ -128,7 +128,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.WebMenu
             {
                 // The folder is created only after the database update, so a failure here leaves
                 // the record saved without its folder.
-                Fucs.CreateDir(MenuDiyPath);
+                Funcs.CreateDir(MenuDiyPath);
             }
 
             ShowMsgModal("设置成功！","onClickOutLink();");

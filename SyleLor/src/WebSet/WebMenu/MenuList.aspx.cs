@@ -55,7 +55,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.WebMenu
                 // A folder is removed only when it lies strictly inside the site root; an empty or
                 // "../" MenuDiy resolves to the root itself or outside it, and then nothing is
                 // deleted.
-                if (MenuDir.StartsWith(SiteDir, StringComparison.OrdinalIgnoreCase) && MenuDir.Length > SiteDir.Length) Fucs.DeleteDir(MenuDir);
+                if (MenuDir.StartsWith(SiteDir, StringComparison.OrdinalIgnoreCase) && MenuDir.Length > SiteDir.Length) Funcs.DeleteDir(MenuDir);
             }
             rpMain_Bind();
         }

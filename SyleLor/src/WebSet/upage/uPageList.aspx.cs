@@ -40,7 +40,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.upage
         {
             // The file extension comes from config, so the built path has the same extension as
             // the generated files.
-            string _ext = IxriZa.Common.Fucs.GetConfigValue("htmlext");
+            string _ext = IxriZa.Common.Funcs.GetConfigValue("htmlext");
             // The command name holds the page id as a number. Convert.ToInt32 throws if it is not
             // numeric.
             int _lmid=Convert.ToInt32(e.CommandName);
@@ -63,7 +63,7 @@ namespace SyleLor.SyleLor_Manager.WebSet.upage
             _access.Dispose();
             // The file is removed first and the record second. If the file delete throws, the
             // record stays and the delete can be retried.
-            IxriZa.Common.Fucs.DeleteFile(Server.MapPath(_path));
+            IxriZa.Common.Funcs.DeleteFile(Server.MapPath(_path));
             WebLM.Delete(e.CommandName);
             // Rebinding makes the list drop the deleted row.
             repMain_bind();

@@ -46,7 +46,7 @@ namespace SyleLor.SyleLor_Manager.Manager.Link.query
             string oldLogo = FLink.Get_LinkInfo(Convert.ToInt32(Linkid)).LogoUrl ?? "";
             if (oldLogo.ToLower() != txt_Logo.Text.Trim().ToLower() && oldLogo.IndexOf("://") == -1)
             {
-                Fucs.DeleteFile(Server.MapPath(oldLogo));
+                Funcs.DeleteFile(Server.MapPath(oldLogo));
             }
             string act = chk_Act.Checked ? "1" : "0";
             string IsHome = chk_isHome.Checked ? "1" : "0";

@@ -72,7 +72,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                 Filename = txt_ProNo.Text.Trim();
             else
                 Filename = txt_FileName.Text.Trim();
-            Filename = Fucs.Replace_NoDirStr(Filename, "_").ToLower();
+            Filename = Funcs.Replace_NoDirStr(Filename, "_").ToLower();
 
             //-------------------------------------缩略图片 
             string picurl = string.Empty;
@@ -82,7 +82,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                 picurl = Read_Cache("productpic_path").ToString();
             else
             {
-                picurl = SysRootUrl + @"/" + Fucs.GetConfigValue("productpic_path");
+                picurl = SysRootUrl + @"/" + Funcs.GetConfigValue("productpic_path");
                 Set_Cache("productpic_path", picurl);
             }
             int spicW = 0;
@@ -93,28 +93,28 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                 spicW = Convert.ToInt32(Read_Cache("Product_spicW"));
             else
             {
-                spicW = Convert.ToInt32(Fucs.GetConfigValue("Product_spicW"));
+                spicW = Convert.ToInt32(Funcs.GetConfigValue("Product_spicW"));
                 Set_Cache("Product_spicW", spicW);
             }
             if (Read_Cache("Product_spicH") != null)
                 spicH = Convert.ToInt32(Read_Cache("Product_spicH"));
             else
             {
-                spicH = Convert.ToInt32(Fucs.GetConfigValue("Product_spicH"));
+                spicH = Convert.ToInt32(Funcs.GetConfigValue("Product_spicH"));
                 Set_Cache("Product_spicH", spicH);
             }
             if (Read_Cache("Product_mpicW") != null)
                 mpicW = Convert.ToInt32(Read_Cache("Product_mpicW"));
             else
             {
-                mpicW = Convert.ToInt32(Fucs.GetConfigValue("Product_mpicW"));
+                mpicW = Convert.ToInt32(Funcs.GetConfigValue("Product_mpicW"));
                 Set_Cache("Product_mpicW", mpicW);
             }
             if (Read_Cache("Product_mpicH") != null)
                 mpicH = Convert.ToInt32(Read_Cache("Product_mpicH"));
             else
             {
-                mpicH = Convert.ToInt32(Fucs.GetConfigValue("Product_mpicH"));
+                mpicH = Convert.ToInt32(Funcs.GetConfigValue("Product_mpicH"));
                 Set_Cache("Product_mpicH", mpicH);
             }
 

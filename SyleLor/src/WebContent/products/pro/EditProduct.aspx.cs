@@ -41,22 +41,22 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
             string FileName = string.Empty;
             if (this.FileName.Value.ToLower() != this.txt_FileName.Text.Trim().ToLower())
             {
-                string HtmlExt = IxriZa.Common.Fucs.GetConfigValue("htmlext");//获取内容页默认扩展名
+                string HtmlExt = IxriZa.Common.Funcs.GetConfigValue("htmlext");//获取内容页默认扩展名
                 string Tem_Path = IxriZa.DAL.WebSite.Get_WebSite_Info(Convert.ToInt32(drp_SiteList.SelectedValue), new string[] { "SiteVer" }).SiteVer + "/" + IxriZa.DAL.WebMenu.Get_WebMenuInfo(Convert.ToInt32(drp_MenuList.SelectedValue), new string[] { "MenuDiy" }).MenuDiy;
                 Tem_Path = this.SysRootUrl + "/" + Tem_Path;
-                IxriZa.Common.Fucs.DeleteFile(Server.MapPath(Tem_Path + "/" + this.FileName.Value + HtmlExt));
-                FileName = IxriZa.Common.Fucs.Replace_NoDirStr(this.txt_FileName.Text.Trim().ToLower() + "_" + this.ProID + "_" + this.txt_ProNo.Text.Trim().ToLower(), "_");
+                IxriZa.Common.Funcs.DeleteFile(Server.MapPath(Tem_Path + "/" + this.FileName.Value + HtmlExt));
+                FileName = IxriZa.Common.Funcs.Replace_NoDirStr(this.txt_FileName.Text.Trim().ToLower() + "_" + this.ProID + "_" + this.txt_ProNo.Text.Trim().ToLower(), "_");
             }
             else
                 FileName = this.txt_FileName.Text.Trim();
             if (string.IsNullOrEmpty(FileName) || FileName == "")
-                FileName = IxriZa.Common.Fucs.Replace_NoDirStr(this.ProID + "_" + this.txt_ProNo.Text.Trim(), "_").ToLower();
+                FileName = IxriZa.Common.Funcs.Replace_NoDirStr(this.ProID + "_" + this.txt_ProNo.Text.Trim(), "_").ToLower();
 
             string picurl = string.Empty;
             if (this.Read_Cache("productpic_path") != null) picurl = this.Read_Cache("productpic_path").ToString();
             else
             {
-                picurl = this.SysRootUrl + "/" + IxriZa.Common.Fucs.GetConfigValue("productpic_path");
+                picurl = this.SysRootUrl + "/" + IxriZa.Common.Funcs.GetConfigValue("productpic_path");
                 this.Set_Cache("productpic_path", picurl);
             }
             int Product_spicW = 0;
@@ -66,25 +66,25 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
             if (this.Read_Cache("Product_spicW") != null) Product_spicW = Convert.ToInt32(this.Read_Cache("Product_spicW"));
             else
             {
-                Product_spicW = Convert.ToInt32(IxriZa.Common.Fucs.GetConfigValue("Product_spicW"));
+                Product_spicW = Convert.ToInt32(IxriZa.Common.Funcs.GetConfigValue("Product_spicW"));
                 this.Set_Cache("Product_spicW", Product_spicW);
             }
             if (this.Read_Cache("Product_spicH") != null) Product_spicH = Convert.ToInt32(this.Read_Cache("Product_spicH"));
             else
             {
-                Product_spicH = Convert.ToInt32(IxriZa.Common.Fucs.GetConfigValue("Product_spicH"));
+                Product_spicH = Convert.ToInt32(IxriZa.Common.Funcs.GetConfigValue("Product_spicH"));
                 this.Set_Cache("Product_spicH", Product_spicH);
             }
             if (this.Read_Cache("Product_mpicW") != null) Product_mpicW = Convert.ToInt32(this.Read_Cache("Product_mpicW"));
             else
             {
-                Product_mpicW = Convert.ToInt32(IxriZa.Common.Fucs.GetConfigValue("Product_mpicW"));
+                Product_mpicW = Convert.ToInt32(IxriZa.Common.Funcs.GetConfigValue("Product_mpicW"));
                 this.Set_Cache("Product_mpicW", Product_mpicW);
             }
             if (this.Read_Cache("Product_mpicH") != null) Product_mpicH = Convert.ToInt32(this.Read_Cache("Product_mpicH"));
             else
             {
-                Product_mpicH = Convert.ToInt32(IxriZa.Common.Fucs.GetConfigValue("Product_mpicH"));
+                Product_mpicH = Convert.ToInt32(IxriZa.Common.Funcs.GetConfigValue("Product_mpicH"));
                 this.Set_Cache("Product_mpicH", Product_mpicH);
             }
             IxriZa.Common.FStream fs = new IxriZa.Common.FStream();
@@ -100,9 +100,9 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                 {
                     throw new Exception("默认图片不存在，请重新上传！");
                 }
-                IxriZa.Common.Fucs.DeleteFile(Server.MapPath(OldPic1));
-                IxriZa.Common.Fucs.DeleteFile(Server.MapPath(OldPic2));
-                IxriZa.Common.Fucs.DeleteFile(Server.MapPath(OldPic3));
+                IxriZa.Common.Funcs.DeleteFile(Server.MapPath(OldPic1));
+                IxriZa.Common.Funcs.DeleteFile(Server.MapPath(OldPic2));
+                IxriZa.Common.Funcs.DeleteFile(Server.MapPath(OldPic3));
 
                 OldPic3 = this.txt_DefaultPic.Text.Trim();
 

@@ -100,7 +100,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                 wzpicPath = Read_Cache("productpic_path").ToString();
             else
             {
-                wzpicPath = SysRootUrl + "/" + Fucs.GetConfigValue("productpic_path");
+                wzpicPath = SysRootUrl + "/" + Funcs.GetConfigValue("productpic_path");
                 Set_Cache("productpic_path", wzpicPath);
             }
 
@@ -114,7 +114,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                 wzpic_w = Convert.ToInt32(Read_Cache("Product_spicW"));
             else
             {
-                wzpic_w = Convert.ToInt32(Fucs.GetConfigValue("Product_spicW"));
+                wzpic_w = Convert.ToInt32(Funcs.GetConfigValue("Product_spicW"));
                 Set_Cache("Product_spicW", wzpic_w);
             }
 
@@ -122,7 +122,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                 wzpic_h = Convert.ToInt32(Read_Cache("Product_spicH").ToString());
             else
             {
-                wzpic_h = Convert.ToInt32(Fucs.GetConfigValue("Product_spicH"));
+                wzpic_h = Convert.ToInt32(Funcs.GetConfigValue("Product_spicH"));
                 Set_Cache("Product_spicH", wzpic_h);
             }
 
@@ -130,7 +130,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                 wzpic_mw = Convert.ToInt32(Read_Cache("Product_mpicW").ToString());
             else
             {
-                wzpic_mw = Convert.ToInt32(Fucs.GetConfigValue("Product_mpicW"));
+                wzpic_mw = Convert.ToInt32(Funcs.GetConfigValue("Product_mpicW"));
                 Set_Cache("Product_mpicW", wzpic_mw);
             }
 
@@ -138,7 +138,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                 wzpic_mh = Convert.ToInt32(Read_Cache("Product_mpicH").ToString());
             else
             {
-                wzpic_mh = Convert.ToInt32(Fucs.GetConfigValue("Product_mpicH"));
+                wzpic_mh = Convert.ToInt32(Funcs.GetConfigValue("Product_mpicH"));
                 Set_Cache("Product_mpicH", wzpic_mh);
             }
 

@@ -147,7 +147,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
 
         private void btn_Del_Click(object sender, EventArgs e)
         {
-            string htmlext = Fucs.GetConfigValue("htmlext");//扩展名
+            string htmlext = Funcs.GetConfigValue("htmlext");//扩展名
 
             string Name = Request.Form.Get("chxbox") ?? string.Empty;
 
@@ -160,11 +160,11 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
 
                 string NavFolderUrl = GetSiteMenuUrl(Tp.SiteID, Tp.MenuID);
 
-                Fucs.DeleteFile(Server.MapPath(NavFolderUrl+Tp.FileName + htmlext));
+                Funcs.DeleteFile(Server.MapPath(NavFolderUrl+Tp.FileName + htmlext));
 
-                Fucs.DeleteFile(Server.MapPath(Tp.Pic1));
-                Fucs.DeleteFile(Server.MapPath(Tp.Pic2));
-                Fucs.DeleteFile(Server.MapPath(Tp.Pic3));
+                Funcs.DeleteFile(Server.MapPath(Tp.Pic1));
+                Funcs.DeleteFile(Server.MapPath(Tp.Pic2));
+                Funcs.DeleteFile(Server.MapPath(Tp.Pic3));
             }
 
             //删除选中的产品

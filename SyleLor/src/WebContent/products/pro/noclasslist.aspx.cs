@@ -147,7 +147,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
         {
             // For each product, the static page and its three pictures are removed before the rows
             // are deleted, because the file paths are read from those rows.
-            string htmlext = Fucs.GetConfigValue("htmlext");
+            string htmlext = Funcs.GetConfigValue("htmlext");
             string proidstr = Request.Form.Get("chxbox") ?? string.Empty;
             string[] proidArr = proidstr.Split(new string[] { ",", }, StringSplitOptions.RemoveEmptyEntries);
             foreach (string str in proidArr)
@@ -155,10 +155,10 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.pro
                 // Only the columns needed to rebuild the file paths are loaded.
                 Product_Ent pEnt = Product.GetProductInfo(Convert.ToInt32(str), "SiteID", "MenuID", "Pic1", "Pic2", "Pic3", "FileName");
                 string menuUrl = GetSiteMenuUrl(pEnt.SiteID, pEnt.MenuID);
-                Fucs.DeleteFile(Server.MapPath(menuUrl + pEnt.FileName + htmlext));
-                Fucs.DeleteFile(Server.MapPath(pEnt.Pic1));
-                Fucs.DeleteFile(Server.MapPath(pEnt.Pic2));
-                Fucs.DeleteFile(Server.MapPath(pEnt.Pic3));
+                Funcs.DeleteFile(Server.MapPath(menuUrl + pEnt.FileName + htmlext));
+                Funcs.DeleteFile(Server.MapPath(pEnt.Pic1));
+                Funcs.DeleteFile(Server.MapPath(pEnt.Pic2));
+                Funcs.DeleteFile(Server.MapPath(pEnt.Pic3));
             }
             Product.Products_delete(proidArr);
 

@@ -34,7 +34,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.prolb
         {
             if (Alias.Value.ToLower() != txt_Alias.Text.Trim().ToLower())
             {
-                string ext = Fucs.GetConfigValue("htmlext");
+                string ext = Funcs.GetConfigValue("htmlext");
                 string sver = 
                     WebSite.Get_WebSite_Info(Convert.ToInt32(drp_SiteList.SelectedValue), new string[]{"SiteVer"}).SiteVer
                     + "/" + WebMenu.Get_WebMenuInfo(Convert.ToInt32(drp_MenuList.SelectedValue), new string[] { "MenuDiy" }).MenuDiy;
@@ -52,8 +52,8 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.prolb
             if (lbimg.Value.ToLower().Trim() != txt_LbIMG.Text.Trim().ToLower().Trim())
             {
                 //删除之前的图片(只删类别图片目录下的文件)
-                string imgDir = Path.GetFullPath(Server.MapPath(SysRootUrl + "/" + Fucs.GetConfigValue("ProlbIMGPath"))).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
-                if (!string.IsNullOrEmpty(lbimg.Value) && lbimg.Value != "" && Path.GetFullPath(Server.MapPath(lbimg.Value)).StartsWith(imgDir, StringComparison.OrdinalIgnoreCase)) Fucs.DeleteFile(Server.MapPath(lbimg.Value));
+                string imgDir = Path.GetFullPath(Server.MapPath(SysRootUrl + "/" + Funcs.GetConfigValue("ProlbIMGPath"))).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                if (!string.IsNullOrEmpty(lbimg.Value) && lbimg.Value != "" && Path.GetFullPath(Server.MapPath(lbimg.Value)).StartsWith(imgDir, StringComparison.OrdinalIgnoreCase)) Funcs.DeleteFile(Server.MapPath(lbimg.Value));
 
             }
             string IsTjV = this.chx_IsTj.Checked ? "1" : "0";

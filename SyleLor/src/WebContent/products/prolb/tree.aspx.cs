@@ -35,7 +35,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.prolb
 
         void Button1_Click(object sender, EventArgs e)
         {
-            string htmlext = Fucs.GetConfigValue("htmlext");
+            string htmlext = Funcs.GetConfigValue("htmlext");
             
             // 先取出选中的节点, 循环中删除节点会改变 CheckedNodes
             TreeNode[] CheckedNodes = new TreeNode[TreeView1.CheckedNodes.Count];

@@ -30,7 +30,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.products.protype
 
         void Button1_Click(object sender, EventArgs e)
         {
-            string[] para = new string[] { Fucs.NoHTML(txt_FieldValue.Text.Trim()) };
+            string[] para = new string[] { Funcs.NoHTML(txt_FieldValue.Text.Trim()) };
             // HTML is stripped before the value becomes the parameter's stored default.
             ProductType.Field1_Update(para, Convert.ToInt32(FieldId), "FieldValue");
             ShowMsgModal("设置成功！", "CloseWindow();");

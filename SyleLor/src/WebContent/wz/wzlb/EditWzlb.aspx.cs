@@ -55,7 +55,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlb
         {
             if (FileName.Value.ToLower() != txt_FileName.Text.Trim().ToLower())  //如果修改了生成文件名,删除旧的生成文件
             {
-                string cfgStr = Fucs.GetConfigValue("htmlext");
+                string cfgStr = Funcs.GetConfigValue("htmlext");
                 int siteid = Convert.ToInt32(drp_SiteList.SelectedValue);
                 string SiteVer = WebSite.Get_WebSite_Info(siteid, "SiteVer").SiteVer;  //站点目录
                 string Diy = "/";

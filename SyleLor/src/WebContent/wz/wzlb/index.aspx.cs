@@ -64,7 +64,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlb
             WzLB_Ent wzlbEnt = WzLB.Get_WzlbInfo(Lbid, "SiteID", "MenuID", "FileName");
           //删除相对应的文章列表
             string MenuUrl = GetSiteMenuUrl(wzlbEnt.SiteID, wzlbEnt.MenuID);//获取栏目存放路径
-            string Postfix = Fucs.GetConfigValue("htmlext");//后缀
+            string Postfix = Funcs.GetConfigValue("htmlext");//后缀
             string MenuDir = System.IO.Path.GetFullPath(Server.MapPath(MenuUrl)).TrimEnd(System.IO.Path.DirectorySeparatorChar);
             // Matches files that start with the category's FileName and end with the configured
             // extension, e.g. "news*.html" for FileName "news".

@@ -86,7 +86,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
                     wzpicPath = Read_Cache("wzpic_path").ToString();
                 else
                 {
-                    wzpicPath = SysRootUrl + "/" + Fucs.GetConfigValue("wzpic_path");
+                    wzpicPath = SysRootUrl + "/" + Funcs.GetConfigValue("wzpic_path");
                     Set_Cache("wzpic_path", wzpicPath);
                 }
 
@@ -97,7 +97,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
                     w = Convert.ToInt32(Read_Cache("wzpic_w"));
                 else
                 {
-                    w = Convert.ToInt32(Fucs.GetConfigValue("wzpic_w"));
+                    w = Convert.ToInt32(Funcs.GetConfigValue("wzpic_w"));
                     Set_Cache("wzpic_w", w);
                 }
 
@@ -105,7 +105,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
                     h = Convert.ToInt32(Read_Cache("wzpic_h"));
                 else
                 {
-                    h = Convert.ToInt32(Fucs.GetConfigValue("wzpic_h"));
+                    h = Convert.ToInt32(Funcs.GetConfigValue("wzpic_h"));
                     Set_Cache("wzpic_h", h);
                 }
 
@@ -270,7 +270,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
                 ToString();
             
             
-            txt_FileName.Text = Fucs.Replace_NoDirStr(DateTime.Now.AddMilliseconds(10) + "_" + Fucs.Rnd(), "_").ToLower();
+            txt_FileName.Text = Funcs.Replace_NoDirStr(DateTime.Now.AddMilliseconds(10) + "_" + Funcs.Rnd(), "_").ToLower();
 
         }
         /// <summary>

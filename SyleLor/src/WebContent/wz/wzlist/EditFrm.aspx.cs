@@ -66,10 +66,10 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
             {
                 FileName = this.txt_FileName.Text.Trim();
 
-                string htmlext = Fucs.GetConfigValue("htmlext");
+                string htmlext = Funcs.GetConfigValue("htmlext");
                 string dicdir = WebSite.Get_WebSite_Info(Convert.ToInt32(this.drp_SiteList.SelectedValue), "SiteVer").SiteVer + "/" + WebMenu.Get_WebMenuInfo(Convert.ToInt32(this.drp_MenuList.SelectedValue), "MenuDiy").MenuDiy;
                 dicdir = this.SysRootUrl + "/" + dicdir;
-                Fucs.DeleteFile(Server.MapPath(dicdir + "/" + this.FileName.Value + htmlext));
+                Funcs.DeleteFile(Server.MapPath(dicdir + "/" + this.FileName.Value + htmlext));
             }
             else
                 FileName = this.txt_FileName.Text.Trim();
@@ -77,7 +77,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
             {
                 DateTime ms=DateTime.Now;
                 ms=ms.AddMilliseconds(30);
-                        FileName =IxriZa.Common.Fucs.Replace_NoDirStr(ms.ToString() + "_" + IxriZa.Common.Fucs.Rnd(), "_").ToLower();
+                        FileName =IxriZa.Common.Funcs.Replace_NoDirStr(ms.ToString() + "_" + IxriZa.Common.Funcs.Rnd(), "_").ToLower();
             }
 
             string picUrl = WzPic1.Value;
@@ -90,7 +90,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
                         wzpic_path = Read_Cache("wzpic_path").ToString();
                     else
                     {
-                        wzpic_path = this.SysRootUrl + "/" + Fucs.GetConfigValue("wzpic_path");
+                        wzpic_path = this.SysRootUrl + "/" + Funcs.GetConfigValue("wzpic_path");
                         Set_Cache("wzpic_path", wzpic_path);
                     }
                     int wzpic_w;
@@ -98,7 +98,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
                         wzpic_w = Convert.ToInt32(Read_Cache("wzpic_w"));
                     else
                     {
-                        wzpic_w = Convert.ToInt32(Fucs.GetConfigValue("wzpic_w"));
+                        wzpic_w = Convert.ToInt32(Funcs.GetConfigValue("wzpic_w"));
                         Set_Cache("wzpic_w", wzpic_w);
                     }
                     int wzpic_h;
@@ -106,7 +106,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
                         wzpic_h = Convert.ToInt32(Read_Cache("wzpic_h"));
                     else
                     {
-                        wzpic_h = Convert.ToInt32(Fucs.GetConfigValue("wzpic_h"));
+                        wzpic_h = Convert.ToInt32(Funcs.GetConfigValue("wzpic_h"));
                         Set_Cache("wzpic_h", wzpic_h);
                     }
                     FStream Stream = new FStream();

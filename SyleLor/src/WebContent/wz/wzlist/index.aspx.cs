@@ -158,7 +158,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
         }
         private void btn_Del_Click(object sender, EventArgs e)
         {
-            string htmlExt = Fucs.GetConfigValue("htmlext");
+            string htmlExt = Funcs.GetConfigValue("htmlext");
             string chxbox_value = Request.Form.Get("chxbox"); 
             if (!string.IsNullOrEmpty(chxbox_value))
             {
@@ -168,7 +168,7 @@ namespace SyleLor.SyleLor_Manager.WebContent.wz.wzlist
                     Wz_Ent wz=Wz.Get_WzInfo( Convert.ToInt32(idList[i]),new string[]{"SiteID","MenuID","FileName"});
                     string html = Server.MapPath(GetSiteMenuUrl(wz.SiteID,wz.MenuID) + wz.FileName + htmlExt);
                     Wz.Wz_Delete(Convert.ToInt32(idList[i]));
-                    Fucs.DeleteFile(html);
+                    Funcs.DeleteFile(html);
                 }
             }
             RepMain_bind();

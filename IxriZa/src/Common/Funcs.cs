@@ -9,7 +9,7 @@ namespace IxriZa.Common
     /// <summary>
     /// 公共函数
     /// </summary>
-    public class Fucs
+    public class Funcs
     {
         private static Random rnd = new Random();
 
